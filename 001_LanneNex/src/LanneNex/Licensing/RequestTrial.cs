@@ -1,0 +1,9 @@
+namespace LanneNex.Licensing
+{
+    public class RequestTrial
+    {
+        public string Email { get; set; }
+        public string ProductSku { get; set; }
+        public string Message { get; set; }
+    }
+}

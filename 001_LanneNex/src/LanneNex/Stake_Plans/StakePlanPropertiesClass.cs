@@ -1,0 +1,17 @@
+namespace LanneNex.Stake_Plans
+{
+	public class StakePlanPropertiesClass : SPropertiesClass, IProperty, System.ComponentModel.INotifyPropertyChanged
+	{
+		public StakePlanPropertiesClass() { }
+
+		#region NotifyPropertyChanged
+		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+		protected void NotifyPropertyChanged(System.ComponentModel.PropertyChangedEventArgs eventArgs)
+		{
+			// With no subscribers the event is null, so raising it unchecked would throw.
+			if (PropertyChanged != null) PropertyChanged(this, eventArgs);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,20 @@
+namespace LanneNex.Stake_Plans {
+    using LicWCF;
+    using System.ComponentModel;
+
+    public class Strategy : SPropertiesClass, IProperty, INotifyPropertyChanged {
+
+        public Strategy() {
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        protected void OnPropertyChanged(PropertyChangedEventArgs eventArgs) {
+            // Copy the delegate first so an unsubscribe between check and call cannot leave it
+            // null.
+            PropertyChangedEventHandler handler = this.PropertyChanged;
+            if ((handler != null)) {
+                handler(this, eventArgs);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using CSharpAPI5;
+
+namespace LanneNex
+{
+    class VendorAPI
+    {
+
+    }
+}

@@ -1,0 +1,46 @@
+namespace LanneNex.vendor.api {
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.7.3056.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.ComponentModel.DesignerCategory("code")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.betfair.com/adminapi/types/v2/")]
+    public class GetVendorAccessRequestsResp : APIResponse {
+        private VendorAccessRequest[] vendorAccessRequestsField;
+        private GetVendorAccessRequestsErrorEnum errorCodeField;
+        private string minorErrorCodeField;
+
+        [System.Xml.Serialization.XmlArray(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable = true)]
+        [System.Xml.Serialization.XmlArrayItem("vendorAccessRequest")]
+        public VendorAccessRequest[] vendorAccessRequests {
+            get {
+                return vendorAccessRequestsField;
+            }
+            set {
+                vendorAccessRequestsField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public GetVendorAccessRequestsErrorEnum errorCode {
+            get {
+                return errorCodeField;
+            }
+            set {
+                errorCodeField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable = true)]
+        public string minorErrorCode {
+            get {
+                return minorErrorCodeField;
+            }
+            set {
+                minorErrorCodeField = value;
+            }
+        }
+
+        public GetVendorAccessRequestsResp() {
+        }
+    }
+}
