@@ -1,3 +1,8 @@
+// mo, PropertyNames, PropertyArgs and enumStore are the names the option classes use for this class.
+global using mo = PropertyChangedEventArgsCache;
+global using PropertyNames = PropertyChangedEventArgsCache;
+global using PropertyArgs = PropertyChangedEventArgsCache;
+global using enumStore = PropertyChangedEventArgsCache;
 using System;
 using System.ComponentModel;
 

@@ -742,7 +742,7 @@ namespace Api_ng_sample_code
 		/// </summary>
 		public object CreateNavigationRequest(String AppKey, String SessToken, String postData)
 		{
-			String navigationMenu = @"https://api.betfair.com/exchange/betting/rest/v1/en/navigation/menu.json";
+			String navigationMenu = LanneNex.Settings1.Default.BETFAIR_NAVIGATION_URL;
 
 			HttpWebRequest request = null;
 			WebResponse response = null;
@@ -783,7 +783,7 @@ namespace Api_ng_sample_code
 		/// If either is missing, Property returns null and this throws NullReferenceException
 		/// instead of returning the service error.
 		/// </summary>
-		private static Exception ReconstituteException(Api_ng_sample_code.TO.Exception ex)
+		private static Exception ReconstituteException(Api_ng_sample_code.Json.Exception ex)
 		{
 
 			JObject data = ex.Data;
@@ -799,7 +799,7 @@ namespace Api_ng_sample_code
 		/// </summary>
 		public object CreateRequest(String AppKey, String SessToken, String postData)
 		{
-			String strUrl = @"https://api.betfair.com/exchange/betting/json-rpc/v1/";
+			String strUrl = LanneNex.Settings1.Default.BETFAIR_BETTING_URL;
 
 			HttpWebRequest request = null;
 			Stream requestStream = null;
@@ -857,7 +857,7 @@ namespace Api_ng_sample_code
 		/// </summary>
 		public object CreateRequestBettingUk(String AppKey, String SessToken, String postData)
 		{
-			String strUrl = @"https://api.betfair.com/exchange/betting/json-rpc/v1/";
+			String strUrl = LanneNex.Settings1.Default.BETFAIR_BETTING_URL;
 
 			HttpWebRequest request = null;
 			Stream requestStream = null;
@@ -911,7 +911,7 @@ namespace Api_ng_sample_code
 		/// </summary>
 		public object CreateRequestBettingAus(String AppKey, String SessToken, String postData)
 		{
-			String strUrl = @"https://api-au.betfair.com/exchange/betting/json-rpc/v1/";
+			String strUrl = LanneNex.Settings1.Default.BETFAIR_AU_BETTING_URL;
 
 			HttpWebRequest request = null;
 			Stream requestStream = null;
@@ -965,7 +965,7 @@ namespace Api_ng_sample_code
 		/// </summary>
 		public object CreateRequestAccountUk(String AppKey, String SessToken, String postData)
 		{
-			String strUrl = @"https://api.betfair.com/exchange/account/json-rpc/v1/";
+			String strUrl = LanneNex.Settings1.Default.BETFAIR_ACCOUNT_URL;
 
 			HttpWebRequest request = null;
 			Stream requestStream = null;
@@ -1018,7 +1018,7 @@ namespace Api_ng_sample_code
 		/// </summary>
 		public object CreateSpecialRequestAccountUk(String AppKey, String SessToken, String postData)
 		{
-			String strUrl = @"https://api.betfair.com/exchange/account/json-rpc/v1/";
+			String strUrl = LanneNex.Settings1.Default.BETFAIR_ACCOUNT_URL;
 
 			HttpWebRequest request = null;
 			Stream requestStream = null;
@@ -1072,7 +1072,7 @@ namespace Api_ng_sample_code
 		/// </summary>
 		public object CreateRequestAccountAus(String AppKey, String SessToken, String postData)
 		{
-			String strUrl = @"https://api-au.betfair.com/exchange/account/json-rpc/v1/";
+			String strUrl = LanneNex.Settings1.Default.BETFAIR_AU_ACCOUNT_URL;
 
 			HttpWebRequest request = null;
 			Stream requestStream = null;

@@ -175,7 +175,7 @@ namespace CSharpAPI5
 
                 Form1.unsettled++;
 
-                Utilities.write("Place\t" + market_ID.ToString() + "\t" + "SIM\t" + selectionId + "\t" + price.ToString("0.00", culture_GB) + "\t" + size.ToString("0.00", culture_GB) + "\t" + bettype.ToString().ToUpper() + "\t" + (asunmatched ? "U" : "M") + "\n", "log" + NOW_DATE + ".txt", false);
+                Utilities.write("Place\t" + market_ID.ToString() + "\t" + "SIM\t" + selectionId + "\t" + price.ToString("0.00", culture_GB) + "\t" + size.ToString("0.00", culture_GB) + "\t" + bettype.ToString().Substring(0, 1) + "\t" + (asunmatched ? "U" : "M") + "\n", "log" + NOW_DATE + ".txt", false);
 
                 var current_order = new CurrentOrderSummary();
 
@@ -202,7 +202,7 @@ namespace CSharpAPI5
 
                 if (Form1.races_exchanges.ContainsKey(market_ID.ToString()))
                 {
-                    var exchange = Form1.races_exchanges[current_order.MarketId].ToLower();
+                    var exchange = Form1.races_exchanges[current_order.MarketId];
 
                     Utilities.write(MatchedBet.Output(current_order, exchange) + ";" + current_order.BetId + "\n", "bets" + NOW_DATE + ".txt");
 
@@ -351,11 +351,11 @@ namespace CSharpAPI5
                                                 {
                                                     if (Form1.InO.BetOpt.BAD_CONNECTION)
                                                     {
-                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_BAD_CONNECTION, Form1.highlight_bet);
+                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_BAD_CONNECTION, Form1.highlight_bet);
                                                     }
                                                     else
                                                     {
-                                                        Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_BAD_CONNECTION);
+                                                        Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_BAD_CONNECTION);
                                                     }
 
                                                     // UNSETTLED of 0 turns the limit off. When it is
@@ -367,11 +367,11 @@ namespace CSharpAPI5
                                                         // The unsettled reason is attached to the market's
                                                         // first selection, but only when the market has at
                                                         // least one selection.
-                                                        if (selectionsToPlace_.TryGetValue(marketId, out List<int> val)) { if (val.Count > 0) { Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionsToPlace_[marketId][0], Form1.NO_BET_UNSETTLED_BETS, Form1.highlight_bet); }; }
+                                                        if (selectionsToPlace_.TryGetValue(marketId, out List<int> val)) { if (val.Count > 0) { Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionsToPlace_[marketId][0], LanneNex.Constants.NO_BET_UNSETTLED_BETS, Form1.highlight_bet); }; }
                                                         continue;
                                                     }
                                                     else
-                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_UNSETTLED_BETS);
+                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_UNSETTLED_BETS);
 
                                                     double bookper;
 
@@ -388,14 +388,14 @@ namespace CSharpAPI5
                                                             || (sideIsLay && bookper < Form1.InO.GetMarketOpt(bf).MIN_LAY_BOOK)
                                                             || (!sideIsLay && bookper > Form1.InO.GetMarketOpt(bf).MAX_BACK_BOOK))
                                                         {
-                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_OUTSIDE_BOOK, Form1.highlight_bet);
+                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_OUTSIDE_BOOK, Form1.highlight_bet);
                                                             continue;
                                                         }
                                                         else
-                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_OUTSIDE_BOOK);
+                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_OUTSIDE_BOOK);
                                                     }
                                                     else
-                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_OUTSIDE_BOOK);
+                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_OUTSIDE_BOOK);
 
                                                     if (selectionsToPlace_.ContainsKey(marketId) && selectionsToPlace_[marketId].Count == 0)
                                                     {
@@ -449,43 +449,43 @@ namespace CSharpAPI5
                                                             Form1.BFMarkets[marketId].TotalAmountMatched < Form1.InO.GetMarketOpt(bf).MIN_MATCHED_AMOUNT
                                                             && Form1.BFMarkets[marketId].TotalAmountMatched != null)
                                                         {
-                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_MIN_MATCHED_AMOUNT, Form1.highlight_bet);
+                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_MIN_MATCHED_AMOUNT, Form1.highlight_bet);
                                                             continue;
                                                         }
                                                         else
-                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_MIN_MATCHED_AMOUNT);
+                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_MIN_MATCHED_AMOUNT);
                                                     }
 
                                                     if (bf.NumberOfWinners > Form1.InO.GetMarketOpt(bf).MAX_PLACEWINNERS)
                                                     {
-                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_MAX_PLACEWINNERS, Form1.highlight_bet);
+                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_MAX_PLACEWINNERS, Form1.highlight_bet);
                                                     }
                                                     else
-                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_MAX_PLACEWINNERS);
+                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_MAX_PLACEWINNERS);
 
                                                     if (bf.NumberOfWinners < Form1.InO.GetMarketOpt(bf).MIN_PLACEWINNERS)
                                                     {
-                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_MIN_PLACEWINNERS, Form1.highlight_bet);
+                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_MIN_PLACEWINNERS, Form1.highlight_bet);
                                                     }
                                                     else
-                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_MIN_PLACEWINNERS);
+                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_MIN_PLACEWINNERS);
 
                                                     // A MAX_NO_RUNNERS or MIN_NO_RUNNERS of 0 turns that
                                                     // check off. The place-winner limits have no such
                                                     // guard and are always compared.
                                                     if (Form1.InO.GetMarketOpt(bf).MAX_NO_RUNNERS > 0 && bf.NumberOfActiveRunners > Form1.InO.GetMarketOpt(bf).MAX_NO_RUNNERS)
                                                     {
-                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_MAX_NO_RUNNERS, Form1.highlight_bet);
+                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_MAX_NO_RUNNERS, Form1.highlight_bet);
                                                     }
                                                     else
-                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_MAX_NO_RUNNERS);
+                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_MAX_NO_RUNNERS);
 
                                                     if (bf.NumberOfActiveRunners < Form1.InO.GetMarketOpt(bf).MIN_NO_RUNNERS && Form1.InO.GetMarketOpt(bf).MIN_NO_RUNNERS > 0)
                                                     {
-                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_MIN_NO_RUNNERS, Form1.highlight_bet);
+                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_MIN_NO_RUNNERS, Form1.highlight_bet);
                                                     }
                                                     else
-                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_MIN_NO_RUNNERS);
+                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_MIN_NO_RUNNERS);
 
                                                     if (Form1.InO.GetSelOpt(bf).EXTRASCENARIOS && !String.IsNullOrEmpty(Form1.InO.GetSelOpt(-1).EXTRA_SCENARIOS_DETAILS))
                                                     {
@@ -527,15 +527,15 @@ namespace CSharpAPI5
 
                                                         if (check_ord)
                                                         {
-                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_EXTRA_ODDS_RANGE, Form1.highlight_bet);
+                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_EXTRA_ODDS_RANGE, Form1.highlight_bet);
                                                             continue;
                                                         }
                                                         else
-                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_EXTRA_ODDS_RANGE);
+                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_EXTRA_ODDS_RANGE);
                                                     }
                                                     else
                                                     {
-                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, Form1.NO_BET_EXTRA_ODDS_RANGE);
+                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_EXTRA_ODDS_RANGE);
                                                     }
 
                                                     if (Form1.highlight_bet.ContainsKey(marketId) && Form1.highlight_bet[marketId].Count > 0 && Form1.highlight_bet[marketId].ContainsKey(0))
@@ -568,26 +568,26 @@ namespace CSharpAPI5
                                                                 var favs = Utilities.GetTheFavourites(Form1.AllPrices[marketId], Form1.InO.GetSelOpt(bf).XTHFAVOURITE_EXCLUDE - 1);
                                                                 if (favs != null && favs.Length > 0 && favs[0] == selectionId)
                                                                 {
-                                                                    Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, Form1.NO_BET_EXCLUDE_FAVOURITE, Form1.highlight_bet);
+                                                                    Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, LanneNex.Constants.NO_BET_EXCLUDE_FAVOURITE, Form1.highlight_bet);
                                                                 }
                                                                 else
-                                                                    Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_EXCLUDE_FAVOURITE);
+                                                                    Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_EXCLUDE_FAVOURITE);
                                                             }
                                                             else
-                                                                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_EXCLUDE_FAVOURITE);
+                                                                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_EXCLUDE_FAVOURITE);
 
                                                             if (Form1.InO.GetSelOpt(bf).XTHFAVOURITE_ONLYIF_FAV > 0)
                                                             {
                                                                 var favs = Utilities.GetTheFavourites(Form1.AllPrices[marketId], Form1.InO.GetSelOpt(bf).XTHFAVOURITE_ONLYIF_FAV - 1);
                                                                 if (favs != null && favs.Length > 0 && favs[0] != selectionId)
                                                                 {
-                                                                    Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, Form1.NO_BET_ONLYIF_FAVOURITE, Form1.highlight_bet);
+                                                                    Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, LanneNex.Constants.NO_BET_ONLYIF_FAVOURITE, Form1.highlight_bet);
                                                                 }
                                                                 else
-                                                                    Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_ONLYIF_FAVOURITE);
+                                                                    Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_ONLYIF_FAVOURITE);
                                                             }
                                                             else
-                                                                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_ONLYIF_FAVOURITE);
+                                                                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_ONLYIF_FAVOURITE);
                                                         }
 
                                                         if (Form1.InO.BetOpt.DONT_BET_ON_RESERVES)
@@ -601,14 +601,14 @@ namespace CSharpAPI5
 
                                                             if (sel != null && sel.IsReserve())
                                                             {
-                                                                Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, Form1.NO_BET_RESERVE, Form1.highlight_bet);
+                                                                Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, LanneNex.Constants.NO_BET_RESERVE, Form1.highlight_bet);
                                                                 // A reserve runner ends processing for that
                                                                 // selection only. The loop moves on to the next
                                                                 // selection.
                                                                 continue;
                                                             }
                                                             else
-                                                                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_RESERVE);
+                                                                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_RESERVE);
                                                         }
 
                                                         if (Form1.StakePlans.ContainsKey(Form1.InO.StakePlanType))
@@ -634,10 +634,10 @@ namespace CSharpAPI5
                                                         // the selection was made.
                                                         if (!Form1.runnersNames.ContainsKey(selectionId))
                                                         {
-                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, Form1.NO_BET_SELECTION_CHANGED, Form1.highlight_bet);
+                                                            Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, LanneNex.Constants.NO_BET_SELECTION_CHANGED, Form1.highlight_bet);
                                                         }
                                                         else
-                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_SELECTION_CHANGED);
+                                                            Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_SELECTION_CHANGED);
 
 
 
@@ -666,10 +666,10 @@ namespace CSharpAPI5
                                                                             continue;
                                                                         }
 
-                                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, Form1.NO_BET_MAX_LAY_PRICE, Form1.highlight_bet);
+                                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, LanneNex.Constants.NO_BET_MAX_LAY_PRICE, Form1.highlight_bet);
                                                                     }
                                                                     else
-                                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_MAX_LAY_PRICE);
+                                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_MAX_LAY_PRICE);
 
                                                                     if (Form1.AllPrices[marketId][selectionId] < Form1.InO.GetMarketOpt(bf).MIN_LAY_PRICE)
                                                                     {
@@ -678,10 +678,10 @@ namespace CSharpAPI5
                                                                             continue;
                                                                         }
 
-                                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, Form1.NO_BET_MIN_LAY_PRICE, Form1.highlight_bet);
+                                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, LanneNex.Constants.NO_BET_MIN_LAY_PRICE, Form1.highlight_bet);
                                                                     }
                                                                     else
-                                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_MIN_LAY_PRICE);
+                                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_MIN_LAY_PRICE);
                                                                 }
                                                                 else
                                                                     continue;
@@ -707,10 +707,10 @@ namespace CSharpAPI5
                                                                     // it is treated as exceeding the limit.
                                                                     if (ratio == null || ratio > Form1.InO.GetMarketOpt(bf).BACK_LAY_RATIO)
                                                                     {
-                                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, Form1.NO_BET_BACK_LAY_RATIO, Form1.highlight_bet);
+                                                                        Form1.highlight_bet = Utilities.AddHighlightReason(marketId, selectionId, LanneNex.Constants.NO_BET_BACK_LAY_RATIO, Form1.highlight_bet);
                                                                     }
                                                                     else
-                                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_BACK_LAY_RATIO);
+                                                                        Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_BACK_LAY_RATIO);
                                                                 }
                                                                 else
                                                                     continue;
@@ -719,7 +719,7 @@ namespace CSharpAPI5
                                                             {
                                                                 if (Form1.highlight_bet.ContainsKey(marketId))
                                                                 {
-                                                                    Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, Form1.NO_BET_BACK_LAY_RATIO);
+                                                                    Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, marketId, selectionId, LanneNex.Constants.NO_BET_BACK_LAY_RATIO);
                                                                 }
                                                             }
 
@@ -838,19 +838,19 @@ namespace CSharpAPI5
 
             if (Form1.InO.GetMarketOpt(bf).MIN_NO_BETS > 0 && close_bets < Form1.InO.GetMarketOpt(bf).MIN_NO_BETS)
             {
-                Form1.highlight_bet = Utilities.AddHighlightReason(bf.MarketId, 0, Form1.NO_BET_NO_PLACED_BETS, Form1.highlight_bet);
+                Form1.highlight_bet = Utilities.AddHighlightReason(bf.MarketId, 0, LanneNex.Constants.NO_BET_NO_PLACED_BETS, Form1.highlight_bet);
                 return false;
             }
             else
-                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, bf.MarketId, 0, Form1.NO_BET_NO_PLACED_BETS);
+                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, bf.MarketId, 0, LanneNex.Constants.NO_BET_NO_PLACED_BETS);
 
             if (Form1.InO.GetMarketOpt(bf).MAX_NO_BETS > 0 && close_bets > Form1.InO.GetMarketOpt(bf).MAX_NO_BETS)
             {
-                Form1.highlight_bet = Utilities.AddHighlightReason(bf.MarketId, 0, Form1.NO_BET_NO_PLACED_BETS, Form1.highlight_bet);
+                Form1.highlight_bet = Utilities.AddHighlightReason(bf.MarketId, 0, LanneNex.Constants.NO_BET_NO_PLACED_BETS, Form1.highlight_bet);
                 return false;
             }
             else
-                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, bf.MarketId, 0, Form1.NO_BET_NO_PLACED_BETS);
+                Form1.highlight_bet = Utilities.RemoveReasons(Form1.highlight_bet, bf.MarketId, 0, LanneNex.Constants.NO_BET_NO_PLACED_BETS);
 
             return true;
         }
@@ -915,7 +915,7 @@ namespace CSharpAPI5
                 }
                 else
                 {
-                    var tk = new PlaceBetTask_BQ(Form1._secure, marketId, selectionId, 0, bettype.ToString().ToLower(), price, Math.Round(stake, 2), BettingExchangeType.UK, Form1.minimumStake, price, WithdrawalSeqNo, Form1.InO.BetOpt.KEEP_BETS_INPLAY);
+                    var tk = new PlaceBetTask_BQ(Form1._secure, marketId, selectionId, 0, bettype.ToString().ToLower().Substring(0, 1), price, Math.Round(stake, 2), BettingExchangeType.UK, Form1.minimumStake, price, WithdrawalSeqNo, Form1.InO.BetOpt.KEEP_BETS_INPLAY);
                     tk.PerformTask();
                 }
             }
@@ -1025,7 +1025,7 @@ namespace CSharpAPI5
                             {
                                 // Only funds or loss-limit errors get here, so the condition
                                 // always picks the insufficient-funds reason.
-                                Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, respUK.InstructionReports[0].ErrorCode == InstructionReportErrorCode.INSUFFICIENT_FUNDS || respUK.InstructionReports[0].ErrorCode == InstructionReportErrorCode.LOSS_LIMIT_EXCEEDED ? Form1.NO_BET_INSUFFICIENT_FUNDS : Form1.NO_BET_INVALID_SIZE, Form1.highlight_bet);
+                                Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, respUK.InstructionReports[0].ErrorCode == InstructionReportErrorCode.INSUFFICIENT_FUNDS || respUK.InstructionReports[0].ErrorCode == InstructionReportErrorCode.LOSS_LIMIT_EXCEEDED ? LanneNex.Constants.NO_BET_INSUFFICIENT_FUNDS : LanneNex.Constants.NO_BET_INVALID_SIZE, Form1.highlight_bet);
                             }
                         }
                         else if (respAU != null)
@@ -1034,9 +1034,9 @@ namespace CSharpAPI5
 
                             if (respAU.InstructionReports[0].ErrorCode == InstructionReportErrorCode.INSUFFICIENT_FUNDS || respAU.InstructionReports[0].ErrorCode == InstructionReportErrorCode.LOSS_LIMIT_EXCEEDED)
                             {
-                                Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, respAU.InstructionReports[0].ErrorCode == InstructionReportErrorCode.INSUFFICIENT_FUNDS || respAU.InstructionReports[0].ErrorCode == InstructionReportErrorCode.LOSS_LIMIT_EXCEEDED ? Form1.NO_BET_INSUFFICIENT_FUNDS : Form1.NO_BET_INVALID_SIZE, Form1.highlight_bet);
+                                Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, respAU.InstructionReports[0].ErrorCode == InstructionReportErrorCode.INSUFFICIENT_FUNDS || respAU.InstructionReports[0].ErrorCode == InstructionReportErrorCode.LOSS_LIMIT_EXCEEDED ? LanneNex.Constants.NO_BET_INSUFFICIENT_FUNDS : LanneNex.Constants.NO_BET_INVALID_SIZE, Form1.highlight_bet);
                             }
-
+                        }
 
                             //Remove this price as the one placed.
                             if (Form1.placedBets.Contains(market_ID)) Form1.placedBets.Remove(market_ID);
@@ -1053,7 +1053,6 @@ namespace CSharpAPI5
                                     if (temp_selections_placed[market_ID].Count == 0) temp_selections_placed.Remove(market_ID);
                                 }
                             }
-                        }
                     }
                 }
                 catch (Exception ex)
@@ -1163,7 +1162,7 @@ namespace CSharpAPI5
                         if (response.ReturnStatus.Description == "NoUnmatchedAmount")
                         //error with ReturnStatus.InnerText NoUnmatchedAmount -> Size Error
                         {
-                            Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, Form1.NO_BET_INVALID_SIZE, Form1.highlight_bet);
+                            Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, LanneNex.Constants.NO_BET_INVALID_SIZE, Form1.highlight_bet);
 
                             if (Form1.placedBets.Contains(market_ID)) Form1.placedBets.Remove(market_ID);
                             if (!placedBetsSelections_todelete.Contains(selection_id))
@@ -1181,7 +1180,7 @@ namespace CSharpAPI5
                         }
                         else if (response.ReturnStatus.Code == 241)
                         {
-                            Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, Form1.NO_BET_INSUFFICIENT_FUNDS, Form1.highlight_bet);
+                            Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, LanneNex.Constants.NO_BET_INSUFFICIENT_FUNDS, Form1.highlight_bet);
                         }
                     }
 

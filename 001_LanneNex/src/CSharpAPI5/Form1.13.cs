@@ -25,7 +25,6 @@ using DevExpress.XtraExport;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrinting.Export.Pdf;
 using DevExpress.XtraTreeList;
-using bbp.AiXpert;
 
 
 namespace CSharpAPI5

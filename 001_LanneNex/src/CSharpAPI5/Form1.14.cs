@@ -9,9 +9,6 @@ using System.Dynamic;
 using System.IO;
 using System.Timers;
 using System.Web;
-using BetBotPro43.Common.Classes;
-using BetBotPro43.Common.Database;
-using BetBotPro43.View.User_Controls;
 using DevExpress.Export;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -28,17 +25,6 @@ using HtmlAgilityPack;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using BetBotPro43.View.Forms;
-using BetBotPro43.Common.Global;
-using BetBotPro43.Common.Utilities;
-using BetBotPro43.Customer.Audit;
-using BetBotPro43.Customer.Interface;
-using BetBotPro43.Customer.Warning;
-using BetBotPro43.Customer.Tools;
-using BetBotPro43.View.User_Controls.Control;
-using BetBotPro43.View.User_Controls.Panels;
-using CSharpAPI5.api.dto;
-using CSharpAPI5.api;
 
 namespace CSharpAPI5 {
     public partial class Form1 : DevExpress.XtraBars.Ribbon.RibbonForm {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BetBot.DataClasses;
 using DevExpress.XtraCharts;
 using Newtonsoft.Json;
 using System.Timers;
@@ -12,7 +11,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraSplashForm;
 using System.Data.SqlServerCe;
 using DevExpress.Utils.Paint;
-using getpl;
 using System.ServiceModel;
 using CSharpAPI5.Utils;
 using DevExpress.XtraEditors.Popup;
@@ -23,8 +21,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Calendar;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraVerticalGrid.Editors;
-using BetBot.Versions;
-using BetBot.StatusBar;
 
 
 namespace CSharpAPI5

@@ -18,35 +18,18 @@ using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 
-using Permutation_Selg;
 using LanneNex;
 
-using BetBot.Betfair.AUS;
 
 using LanneNex.Utils;
-using LanneNex.Utils.HttpHelper;
 
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web.Services;
 using DevExpress.XtraEditors.Repository;
-using LanneNex.Utils.Threading;
 using Api_ng_sample_code;
-using BetBot.UK;
-using BetBot.Betfair;
-using BetBot_FrameWork45;
-using BetBot.Betfair.UK;
-using BetBot.Betfair.UK.Betting;
-using Api_ng_sample_code.Main;
 using Api_ng_sample_code.TO;
-using CSharpAPI5.Betfair;
-using CSharpAPI5.GRecord;
 using LanneNex.Utils.Pipe;
-using CSharpAPI5.Comparers;
-using CSharpAPI5.Async_Windows;
-using BetBot.Betfair.AUS.Betting;
-using CSharpAPI5.Results;
 
-using CSharpAPI5.MarketParser;
 using CSharpAPI5.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
@@ -97,7 +80,7 @@ namespace CSharpAPI5
                         && !TimeToPlaceOnMarket(marketId)
                         )
                     {
-                        highlight_bet = Utilities.AddHighlightReason(marketId, 0, Form1.NO_BET_MARKET_SUSPENDED_EARLY, highlight_bet);
+                        highlight_bet = Utilities.AddHighlightReason(marketId, 0, LanneNex.Constants.NO_BET_MARKET_SUSPENDED_EARLY, highlight_bet);
                     }
                 }
                 else
@@ -106,7 +89,7 @@ namespace CSharpAPI5
                     // reopens is no longer shown as missed.
                     if (marketStatus == MarketStatus.OPEN)
                     {
-                        Utilities.RemoveReasons(highlight_bet, marketId, 0, Form1.NO_BET_MARKET_SUSPENDED_EARLY);
+                        Utilities.RemoveReasons(highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_MARKET_SUSPENDED_EARLY);
                     }
 
                     //check update cells for class changed

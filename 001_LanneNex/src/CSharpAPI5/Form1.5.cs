@@ -29,16 +29,13 @@ using System.Runtime.Serialization.Json;
 using System.IO;
 using System.Net;
 using Newtonsoft.Json;
-using Login = CSharpAPI5.Auth.Login;
 using Dictionary = System.Collections.Generic.Dictionary<string, string>;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using System.Threading.Tasks.Dataflow;
-using WJS.Utils;
+using CSharpAPI5.WJS.Utils;
 using System.Net.Http;
-using IronMountain;
 
-using CSharpAPI5.Com;
 using CSharpAPI5.Utils;
 
 namespace CSharpAPI5
@@ -68,7 +65,7 @@ namespace CSharpAPI5
             var status = "";
             try
             {
-                const string URL = "https://identitysso.betfair.com/api/keepAlive";
+                string URL = LanneNex.Settings1.Default.BETFAIR_KEEPALIVE_URL;
                 httpWReq = WebRequest.Create(new Uri(URL));
                 httpWReq.Method = "POST";
                 httpWReq.ContentType = "application/json-rpc";

@@ -9,16 +9,11 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Drawing;
 
-using LanneNex.SOAPApi.C;
-using LanneNex.SOAPApi.D;
-using LanneNex.SOAPApi.E1;
 
-using TraderOptions = BetBot.TraderOptions;
 
 using System.ServiceModel;
 
 using System.Web.Services.Description;
-using CSharpAPILib5.Streaming.RequestResponse;
 using CSharpAPI5.Utils;
 
 using CSharpAPI5.DB;
@@ -26,12 +21,10 @@ using ExceptionReporting;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraEditors;
-using TORDENEX.Utils;
+using CSharpAPI5.WJS.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using HtmlAgilityPack;
-using CSharpAPILib5.Streaming.HFResponse;
-using BetBot.API.Schedule;
 using System.Net;
 
 namespace CSharpAPI5

@@ -10,15 +10,12 @@ using System.Collections.Generic;
     using CSharpAPI5.Utils;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraEditors;
-    using CSharpAPI5.Proxy12;
     using System.Reflection;
     using System.Windows.Forms;
     using DevExpress.XtraEditors.DXErrorProvider;
     using System.Linq;
-    using CSharpAPI5.AdvancedBanking;
     using DevExpress.XtraCharts;
     using System.Linq.Expressions;
-    using BetBot.Banking;
     using DevExpress.XtraEditors.Controls;
     using System.Data;
     using ICSharpCode.SharpZipLib.Zip;
@@ -29,7 +26,6 @@ using System.Collections.Generic;
     using Api_ng_sample_code.TO;
     using DevExpress.XtraLayout;
     using LanneNex.Stake_Plans;
-    using BetBot.Main;
 
     /// <summary>
     /// Summary description for Form1.
@@ -260,8 +256,8 @@ using System.Collections.Generic;
                         // stake.
                         currentStake = stake != 0 ? stake : currentStake;
                         manualbet_confirm.Tag = new BetArguments { 
-                            bf_uk = (betfair == true && this.races_exchanges.ContainsKey(marketId.ToString()) && this.races_exchanges[marketId.ToString()] == "UK") ? true : false,
-                            bf_au = (betfair == true && this.races_exchanges.ContainsKey(marketId.ToString()) && this.races_exchanges[marketId.ToString()] == "AUS") ? true : false,
+                            bf_uk = (betfair == true && races_exchanges.ContainsKey(marketId.ToString()) && races_exchanges[marketId.ToString()] == "UK") ? true : false,
+                            bf_au = (betfair == true && races_exchanges.ContainsKey(marketId.ToString()) && races_exchanges[marketId.ToString()] == "AUS") ? true : false,
                             marketId = marketId, selectionId = selectionId, bettype = bettype, 
                             price = Utilities.GetDriftedPrice(price,0), stake = currentStake, bsprangeodds = 0,
                             withdrawalseqno = betfair == false && WithdrawalSeqNo_BQ.ContainsKey(marketId) ? WithdrawalSeqNo_BQ[marketId] : (short)0};
@@ -417,7 +413,7 @@ using System.Collections.Generic;
                 if(!BFMarkets.ContainsKey(marketId)) return false;
                 Api_ng_sample_code.TO.MarketStatus rs = Api_ng_sample_code.TO.MarketStatus.OPEN;
                 bool inrunn = false;
-                if (this.betfair == false)
+                if (betfair == false)
                 {
                     if (BFMarkets.ContainsKey(marketId))
                     {
@@ -479,7 +475,7 @@ using System.Collections.Generic;
                         // no funds check runs.
                         if (bd.bettype == Side.BACK && ((bd.bf_uk == true && realaccount < calculatedStake) || ( bd.bf_au == true && realaccountAU < calculatedStake)))
                         {
-                            Utilities.write("\nManual Bet: NO_BET_INSUFFICIENT_FUNDS " , "debug_" + Utilities.GetWeekNumber(this.Now()) + ".txt", false);
+                            Utilities.write("\nManual Bet: NO_BET_INSUFFICIENT_FUNDS " , "debug_" + Utilities.GetWeekNumber(Now()) + ".txt", false);
                             manualbet_confirmLayoutControlItem.OptionsToolTip.ToolTip = "NO_BET_INSUFFICIENT_FUNDS";
                             manualbet_confirmLayoutControlItem.ImageIndex = 0;
                             return;
@@ -489,7 +485,7 @@ using System.Collections.Generic;
                         // needs 30 available.
                         if (bd.bettype == Side.LAY && ((bd.bf_uk == true && realaccount < (calculatedOdds - 1) * calculatedStake) || (bd.bf_au == true && realaccountAU < (calculatedOdds - 1) * calculatedStake)))
                         {
-                            Utilities.write("\nManual Bet: NO_BET_INSUFFICIENT_FUNDS " , "debug_" + Utilities.GetWeekNumber(this.Now()) + ".txt", false);
+                            Utilities.write("\nManual Bet: NO_BET_INSUFFICIENT_FUNDS " , "debug_" + Utilities.GetWeekNumber(Now()) + ".txt", false);
                             manualbet_confirmLayoutControlItem.ImageIndex = 0;
                             manualbet_confirmLayoutControlItem.OptionsToolTip.ToolTip = "NO_BET_INSUFFICIENT_FUNDS";
                             return;
@@ -498,7 +494,7 @@ using System.Collections.Generic;
                         // starting-price bets.
                         if (((bd.bf_uk == false && bd.bf_au == false) || (InO.BetOpt.BSP && bfm.BSPMarket)) && bd.stake < minimumStake)
                         {
-                            Utilities.write("\nManual Bet: NO_BET_INVALID_SIZE: " + bd.stake,  "debug_" + Utilities.GetWeekNumber(this.Now()) + ".txt", false);
+                            Utilities.write("\nManual Bet: NO_BET_INVALID_SIZE: " + bd.stake,  "debug_" + Utilities.GetWeekNumber(Now()) + ".txt", false);
                             manualbet_confirmLayoutControlItem.ImageIndex = 0;
                             manualbet_confirmLayoutControlItem.OptionsToolTip.ToolTip = "NO_BET_INVALID_SIZE";
                             return;
@@ -540,7 +536,7 @@ using System.Collections.Generic;
             {
                 if ((price - 1) * stake < minimumBSPLayLiability)
                 {
-                    Utilities.write("\nManual Bet: NO_BET_INVALID_SIZE: " + price + " - 1.00 x " + stake , "debug_" + Utilities.GetWeekNumber(this.Now()) + ".txt", false);
+                    Utilities.write("\nManual Bet: NO_BET_INVALID_SIZE: " + price + " - 1.00 x " + stake , "debug_" + Utilities.GetWeekNumber(Now()) + ".txt", false);
                     return false;
                 }
             }
@@ -638,7 +634,7 @@ using System.Collections.Generic;
             {
                 if(e.Exception != null && e.Context == DataGridViewDataErrorContexts.Commit)
                     Utilities.write("\nDATAERROR: " + DateTime.Now.ToLongTimeString() + ": "+ System.Reflection.MethodInfo.GetCurrentMethod().Name + " :: " + e.Exception.Source + "\n"
-                                + e.Exception.Message + "\n" + e.Exception.StackTrace + (e.Exception).InnerException  +  "\n" + e.Exception.TargetSite, "debug_" + Utilities.GetWeekNumber(this.Now()) + ".txt", false);
+                                + e.Exception.Message + "\n" + e.Exception.StackTrace + (e.Exception).InnerException  +  "\n" + e.Exception.TargetSite, "debug_" + Utilities.GetWeekNumber(Now()) + ".txt", false);
             }
             catch (Exception ex)
             {
@@ -810,7 +806,7 @@ using System.Collections.Generic;
                 {
                     try
                     {
-                        thread = new Thread(new  System.Threading.ThreadStart(OnTimer));
+                        thread = new Thread(new  System.Threading.ThreadStart(Bot.OnTimer));
                         thread.SetApartmentState(System.Threading.ApartmentState.STA);
                         thread.IsBackground = true;
                         thread.Start();

@@ -6,13 +6,9 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Reflection;
-using Api_ng_sample_code.Tools;
-using BetBot.Selections_Specific;
-using CSharpAPI5.Controls_Classes;
 using CSharpAPI5.Utils;
 using LanneNex.Stake_Plans;
 using Api_ng_sample_code.TO;
-using CSharpAPI5.Dev;
 
 namespace CSharpAPI5
 {

@@ -1,6 +1,5 @@
 using LanneNex;
 using LanneNex.Stake_Plans;
-using BetBot.Selections_Specific;
 using System.Linq;
 using Api_ng_sample_code.TO;
 using CSharpAPI5.Utils;

@@ -51,9 +51,6 @@ namespace LanneNex
 
         public string GetDataSync(string file)
         {
-            var cUrl = Url + file;
-            if (!CheckUrl(cUrl))
-                return null;
             using (var wc = new WebClient())
             {
                 wc.Proxy = Proxy;

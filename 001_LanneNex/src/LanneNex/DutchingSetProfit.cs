@@ -27,7 +27,7 @@ namespace LanneNex
 
             // Recovery direction follows the global bet type, though this plan only offers back
             // bets.
-            this.rdata.BackBets = Form1.InO.BetOpt.BET_TYPE == BET_TYPE.BACK;
+            this.rdata.BackBets = Form1.InO.BetOpt.BET_TYPE == Api_ng_sample_code.TO.Side.BACK;
             this.rdata.Init();
         }
 
@@ -66,7 +66,7 @@ namespace LanneNex
             SP_DutchingSetProfitBack cOption = Form1.InO.GetCurrentSPOpt<SP_DutchingSetProfitBack>();
             // Recovery data advances only when recovery is enabled in the current options.
             if (this.rdata != null && cOption.Recovery)
-                this.rdata.CalculateNextStake(lastPLCalculation, cOption.InitialStake, cOption.LossPercentage, false, cOption.Cycles, cOption.NoBets, cOption.Action == Wag_ChangeAction.LannenexPROv41 ? RecoveryData.RecoveryChangeOnCycles.LannenexPROv41 : RecoveryData.RecoveryChangeOnCycles.Current);
+                this.rdata.CalculateNextStake(lastPLCalculation, cOption.InitialStake, cOption.LossPercentage, false, cOption.Cycles, cOption.NoBets, cOption.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
         }
         public bool RecoveryChangeCheck()
         {
@@ -113,27 +113,27 @@ namespace LanneNex
                 Dictionary<int, bool> ret = new Dictionary<int, bool>();
                 // Every flag starts true and is only ever cleared, so a caller reads false as the
                 // reason to skip a bet.
-                ret.Add(Form1.NO_BET_DUTCHING_MIN_BOOK, true);
-                ret.Add(Form1.NO_BET_DUTCHING_MAX_BOOK, true);
-                ret.Add(Form1.NO_BET_DUTCHING_MIN_TWO_QUALIFIED_BETS, true);
+                ret.Add(LanneNex.Constants.NO_BET_DUTCHING_MIN_BOOK, true);
+                ret.Add(LanneNex.Constants.NO_BET_DUTCHING_MAX_BOOK, true);
+                ret.Add(LanneNex.Constants.NO_BET_DUTCHING_MIN_TWO_QUALIFIED_BETS, true);
                 int[] qualified = Utilities.QualifiedSelections((int)o[0]);
-                ret[Form1.NO_BET_DUTCHING_MIN_TWO_QUALIFIED_BETS] = qualified.Length >= 2;
+                ret[LanneNex.Constants.NO_BET_DUTCHING_MIN_TWO_QUALIFIED_BETS] = qualified.Length >= 2;
                 // With fewer than two qualified selections the book checks are skipped and the min
                 // and max flags stay true.
-                if (!ret[Form1.NO_BET_DUTCHING_MIN_TWO_QUALIFIED_BETS]) return ret;
+                if (!ret[LanneNex.Constants.NO_BET_DUTCHING_MIN_TWO_QUALIFIED_BETS]) return ret;
                 if (t == typeof(DutchingSetProfit))
                 {
                     SP_DutchingSetProfitBack cOption = Form1.InO.GetCurrentSPOpt<SP_DutchingSetProfitBack>();
                     double book = GetBook(o[2] as Form1.TimestampedPrices, qualified);
                     if (book > cOption.MaxDutchBook)
                     {
-                        ret[Form1.NO_BET_DUTCHING_MAX_BOOK] = false;
+                        ret[LanneNex.Constants.NO_BET_DUTCHING_MAX_BOOK] = false;
                     }
                     else
                     {
                         if (book == 0 || book < cOption.MinDutchBook)
                         {
-                            ret[Form1.NO_BET_DUTCHING_MIN_BOOK] = false;
+                            ret[LanneNex.Constants.NO_BET_DUTCHING_MIN_BOOK] = false;
                         }
                     }
                 }
@@ -143,13 +143,13 @@ namespace LanneNex
                     double book = GetBook(o[2] as Form1.TimestampedPrices, qualified);
                     if (book > cOption.MaxDutchBook)
                     {
-                        ret[Form1.NO_BET_DUTCHING_MAX_BOOK] = false;
+                        ret[LanneNex.Constants.NO_BET_DUTCHING_MAX_BOOK] = false;
                     }
                     else
                     {
                         if (book == 0 || book < cOption.MinDutchBook)
                         {
-                            ret[Form1.NO_BET_DUTCHING_MIN_BOOK] = false;
+                            ret[LanneNex.Constants.NO_BET_DUTCHING_MIN_BOOK] = false;
                         }
                     }
                 }
@@ -165,7 +165,7 @@ namespace LanneNex
         {
             SP_DutchingSetProfitBack cOption = Form1.InO.GetCurrentSPOpt<SP_DutchingSetProfitBack>();
             // Profit and loss is still reported as accepted when recovery is off.
-            if (cOption.Recovery) base.addPL(pl, cOption.Cycles, cOption.Action == Wag_ChangeAction.LannenexPROv41 ? RecoveryData.RecoveryChangeOnCycles.LannenexPROv41 : RecoveryData.RecoveryChangeOnCycles.Current);
+            if (cOption.Recovery) base.addPL(pl, cOption.Cycles, cOption.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
             return true;
         }
     }

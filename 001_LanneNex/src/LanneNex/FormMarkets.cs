@@ -1969,11 +1969,11 @@ namespace LanneNex
         {
             try
             {
-                var reqres = (new Api_ng_sample_code.JsonRpcClient(Api_ng_sample_code.TO.Constants.url, Api_ng_sample_code.TO.Constants.appId, Api_ng_sample_code.TO.Constants.sessionToken).getNavData());
+                var reqres = (new Api_ng_sample_code.JsonRpcClient(LanneNex.Constants.url, LanneNex.Constants.appId, LanneNex.Constants.sessionToken).getNavData());
                 var markets = BFMarket.ParseNavigationDataResp(reqres, eventtypes);
                 // Only the second request's result is used. markets from the first request is
                 // never read.
-                var markets2 = BFMarket.ParseNavigationDataResp( new Api_ng_sample_code.JsonRpcClient(Api_ng_sample_code.TO.Constants.url, Api_ng_sample_code.TO.Constants.appId, Api_ng_sample_code.TO.Constants.sessionToken).getNavData(), eventtypes);
+                var markets2 = BFMarket.ParseNavigationDataResp( new Api_ng_sample_code.JsonRpcClient(LanneNex.Constants.url, LanneNex.Constants.appId, LanneNex.Constants.sessionToken).getNavData(), eventtypes);
                 foreach (var t in markets2)
                 {
                     if (t.Value.Status == Api_ng_sample_code.TO.MarketStatus.OPEN)

@@ -76,8 +76,8 @@ namespace LanneNex
 		}
 
 		/// <summary>
-		/// There is no setter, so only loaded rows fill this, through the Storage field. Code
-		/// cannot change it, and the change tracker never sees it change.
+		/// The time zone's standard offset in hours, written by DB.Utils.AddInfo (the setter was
+		/// missing, so that assignment did not compile).
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="info_timezone", Storage="_Info_timezone", DbType="Float NOT NULL")]
 		public double Info_timezone
@@ -85,6 +85,16 @@ namespace LanneNex
 			get
 			{
 				return this._Info_timezone;
+			}
+			set
+			{
+				if ((this._Info_timezone != value))
+				{
+					this.SendPropertyChanging();
+					this._Info_timezone = value;
+					this.RaisePropertyChanged(mo.Info_timezone);
+					this.SendPropertyChanged("Info_timezone");
+				}
 			}
 		}
 

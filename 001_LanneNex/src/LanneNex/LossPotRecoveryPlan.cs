@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CSharpAPI5.Utils;
 using System.Xml.Serialization;
-using CSharpAPI5.Forms;
 using System.Xml.Schema;
 using Utils = CSharpAPI5.Utils.Utilities;
 using DevExpress.XtraEditors;
@@ -65,8 +64,8 @@ namespace LanneNex
 
             SP_LossPotRecoveryLay opt = Form1.InO.GetCurrentSPOpt<SP_LossPotRecoveryLay>();
 
-            // The custom action maps onto the recovery data's cycle behaviour: ADVANCE stays
-            // ADVANCE and any other choice becomes RESETLIMIT.
+            // The action maps onto the recovery data's cycle behaviour: Stop stays Stop and any
+            // other choice becomes Reset.
             if (rdata != null)
                 rdata.CalculateNextStake(lastPLCalculation
                     , opt.InitialStake
@@ -74,9 +73,9 @@ namespace LanneNex
                     , false
                     , opt.Cycles
                     , opt.NoBets
-                    , (RecoveryData.RecoveryChangeOnCycles)(opt.Action == SP_LossPotRecoveryLay.CUSTOMACTION.ADVANCE ?
-                          (int)RecoveryData.RecoveryChangeOnCycles.ADVANCE
-                        : (int)RecoveryData.RecoveryChangeOnCycles.RESETLIMIT
+                    , (RecoveryData.RecoveryChangeOnCycles)(opt.Action == RecoveryAction.Stop ?
+                          (int)RecoveryData.RecoveryChangeOnCycles.Stop
+                        : (int)RecoveryData.RecoveryChangeOnCycles.Reset
                     ));
         }
 
@@ -135,9 +134,9 @@ namespace LanneNex
             // paths treat cycles alike.
             base.addPL(pl
                 , opt.Cycles
-                , (RecoveryData.RecoveryChangeOnCycles)(opt.Action == SP_LossPotRecoveryLay.CUSTOMACTION.ADVANCE ?
-                          (int)RecoveryData.RecoveryChangeOnCycles.ADVANCE
-                        : (int)RecoveryData.RecoveryChangeOnCycles.RESETLIMIT
+                , (RecoveryData.RecoveryChangeOnCycles)(opt.Action == RecoveryAction.Stop ?
+                          (int)RecoveryData.RecoveryChangeOnCycles.Stop
+                        : (int)RecoveryData.RecoveryChangeOnCycles.Reset
                 ));
             return true;
         }

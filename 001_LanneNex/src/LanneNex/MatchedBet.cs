@@ -110,7 +110,7 @@ namespace LanneNex
                 mu.BetId, 
                 "",  
                 mu.Side.ToString(),
-                mu.Status.ToString(),
+                (mu.Status == OrderStatus.EXECUTABLE ? BetStatus.UNMATCHED : BetStatus.MATCHED).ToString(),
                 mu.PriceSize.Size.ToString("0.00",CSharpAPI5.Form1.culture_GB),
                 mu.PriceSize.Price.ToString("0.00",CSharpAPI5.Form1.culture_GB), 
                 mu.PlacedDate.Ticks,
@@ -118,7 +118,7 @@ namespace LanneNex
         }
         internal static string Output(Api_ng_sample_code.TO.ClearedOrderSummary bet)
         {
-            return string.Format("B;{0};{1};{2};{3};{4};{5};{6};{7};{8};{9}",bet.MarketId,bet.SelectionId,bet.BetId,bet.OrderType.ToString(),bet.SizeSettled.ToString("0.00",CSharpAPI5.Form1.culture_GB),bet.PriceMatched.ToString("0.00",CSharpAPI5.Form1.culture_GB), bet.Profit.ToString("0.00",CSharpAPI5.Form1.culture_GB), bet.PlacedDate.Ticks, bet.PersistenceType.ToString(),bet.SettledDate.Ticks);
+            return string.Format("B;{0};{1};{2};{3};{4};{5};{6};{7};{8};{9};{10}",bet.MarketId,bet.SelectionId,bet.BetId,bet.OrderType.ToString(),bet.Side.ToString(),bet.SizeSettled.ToString("0.00",CSharpAPI5.Form1.culture_GB),bet.PriceMatched.ToString("0.00",CSharpAPI5.Form1.culture_GB), bet.Profit.ToString("0.00",CSharpAPI5.Form1.culture_GB), bet.PlacedDate.Ticks, bet.PersistenceType.ToString(),bet.SettledDate.Ticks);
         }
         internal static string Output(MatchedBet mu, string exchange)
         {
@@ -192,9 +192,8 @@ namespace LanneNex
         }
 
         /// <summary>
-        /// Field positions follow the "B" line from Output. The order-type field is skipped, and
-        /// the settled date is read from the thirteenth token, so a line needs at least thirteen
-        /// fields to parse; otherwise the exception is logged and null is returned.
+        /// Field positions follow the "B" line from Output. The order-type field is skipped; a
+        /// line that fails to parse is logged and null is returned.
         /// </summary>
         internal static ClearedOrderSummary ParseBet(string[] tokens)
         {
@@ -212,7 +211,7 @@ namespace LanneNex
                     bet.Profit = double.Parse(tokens[8], CSharpAPI5.Form1.culture_GB);
                     bet.PlacedDate = new DateTime(long.Parse(tokens[9]));
                     bet.PersistenceType = (Api_ng_sample_code.TO.PersistenceType)Enum.Parse(typeof(Api_ng_sample_code.TO.PersistenceType), tokens[10], true);
-                    bet.SettledDate = new DateTime(long.Parse(tokens[12]));
+                    bet.SettledDate = new DateTime(long.Parse(tokens[11]));
                 }
                 return bet;
             }

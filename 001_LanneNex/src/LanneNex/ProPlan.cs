@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CSharpAPI5.Utils;
 using System.Xml.Serialization;
-using CSharpAPI5.Forms;
 using Utils = CSharpAPI5.Utils.Utilities;
 using DevExpress.XtraEditors;
 using Form1 = CSharpAPI5.Form1;

@@ -2,7 +2,6 @@ using LanneNex.betfair.GlobalService;
 using LanneNex.Licensing;
 using LanneNex.Properties;
 using LanneNex.vendor.api;
-using LanneNexPro.ViewModels.Helpers;
 using CSharpAPI5;
 using CSharpAPI5.Utils;
 using System;

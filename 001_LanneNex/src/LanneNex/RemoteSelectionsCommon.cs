@@ -13,7 +13,6 @@ using System.IO;
 using System.IO.Compression;
 using HtmlAgilityPack;
 using Microsoft.VisualBasic.FileIO;
-using CSharpAPI5.Events;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;

@@ -13,7 +13,6 @@ using CSharpAPI5.Utils;
 using System.Drawing.Imaging;
 using System.Threading;
 using CommonGenius.Collections;
-using BetBot.Data;
 
 
 namespace LanneNex

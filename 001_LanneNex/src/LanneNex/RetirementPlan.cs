@@ -5,8 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;
-using CSharpAPI5.Forms;
-using Utils = CSharpAPI5.Utils.Utilities;
+using Utilities = CSharpAPI5.Utils.Utilities;
 using DevExpress.XtraEditors;
 using Form1 = CSharpAPI5.Form1;
 using System.IO.Compression;
@@ -107,7 +106,7 @@ namespace LanneNex
                                
                 if(sp._IsFirstBet) {
                     // The divisor is twice the first value of the fractional form of AverageOdds.
-                    sp._CurrentDivisor = Utils.ToFranctionalOdds(sp.AverageOdds)[0] * 2;
+                    sp._CurrentDivisor = Utilities.ToFranctionalOdds(sp.AverageOdds)[0] * 2;
                     Form1.GetBankPercentage(sp.AdjustUpwardsOnly);
                     // The first stake is PercBank percent of the bank, e.g. 2 percent of 500 gives
                     // 10; the target is that stake times the divisor.
@@ -153,7 +152,7 @@ namespace LanneNex
                     sp._LastHistoryIndex = -1;
 
                     sp._CurrentNoLosers = 0;
-                    sp._CurrentDivisor = Utils.ToFranctionalOdds(sp.AverageOdds)[0] * 2;
+                    sp._CurrentDivisor = Utilities.ToFranctionalOdds(sp.AverageOdds)[0] * 2;
                 }
                 else
                 {
@@ -168,7 +167,7 @@ namespace LanneNex
                         int incind = 0;
                         // Each history entry is paired with its position so the closest target
                         // maps back to an index in _History.
-                        int i = Utils.GetIndexOfClosestNumber(sp._History.Select(p=>new KeyValuePair<int,double>(incind++,p.Target)).ToList(), sp._CurrentTarget);
+                        int i = Utilities.GetIndexOfClosestNumber(sp._History.Select(p=>new KeyValuePair<int,double>(incind++,p.Target)).ToList(), sp._CurrentTarget);
                         sp._CurrentDivisor = sp._History[i].Divisor;
                         sp._CurrentNoLosers = sp._History[i].NoLosers;
                         sp._LastHistoryIndex = i;

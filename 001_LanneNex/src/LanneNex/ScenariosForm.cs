@@ -40,7 +40,7 @@ namespace LanneNex
             List<int[]> ll = new List<int[]>();
             // Stored as comma-separated "row_column_itemIndex" triples, e.g. "0_0_2,0_1_0,0_2_5"
             // is one row: 3rd favourite, ">=", sixth odds entry.
-            string sc_all = Form1.InO.GetSelOpt().EXTRA_SCENARIOS_DETAILS;
+            string sc_all = Form1.InO.GetSelOpt(-1).EXTRA_SCENARIOS_DETAILS;
             if (sc_all != null)
                 foreach (string sc in sc_all.Split(','))
                 {
@@ -103,14 +103,14 @@ namespace LanneNex
                 // With no rows the string is empty, which switches extra scenarios off.
                 if (nn.Length <= 2)
                 {
-                    Form1.InO.GetSelOpt().EXTRA_SCENARIOS_DETAILS = "";
-                    Form1.InO.GetSelOpt().EXTRASCENARIOS = false;
+                    Form1.InO.GetSelOpt(-1).EXTRA_SCENARIOS_DETAILS = "";
+                    Form1.InO.GetSelOpt(-1).EXTRASCENARIOS = false;
                 }
                 else
                 {
                     // Drops the trailing comma added after every triple.
-                    Form1.InO.GetSelOpt().EXTRA_SCENARIOS_DETAILS = nn.Remove(nn.Length - 1);
-                    Form1.InO.GetSelOpt().EXTRASCENARIOS = true;
+                    Form1.InO.GetSelOpt(-1).EXTRA_SCENARIOS_DETAILS = nn.Remove(nn.Length - 1);
+                    Form1.InO.GetSelOpt(-1).EXTRASCENARIOS = true;
                 }
 
                 b_applyScenarios.Enabled = false;
@@ -120,7 +120,7 @@ namespace LanneNex
                 isok = false;
 
             // Runs even when validation failed, so other options are reloaded regardless of isok.
-            Form1.AfterLoadNewOptions();
+            Form1.AfterLoadNewOptions(false);
 
             b_applyScenarios.Enabled = true;
         }

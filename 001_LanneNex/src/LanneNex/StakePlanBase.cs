@@ -51,6 +51,12 @@ namespace LanneNex
             return true;
         }
 
+        // Each plan class declares its own addPL(double); this one only stands for the interface.
+        bool IStake_Plan.addPL(double pl)
+        {
+            return true;
+        }
+
         public abstract bool forlaybets { get;}
         public abstract bool forbackbets { get; }
         public abstract bool dependsonprice { get; }

@@ -1,11 +1,9 @@
-using CSharpAPI5.Forms;
 using CSharpAPI5;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using CSharpAPI5.Utils;
 using Api_ng_sample_code.TO;
 using DevExpress.XtraEditors;
-using BetBot.ManageBet.CustomUI;
 using LanneNex.Stake_Plans;
 
 

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using CSharpAPI5.Utils;
-using CSharpAPI5.Schema.BetBot;
 using System.Linq;
-using static LanneNex.Stake_Plans;
+using LanneNex.Stake_Plans;
 
 namespace LanneNex
 {
@@ -46,8 +45,8 @@ namespace LanneNex
                     || Prices[selectionId] >= sp_maria.Row2.LowOdds && Prices[selectionId] <= sp_maria.Row2.HighOdds
                     || Prices[selectionId] >= sp_maria.Row3.LowOdds && Prices[selectionId] <= sp_maria.Row3.HighOdds
                     || Prices[selectionId] >= sp_maria.Row4.LowOdds && Prices[selectionId] <= sp_maria.Row4.HighOdds)
-                passed.Add(CSharpAPI5.Form1.NO_BET_MARIA_STAKE_PRICE);
-            else blocked.Add(CSharpAPI5.Form1.NO_BET_MARIA_STAKE_PRICE);
+                passed.Add(LanneNex.Constants.NO_BET_MARIA_STAKE_PRICE);
+            else blocked.Add(LanneNex.Constants.NO_BET_MARIA_STAKE_PRICE);
 
             return new Parameters(blocked.ToArray(), passed.ToArray());
         }

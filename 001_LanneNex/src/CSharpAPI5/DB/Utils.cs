@@ -111,7 +111,7 @@ namespace CSharpAPI5.DB
                 // A null argument falls back to the cached connection string of the current daily
                 // database.
                 SqlCeEngine en = new SqlCeEngine(con_str ?? connstr);
-                en.Compact(con_str ?? connstr);
+                en.Compact(null);
             }
             catch (Exception ex) { CSharpAPI5.Utils.Utilities.Exc(ex); }
         }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Api_ng_sample_code.sample;
+
 using LanneNex;
 using Api_ng_sample_code.TO;
 

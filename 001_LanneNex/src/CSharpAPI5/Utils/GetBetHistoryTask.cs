@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Api_ng_sample_code.TO;
 using LanneNex;
-using Api_ng_sample_code.sample;
+
 
 namespace CSharpAPI5.Utils
 {

@@ -6,8 +6,8 @@ using GBE_Data.Globals;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using CSharpAPI5;
-using CSharpAPI5.DataObjects;
-using CSharpAPI5.DataObjects.Responses;
+
+
 using LanneNex.com.betdaq.gbextrader;
 
 namespace CSharpAPI5.Utils

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LanneNex.betfair.GlobalService;
-using Api_ng_sample_code.sample;
+
 using Api_ng_sample_code.TO;
 
 namespace CSharpAPI5.Utils

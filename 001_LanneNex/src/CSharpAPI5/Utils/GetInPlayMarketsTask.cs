@@ -1,5 +1,5 @@
 using System;
-using CSharpAPI5.betfair.types;
+
 using LanneNex.betfair.UK.exchange;
 using System.Windows.Forms;
 

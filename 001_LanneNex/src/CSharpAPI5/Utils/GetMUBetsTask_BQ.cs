@@ -3,7 +3,7 @@ using GBE_Data;
 using GBE_Data.DataObjects;
 using GBE_Data.DataObjectConverters;
 using GBE_Data.Globals;
-using CSharpAPI5.DataObjects;
+
 
 
 

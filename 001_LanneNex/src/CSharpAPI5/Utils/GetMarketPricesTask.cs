@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Api_ng_sample_code.TO;
-using CALLETIX_Data.DataObjects;
+using GBE_Data.DataObjects;
 
 namespace CSharpAPI5.Utils
 {

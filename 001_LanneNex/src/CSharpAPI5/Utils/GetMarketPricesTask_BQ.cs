@@ -1,6 +1,6 @@
 using System;
 using CSharpAPI5;
-using CSharpAPI5.DataObjects;
+
 using Api_ng_sample_code.TO;
 using System.Collections.Generic;
 using LanneNex.com.betdaq.gbextrader;

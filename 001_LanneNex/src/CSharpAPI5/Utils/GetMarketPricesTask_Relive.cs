@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CSharpAPI5.betfair.types;
+
 using LanneNex.betfair.UK.exchange;
 using System.IO;
 using System.Xml.Serialization;

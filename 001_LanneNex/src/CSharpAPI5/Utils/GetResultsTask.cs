@@ -44,7 +44,7 @@ namespace CSharpAPI5.Utils
             // ids, or when a connected client asked for it as server.
             clientrequests = LanneNex.ResultsManager.ClientRequests.Where(p => (p.Key as RequestResult).Source == resultsource).ToList();
 
-            if (force || !LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.GREY_RESULTS) || LanneNex.Form1.RequestResults[LanneNex.Form1.GREY_RESULTS].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == LanneNex.Form1.GREY_RESULTS) > 0))
+            if (force || !Form1.RequestResults.ContainsKey(Form1.GREY_RESULTS) || Form1.RequestResults[Form1.GREY_RESULTS].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == Form1.GREY_RESULTS) > 0))
             {
                 Url += LanneNex.Settings1.Default["URL_RSS_RESULTS_GREYHOUNDS"].ToString();
 
@@ -54,7 +54,7 @@ namespace CSharpAPI5.Utils
                 {
                     RequestResult rq = new RequestResult();
                     rq.EventType = "";
-                    rq.MarketId = LanneNex.Form1.GREY_RESULTS;
+                    rq.MarketId = Form1.GREY_RESULTS;
                     rq.MarketName = "";
                     rq.RaceTime = DateTime.MinValue;
                     rq.Source = resultsource;
@@ -62,7 +62,7 @@ namespace CSharpAPI5.Utils
                 }
 
             }
-            if (force || !LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.HORSE_RESULTS_UK) || LanneNex.Form1.RequestResults[LanneNex.Form1.HORSE_RESULTS_UK].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == LanneNex.Form1.HORSE_RESULTS_UK) > 0))
+            if (force || !Form1.RequestResults.ContainsKey(Form1.HORSE_RESULTS_UK) || Form1.RequestResults[Form1.HORSE_RESULTS_UK].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == Form1.HORSE_RESULTS_UK) > 0))
             {
                 // Feed URLs are joined with "|", and PerformTask splits on that character, so no
                 // configured URL may contain "|".
@@ -72,14 +72,14 @@ namespace CSharpAPI5.Utils
                 {
                     RequestResult rq = new RequestResult();
                     rq.EventType = "";
-                    rq.MarketId = LanneNex.Form1.HORSE_RESULTS_UK;
+                    rq.MarketId = Form1.HORSE_RESULTS_UK;
                     rq.MarketName = "";
                     rq.RaceTime = DateTime.MinValue;
                     rq.Source = resultsource;
                     LanneNex.Utils.Pipe.Pipe.SendMessage("R:::" + rq.ToString());
                 }
             }
-            if (force || !LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.HORSE_RESULTS_US) || LanneNex.Form1.RequestResults[LanneNex.Form1.HORSE_RESULTS_US].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == LanneNex.Form1.HORSE_RESULTS_US) > 0))
+            if (force || !Form1.RequestResults.ContainsKey(Form1.HORSE_RESULTS_US) || Form1.RequestResults[Form1.HORSE_RESULTS_US].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == Form1.HORSE_RESULTS_US) > 0))
             {
                 if (Url != "") Url += "|";
                 Url += LanneNex.Settings1.Default["URL_RSS_RESULTS_HORSERACING_US"].ToString();
@@ -87,14 +87,14 @@ namespace CSharpAPI5.Utils
                 {
                     RequestResult rq = new RequestResult();
                     rq.EventType = "";
-                    rq.MarketId = LanneNex.Form1.HORSE_RESULTS_US;
+                    rq.MarketId = Form1.HORSE_RESULTS_US;
                     rq.MarketName = "";
                     rq.RaceTime = DateTime.MinValue;
                     rq.Source = resultsource;
                     LanneNex.Utils.Pipe.Pipe.SendMessage("R:::" + rq.ToString());
                 }
             }
-            if (force || !LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.HORSE_RESULTS_OTHER) || LanneNex.Form1.RequestResults[LanneNex.Form1.HORSE_RESULTS_OTHER].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == LanneNex.Form1.HORSE_RESULTS_OTHER) > 0))
+            if (force || !Form1.RequestResults.ContainsKey(Form1.HORSE_RESULTS_OTHER) || Form1.RequestResults[Form1.HORSE_RESULTS_OTHER].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == Form1.HORSE_RESULTS_OTHER) > 0))
             {
                 if (Url != "") Url += "|";
                 Url += LanneNex.Settings1.Default["URL_RSS_RESULTS_HORSERACING_OTHER"].ToString();
@@ -102,14 +102,14 @@ namespace CSharpAPI5.Utils
                 {
                     RequestResult rq = new RequestResult();
                     rq.EventType = "";
-                    rq.MarketId = LanneNex.Form1.HORSE_RESULTS_OTHER;
+                    rq.MarketId = Form1.HORSE_RESULTS_OTHER;
                     rq.MarketName = "";
                     rq.RaceTime = DateTime.MinValue;
                     rq.Source = resultsource;
                     LanneNex.Utils.Pipe.Pipe.SendMessage("R:::" + rq.ToString());
                 }
             }
-            if (force || !LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.BETFAIR_AUS) || LanneNex.Form1.RequestResults[LanneNex.Form1.BETFAIR_AUS].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == LanneNex.Form1.BETFAIR_AUS) > 0))
+            if (force || !Form1.RequestResults.ContainsKey(Form1.BETFAIR_AUS) || Form1.RequestResults[Form1.BETFAIR_AUS].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == Form1.BETFAIR_AUS) > 0))
             {
                 if (Url != "") Url += "|";
                 Url += LanneNex.Settings1.Default["URL_RSS_BETFAIR_AUS"].ToString();
@@ -117,14 +117,14 @@ namespace CSharpAPI5.Utils
                 {
                     RequestResult rq = new RequestResult();
                     rq.EventType = "";
-                    rq.MarketId = LanneNex.Form1.BETFAIR_AUS;
+                    rq.MarketId = Form1.BETFAIR_AUS;
                     rq.MarketName = "";
                     rq.RaceTime = DateTime.MinValue;
                     rq.Source = resultsource;
                     LanneNex.Utils.Pipe.Pipe.SendMessage("R:::" + rq.ToString());
                 }
             }
-            if (force || !LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.BETFAIR_OTHERSPORTS) || LanneNex.Form1.RequestResults[LanneNex.Form1.BETFAIR_OTHERSPORTS].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == LanneNex.Form1.BETFAIR_OTHERSPORTS) > 0))
+            if (force || !Form1.RequestResults.ContainsKey(Form1.BETFAIR_OTHERSPORTS) || Form1.RequestResults[Form1.BETFAIR_OTHERSPORTS].Count > 0 || (LanneNex.Utils.Pipe.Pipe.IamServer && clientrequests.Count(p => (p.Key as RequestResult).MarketId == Form1.BETFAIR_OTHERSPORTS) > 0))
             {
                 if (Url != "") Url += "|";
                 Url += LanneNex.Settings1.Default["URL_XML_BETFAIR_RESULTS"].ToString();
@@ -132,7 +132,7 @@ namespace CSharpAPI5.Utils
                 {
                     RequestResult rq = new RequestResult();
                     rq.EventType = "";
-                    rq.MarketId = LanneNex.Form1.BETFAIR_OTHERSPORTS;
+                    rq.MarketId = Form1.BETFAIR_OTHERSPORTS;
                     rq.MarketName = "";
                     rq.RaceTime = DateTime.MinValue;
                     rq.Source = resultsource;
@@ -151,7 +151,7 @@ namespace CSharpAPI5.Utils
 				List<Result> results = new List<Result>();
 				// Without server mode and the SOURCE0_RESULTS option, and with no pending client
 				// requests, an empty array is raised so listeners still get a callback.
-				if ((!LanneNex.Utils.Pipe.Pipe.IamServer || !LanneNex.Form1.InO.BetOpt.SOURCE0_RESULTS) && (!LanneNex.Utils.Pipe.Pipe.IamServer || clientrequests.Count() == 0))
+				if ((!LanneNex.Utils.Pipe.Pipe.IamServer || !Form1.InO.BetOpt.SOURCE0_RESULTS) && (!LanneNex.Utils.Pipe.Pipe.IamServer || clientrequests.Count() == 0))
 				{
 					if (OnGetResults != null) OnGetResults(results.ToArray(), false, false, false);
 					return;
@@ -173,7 +173,7 @@ namespace CSharpAPI5.Utils
 					}
 					else
 					{
-						if (!LanneNex.Form1.relive)
+						if (!Form1.relive)
 						{
 							int year = Utilities.ToBST(DateTime.Now).Year;
 							LanneNex.ResultsManager.ReportRequest(resultsource, null, true);
@@ -195,13 +195,13 @@ namespace CSharpAPI5.Utils
 								System.Net.WebClient webClient = new System.Net.WebClient();
 								if (Utilities.GetProperty("PROXY_SUPPORT") == "1")
 								{
-									if (LanneNex.Form1.relive)
+									if (Form1.relive)
 									{
 										WebProxy defaultProxy = WebProxy.GetDefaultProxy();
 										defaultProxy.UseDefaultCredentials = true;
 										webClient.Proxy = defaultProxy;
 									}
-									else webClient.Proxy = LanneNex.frmLogin.webProxy;
+									else webClient.Proxy = frmLogin.webProxy;
 								}
 
 								bool isaus = ss == LanneNex.Settings1.Default["URL_RSS_BETFAIR_AUS"].ToString();
@@ -209,15 +209,15 @@ namespace CSharpAPI5.Utils
 								if (isxml)
 								{
 									List<string> othersportseventtypes = new List<string>();
-									if (LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.BETFAIR_OTHERSPORTS))
+									if (Form1.RequestResults.ContainsKey(Form1.BETFAIR_OTHERSPORTS))
 									{
-										LanneNex.Form1.RequestResults[LanneNex.Form1.BETFAIR_OTHERSPORTS].ForEach(p =>
+										Form1.RequestResults[Form1.BETFAIR_OTHERSPORTS].ForEach(p =>
 										{
 											// Every requested market id is looked up through the
 											// main grid's row map to get its event type. The feed
 											// is fetched once for each distinct event type, with
 											// the type appended to the base URL.
-											int et = (LanneNex.Form1.maingridviewstatic().GetRow(LanneNex.Form1.rowsmapHandle[p]) as LanneNex.BFMarket).EventType;
+											int et = (Form1.maingridviewstatic().GetRow(Form1.rowsmapHandle[p]) as LanneNex.BFMarket).EventType;
 											string eventtype = et.ToString();
 											if (!othersportseventtypes.Contains(eventtype)) othersportseventtypes.Add(eventtype);
 										});
@@ -229,7 +229,7 @@ namespace CSharpAPI5.Utils
 										XmlSerializer serializer = new XmlSerializer(typeof(sport));
 										StringReader sr = new StringReader(webClient.DownloadString(ss + evt));
 										XmlTextReader reader = new XmlTextReader(sr);
-										if (LanneNex.Form1.RequestResults.ContainsKey(LanneNex.Form1.BETFAIR_OTHERSPORTS))
+										if (Form1.RequestResults.ContainsKey(Form1.BETFAIR_OTHERSPORTS))
 										{
 											sport user = null;
 											try
@@ -238,7 +238,7 @@ namespace CSharpAPI5.Utils
 												// Markets are kept only when their id appears in the
 												// requested other-sports list. int.Parse throws on a
 												// non-numeric id, which aborts the whole fetch.
-												List<sportMarket> markets = user.market.ToList().FindAll(p => LanneNex.Form1.RequestResults[LanneNex.Form1.BETFAIR_OTHERSPORTS].Contains(int.Parse(p.id)));
+												List<sportMarket> markets = user.market.ToList().FindAll(p => Form1.RequestResults[Form1.BETFAIR_OTHERSPORTS].Contains(int.Parse(p.id)));
 												if (markets != null)
 												{
 													markets.ForEach(p =>
@@ -334,7 +334,7 @@ namespace CSharpAPI5.Utils
 												// lets ParseExact accept it. A date in any other
 												// offset still throws here and aborts the whole
 												// fetch through the outer catch.
-												DateTime sk = DateTime.ParseExact(res_date.Replace("+0000", "GMT"), "R", LanneNex.Form1.culture_GB);
+												DateTime sk = DateTime.ParseExact(res_date.Replace("+0000", "GMT"), "R", Form1.culture_GB);
 												result.Day = result2.Day = sk.Day;
 												result.Month = result2.Month = sk.Month.ToString();
 												result.Time = result2.Time = sk.TimeOfDay;
@@ -515,7 +515,7 @@ namespace CSharpAPI5.Utils
                         LanneNex.ResultsManager.PostBFResults(results);
                     }
 
-                    if (LanneNex.Utils.Pipe.Pipe.IamServer && LanneNex.Form1.InO.BetOpt.SOURCE0_RESULTS)
+                    if (LanneNex.Utils.Pipe.Pipe.IamServer && Form1.InO.BetOpt.SOURCE0_RESULTS)
                     {
                         OnGetResults(results.ToArray(), false, false, false);
                     }

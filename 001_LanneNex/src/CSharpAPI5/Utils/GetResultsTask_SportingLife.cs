@@ -1,5 +1,5 @@
 using LanneNex;
-using CSharpAPI5.BF.ExchangeService;
+
 using HtmlAgilityPack;
 using System;
 using System.Collections.Generic;

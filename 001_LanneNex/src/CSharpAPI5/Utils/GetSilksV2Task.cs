@@ -2,7 +2,7 @@ using System;
 using LanneNex;
 using LanneNex.betfair.UK.exchange;
 using LanneNex.betfair.AU.exchange;
-using API.Balance;
+
 
 namespace CSharpAPI5.Utils
 {

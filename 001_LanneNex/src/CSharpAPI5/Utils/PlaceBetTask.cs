@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using Api_ng_sample_code;
 using Api_ng_sample_code.TO;
 using LanneNex;

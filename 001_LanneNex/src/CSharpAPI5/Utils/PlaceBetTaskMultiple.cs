@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CSharpAPI5.betfair.types;
+
 using LanneNex.betfair.UK.exchange;
 using GBE_Data.DataObjects;
 

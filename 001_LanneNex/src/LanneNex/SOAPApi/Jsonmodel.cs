@@ -175,7 +175,7 @@ namespace LanneNex.SOAPApi
                 }
 
                 myReq.ContentType = "application/json";
-                if (LanneNex.CSharpAPI5.Utils.Utilities.GetProperty("PROXY_SUPPORT") == "1" && LanneNex.CSharpAPI5.frmLogin.webProxy != null) myReq.Proxy = LanneNex.CSharpAPI5.frmLogin.webProxy;
+                if (CSharpAPI5.Utils.Utilities.GetProperty("PROXY_SUPPORT") == "1" && CSharpAPI5.frmLogin.webProxy != null) myReq.Proxy = CSharpAPI5.frmLogin.webProxy;
                 using (StreamWriter writer = new StreamWriter(myReq.GetRequestStream()))
                 {
                     writer.Write(postData);

@@ -1,12 +1,8 @@
-using LanneNex.Utils.Stake_Plans;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CSharpAPI5.Enums;
 using CSharpAPI5.Utils;
-using CSharpAPI5.Utils.Stakeplans;
-using CsvConversion;
 
 namespace LanneNex.Stake_Plans
 {
@@ -183,7 +179,7 @@ namespace LanneNex.Stake_Plans
             SP_Dutching sp = CSharpAPI5.Form1.InO.GetCurrentSPOpt<SP_Dutching>();
 
 
-            if (rdata != null && sp.Recovery) rdata.CalculateNextStake(lastPLCalculation, istake, sp.LossPercentage, false, sp.Cycles, sp.NoBets, sp.Action == SP_Dutching.ActionOnLoss.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
+            if (rdata != null && sp.Recovery) rdata.CalculateNextStake(lastPLCalculation, istake, sp.LossPercentage, false, sp.Cycles, sp.NoBets, sp.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
         }
 
         public bool RecoveryChangeCheck()
@@ -255,7 +251,7 @@ namespace LanneNex.Stake_Plans
             SP_Dutching sp = CSharpAPI5.Form1.InO.GetCurrentSPOpt<SP_Dutching>();
             // Profit and loss is fed to the shared recovery state only while recovery is on. The
             // method always reports success.
-            if (sp.Recovery) rdata.ApplyPl(pl, istake, sp.Cycles, sp.Action == SP_Dutching.ActionOnLoss.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
+            if (sp.Recovery) rdata.ApplyPl(pl, istake, sp.Cycles, sp.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
 
             return true;
         }

@@ -1,11 +1,8 @@
-using LanneNex.Population;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using LanneNex.Betting;
 
 using System.Windows.Forms; 
-using LanneNex.lib;
-using LanneNex.CSharpAPI5;
+using CSharpAPI5;
 
 namespace LanneNex.Stake_Plans
 {

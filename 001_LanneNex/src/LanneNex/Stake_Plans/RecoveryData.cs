@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CsvConversion;
 using CSharpAPI5.Utils;
 
 namespace LanneNex.Stake_Plans
@@ -66,14 +65,14 @@ namespace LanneNex.Stake_Plans
             stake = 0;
             stakeAU = 0;
             // When the last day's recovery is to be carried over, the saved loss and counters are
-            // restored. The restored loss is also used as the loss still in recovery.
+            // restored.
             if (CSharpAPI5.Form1.InO.LAST_DAY_RECOVERY)
             {
                 SP_Recovery sp = CSharpAPI5.Form1.InO.GetCurrentSPOpt<SP_Recovery>();
                 if (sp != null)  
                 {
                     loss_to_recover = sp._CurrentLossToRecover;
-                    loss_in_recovery = sp._CurrentLossToRecover;
+                    loss_in_recovery = sp._CurrentLossInRecovery;
                     countLossesInRecovery = sp._CurrentCycles;
                     countWinsInRecovery = sp._CurrentWinningBets;
                 }
@@ -208,6 +207,67 @@ namespace LanneNex.Stake_Plans
                 sp._CurrentCycles = countLossesInRecovery;
                 sp._CurrentWinningBets = countWinsInRecovery;
             }
+        }
+
+        /// <summary>
+        /// Books a settled profit or loss. A loss starts recovery (counters from zero) or, already
+        /// in recovery, adds a cycle; every loss adds to the amount to recover. A win in recovery
+        /// counts a winning bet and pays into the loss still in recovery. When the cycles reach
+        /// rec_cycles (0 = no limit), Stop asks for the bot to stop and Reset ends the recovery.
+        /// CalculateNextStake then works out the stake from this state.
+        /// </summary>
+        public void ApplyPl(double pl, double istake, int rec_cycles, RecoveryChangeOnCycles oncycles)
+        {
+            if (pl < 0)
+            {
+                if (InRecovery) countLossesInRecovery++;
+                else
+                {
+                    countLossesInRecovery = 0;
+                    countWinsInRecovery = 0;
+                    loss_in_recovery = 0;
+                    loss_to_recover_id++;
+                }
+                loss_to_recover += pl;
+                loss_in_recovery += pl;
+            }
+            else if (pl > 0 && InRecovery)
+            {
+                countWinsInRecovery++;
+                loss_in_recovery = Math.Min(0, loss_in_recovery + pl);
+            }
+
+            if (InRecovery && rec_cycles > 0 && countLossesInRecovery >= rec_cycles)
+            {
+                if (oncycles == RecoveryChangeOnCycles.Stop)
+                {
+                    if (StopBot != null) StopBot(new List<string> { "Cycles" }, ToString());
+                }
+                else
+                {
+                    loss_to_recover = 0;
+                    loss_in_recovery = 0;
+                    countLossesInRecovery = 0;
+                    countWinsInRecovery = 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when the recovery state changed since the last check; the state is then kept as
+        /// the one to compare the next check with.
+        /// </summary>
+        public bool RecoveryChangeCheck()
+        {
+            bool changed = prev_loss_to_recover != loss_to_recover || prev_loss_in_recovery != loss_in_recovery
+                || prev_countLossesInRecovery != countLossesInRecovery || prev_countWinsInRecovery != countWinsInRecovery
+                || prev_loss_to_recover_id != loss_to_recover_id;
+            prev_loss_to_recover = loss_to_recover;
+            prev_loss_in_recovery = loss_in_recovery;
+            prev_countLossesInRecovery = countLossesInRecovery;
+            prev_countWinsInRecovery = countWinsInRecovery;
+            prev_loss_to_recover_id = loss_to_recover_id;
+            return changed;
         }
 
         internal void DisableRecovery()

@@ -1,6 +1,5 @@
 using Api_ng_sample_code.TO;
 using LanneNex;
-using BetBot.MainApp_Code;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -228,7 +227,7 @@ namespace LanneNex.Stake_Plans
         /// Shown as a button labelled "Target History" that calls the named handler. The value
         /// itself is not saved.
         /// </summary>
-        [Prop(EditorType = EditorTypeEnum.Button, EventHandler = "BetBot.RetirementPlan.RetirementHistoryEventHandler") ]
+        [Prop(EditorType = EditorTypeEnum.Button, EventHandler = "LanneNex.RetirementPlan.RetirementHistoryEventHandler") ]
         [DisplayName("Target History"), Category ("Current Values"), XmlIgnore]
         public String TriggerHistory 
         { 

@@ -43,7 +43,7 @@ namespace LanneNex.Stake_Plans
         double[] sel_stakes { get; }
         void import(KeyValuePair<string, string> kvp);
         void set(KeyValuePair<string, string> kvp);
-        Dictionary<int, bool> Check(object[] o);
+        Dictionary<int, bool> Check(params object[] o);
         event StakePlanStatusEventHandler StakePlanStatusChanged;
         RecoveryData rdata { get; }
         string[] controls { get; }

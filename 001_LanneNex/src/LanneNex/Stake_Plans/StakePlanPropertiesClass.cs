@@ -12,6 +12,21 @@ namespace LanneNex.Stake_Plans
 			// With no subscribers the event is null, so raising it unchecked would throw.
 			if (PropertyChanged != null) PropertyChanged(this, eventArgs);
 		}
+
+		protected void OnPropertyChanged(string propertyName)
+		{
+			NotifyPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+		}
+
+		protected void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs eventArgs)
+		{
+			NotifyPropertyChanged(eventArgs);
+		}
+
+		protected void RaisePropertyChanged(System.ComponentModel.PropertyChangedEventArgs eventArgs)
+		{
+			NotifyPropertyChanged(eventArgs);
+		}
 		#endregion
 	}
 }

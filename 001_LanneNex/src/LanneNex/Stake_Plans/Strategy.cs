@@ -1,5 +1,4 @@
 namespace LanneNex.Stake_Plans {
-    using LicWCF;
     using System.ComponentModel;
 
     public class Strategy : SPropertiesClass, IProperty, INotifyPropertyChanged {

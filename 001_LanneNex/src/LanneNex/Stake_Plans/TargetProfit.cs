@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LanneNex.Utils.Stake_Plans;
 using CSharpAPI5.Utils;
 
 namespace LanneNex.Stake_Plans
@@ -81,7 +80,7 @@ namespace LanneNex.Stake_Plans
         {
             SP_TargetProfitBack sp = CSharpAPI5.Form1.InO.GetCurrentSPOpt<SP_TargetProfitBack>();
 
-            if (rdata != null && sp.Recovery) rdata.CalculateNextStake(lastPLCalculation, istake, sp.LossPercentage, false, sp.Cycles, sp.NoBets, sp.Action == SP_TargetProfitBack.ActionOnLoss.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
+            if (rdata != null && sp.Recovery) rdata.CalculateNextStake(lastPLCalculation, istake, sp.LossPercentage, false, sp.Cycles, sp.NoBets, sp.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
         }
 
         public string[] disabled
@@ -210,7 +209,7 @@ namespace LanneNex.Stake_Plans
             SP_TargetProfitBack sp = CSharpAPI5.Form1.InO.GetCurrentSPOpt<SP_TargetProfitBack>();
             // Results feed the recovery state only when recovery is on, and the method always
             // returns true.
-            if (sp.Recovery) rdata.ApplyPl(pl, istake, sp.Cycles, sp.Action == SP_TargetProfitBack.ActionOnLoss.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
+            if (sp.Recovery) rdata.ApplyPl(pl, istake, sp.Cycles, sp.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
 
             return true;
         }
