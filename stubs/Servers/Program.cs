@@ -25,6 +25,8 @@ namespace LanneNex.Stubs.Servers
             new Betfair(this);
             new Licence(this);
             new Tipster(this);
+            new Betdaq(this);
+            new Results(this);
             listener.Prefixes.Add(BaseUrl);
         }
 

@@ -4,6 +4,9 @@ namespace CSharpAPI5
 	using LanneNex.Stake_Plans;
    using Newtonsoft.Json;
     using System.ComponentModel;
+	// Where the bot takes its prices from ("Get Prices From"); B is the betting exchange.
+	public enum PRICE_TYPES { B }
+
 	/// <summary>
 	/// Holds the single betting-time setting shown under the "Time to Bet" category.
 	/// </summary>

@@ -933,9 +933,9 @@ namespace CSharpAPI5
                 if (mid == 0 || sid == 0)
                     Utilities.write("\nmid or sid = 0 !!!!!!!!!!!!!!!!!!!!!!!", "test");
 
-                if (o is PlaceInstructionReport[])
+                if (o is IList<PlaceInstructionReport>)
                 {
-                    PlaceInstructionReport[] x = o as PlaceInstructionReport[];
+                    IList<PlaceInstructionReport> x = o as IList<PlaceInstructionReport>;
 
                     for (int j = 0; j < x.Count(); j++)
                     {

@@ -1,3 +1,4 @@
+using static LanneNex.Constants;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -790,7 +791,7 @@ namespace CSharpAPI5
                         }
                     }
 
-                    this.CalculateMarketReasons(marketId);
+                    CalculateMarketReasons(marketId);
 
                     if (market_reason_explain.ContainsKey(marketId))
                         Utilities.write("\nMarketReasons\t" + marketId + "\t" + market_reason_explain[marketId] + "\n");

@@ -1,3 +1,4 @@
+using static LanneNex.Constants;
 using System;
 using System.Linq;
 using System.Threading;
@@ -46,13 +47,13 @@ namespace CSharpAPI5
         /// Appends a timestamped status change to the market's history, logs it, updates the status
         /// image and keeps the early-suspension highlight in step with it.
         /// </summary>
-        private void RegisterMarketEvent(int marketId, MarketStatus marketStatus, bool isinrunning)
+        private void RegisterMarketEvent(int marketId, Api_ng_sample_code.TO.MarketStatus marketStatus, bool isinrunning)
         {
             try
             {
                 if (!marketEvents.ContainsKey(marketId))
                 {
-                    marketEvents.Add(marketId, new OrderedDictionary<DateTime, MarketStatus>());
+                    marketEvents.Add(marketId, new OrderedDictionary<DateTime, Api_ng_sample_code.TO.MarketStatus>());
                 }
 
                 // A status is recorded only when it differs from the last one recorded, and
@@ -60,7 +61,7 @@ namespace CSharpAPI5
                 // late OPEN or SUSPENDED update.
                 if (marketEvents[marketId].Count == 0 ||
                    (marketEvents[marketId][marketEvents[marketId].Count - 1] != marketStatus &&
-                   marketEvents[marketId][marketEvents[marketId].Count - 1] != MarketStatus.CLOSED))
+                   marketEvents[marketId][marketEvents[marketId].Count - 1] != Api_ng_sample_code.TO.MarketStatus.CLOSED))
                 {
                     Utilities.write("MarketEvent\t" + marketId + "\t" + Now().ToString("HH:mm:ss", culture_GB) + "\t" + marketStatus.ToString() + "\n", "log" + Utilities.GetDateSuffix() + ".txt", false);
 
@@ -74,7 +75,7 @@ namespace CSharpAPI5
                     // bot, outside its betting window, is flagged as having missed its bet.
                     // Settled market ids are compared after the "1." or "2." prefix is stripped,
                     // so "1.123" becomes 123.
-                    if ((marketStatus == MarketStatus.SUSPENDED || marketStatus == MarketStatus.CLOSED) &&
+                    if ((marketStatus == Api_ng_sample_code.TO.MarketStatus.SUSPENDED || marketStatus == Api_ng_sample_code.TO.MarketStatus.CLOSED) &&
                         !MatchedBets.Any(p => p.MarketId == marketId) &&
                         !SettledBets.Any(p => Convert.ToInt32(p.MarketId.Replace("1.", "").Replace("2.", "")) == marketId)
                         && !TimeToPlaceOnMarket(marketId)
@@ -87,7 +88,7 @@ namespace CSharpAPI5
                 {
                     // A repeated OPEN status clears the early-suspension flag, so a market that
                     // reopens is no longer shown as missed.
-                    if (marketStatus == MarketStatus.OPEN)
+                    if (marketStatus == Api_ng_sample_code.TO.MarketStatus.OPEN)
                     {
                         Utilities.RemoveReasons(highlight_bet, marketId, 0, LanneNex.Constants.NO_BET_MARKET_SUSPENDED_EARLY);
                     }
@@ -542,7 +543,7 @@ namespace CSharpAPI5
 
                     maingridviewstatic().RefreshRowCell(rowindex, winner);
 
-                    Utilities.OutputMarketStatusWithImages2(MarketStatus.CLOSED, false, rowsmapHandle[marketId]);
+                    Utilities.OutputMarketStatusWithImages2(Api_ng_sample_code.TO.MarketStatus.CLOSED, false, rowsmapHandle[marketId]);
 
                     if (!suspendedMarkets.Contains(marketId))
                     {
@@ -550,7 +551,7 @@ namespace CSharpAPI5
                         var row1 = maingridviewstatic().GetRow(rowindex) as BFMarket;
                         if (row1 != null)
                         {
-                            row1.Status = MarketStatus.CLOSED;
+                            row1.Status = Api_ng_sample_code.TO.MarketStatus.CLOSED;
                             row1.UpdateValues();
                             maingridviewstatic().RefreshRowCell(rowindex, maingridviewstatic().Columns["MarketStatusIndex"]);
                         }
@@ -559,7 +560,7 @@ namespace CSharpAPI5
                     // passes null.
                     Utilities.CloseMarket(ref closedMarkets, marketId, ref RequestResults, Utilities.GetResultType(RowMarket(marketId)), true);
 
-                    RegisterMarketEvent(marketId, MarketStatus.CLOSED, false);///register this event
+                    RegisterMarketEvent(marketId, Api_ng_sample_code.TO.MarketStatus.CLOSED, false);///register this event
                 }
                              
 
@@ -631,7 +632,7 @@ namespace CSharpAPI5
                             var row1 = maingridviewstatic().GetRow(rowindex) as BFMarket;
                             if (row1 != null)
                             {
-                                row1.Status = MarketStatus.CLOSED;
+                                row1.Status = Api_ng_sample_code.TO.MarketStatus.CLOSED;
                                 row1.UpdateValues();
                                 maingridviewstatic().RefreshRowCell(rowindex, maingridviewstatic().Columns["MarketStatusIndex"]);                                
                             }
@@ -650,7 +651,7 @@ namespace CSharpAPI5
                         Utilities.CloseMarket(ref  closedMarkets, marketId, ref  RequestResults, null, false);
                        
 
-                        RegisterMarketEvent(marketId, MarketStatus.CLOSED, false);///register this event
+                        RegisterMarketEvent(marketId, Api_ng_sample_code.TO.MarketStatus.CLOSED, false);///register this event
 
                     }
                     catch (Exception ex)

@@ -455,7 +455,7 @@ namespace CSharpAPI5
         {
             try
             {
-                string url = "http://..../hbr.php?v=" + version;
+                string url = Settings1.Default.HEARTBEAT_URL + "?v=" + version;
                 string res = CSharpAPI5.Utils.Utilities.HttpPost(url, "uid=" + HttpUtility.UrlEncode(stri));
             }
             catch (Exception ex)

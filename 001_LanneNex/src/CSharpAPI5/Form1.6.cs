@@ -399,7 +399,7 @@ namespace CSharpAPI5
                 if (row == null) return;
                 var marketId = row.MarketId;
                 bool enableSelGrid = false;
-                enableSelGrid = row.Status == MarketStatus.OPEN;
+                enableSelGrid = row.Status == TO.MarketStatus.OPEN;
                 
                 // A null list refreshes every grid. A grid without a created handle is skipped
                 // because BeginInvoke would throw on it.
@@ -498,7 +498,7 @@ namespace CSharpAPI5
             catch (Exception ex) { Utilities.Exc(ex); }
             return l;
         }
-        public static List<MatchedBet> FindMUBetWithoutSettledBet(int marketid = 0, string exchange = null, List<TO.BetStatus> betstatuses = null, List<MarketStatus> marketstatuses = null)
+        public static List<MatchedBet> FindMUBetWithoutSettledBet(int marketid = 0, string exchange = null, List<TO.BetStatus> betstatuses = null, List<TO.MarketStatus> marketstatuses = null)
         {
             try
             {
@@ -527,7 +527,7 @@ namespace CSharpAPI5
             catch (Exception ex) { Utilities.Exc(ex); }
             return new List<MatchedBet>();
         }
-        internal static MatchedBet GetOldestUnsettledMarketFromPlaceDate(string exchange, List<MarketStatus> marketstatuses = null)
+        internal static MatchedBet GetOldestUnsettledMarketFromPlaceDate(string exchange, List<TO.MarketStatus> marketstatuses = null)
         {
             try
             {

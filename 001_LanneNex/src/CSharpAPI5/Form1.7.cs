@@ -5,7 +5,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Windows.Forms;
-
+using LanneNex.Flows;
 using System.Diagnostics;
 using System.Drawing;
 
@@ -37,7 +37,7 @@ namespace CSharpAPI5
             try
             {
                 maingridviewstatic().Appearance.Row.Font = new Font(maingridviewstatic().Appearance.Row.Font.FontFamily, DefaultFontSize - 1);
-                String yyyyMMdd = this.selected_date.Year.ToString("0000") + this.selected_date.Month.ToString("00") + this.selected_date.Day.ToString("00");
+                String yyyyMMdd = selected_date.Year.ToString("0000") + selected_date.Month.ToString("00") + selected_date.Day.ToString("00");
 
                 using (LanneNex.db selDB = DB.Utils.GetDB(false, false))
                 {
@@ -132,7 +132,7 @@ namespace CSharpAPI5
                                 AllMarkets.Add(new_market.EventType.ToString(), new List<LanneNex.BFMarket>());
 
                             // Within one event type, AllMarkets holds each market Id at most once.
-                            if (AllMarkets[new_market.EventType.ToString()].Find(new Predicate<LanneNex.BFMarket>(p => p.Id == new_market.Id)) == null)
+                            if (AllMarkets[new_market.EventType.ToString()].Find(new Predicate<LanneNex.BFMarket>(p => p.MarketId == new_market.MarketId)) == null)
                                 AllMarkets[new_market.EventType.ToString()].Add(new_market);
                         }
                     }

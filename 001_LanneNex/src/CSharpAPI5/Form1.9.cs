@@ -291,7 +291,7 @@ using System.Collections.Generic;
                 }
                 else
                 {
-                    ok = bfm.Status == MarketStatus.OPEN || bfm.Status == MarketStatus.ACTIVE;
+                    ok = bfm.Status == Api_ng_sample_code.TO.MarketStatus.OPEN || bfm.Status == Api_ng_sample_code.TO.MarketStatus.ACTIVE;
                 }
                 if(ok == false)
                 {
@@ -387,7 +387,7 @@ using System.Collections.Generic;
         /// The latest recorded event is taken as the current status. Null means no events are
         /// known.
         /// </summary>
-        private MarketStatus? GetMarketStatus(int marketId)
+        private Api_ng_sample_code.TO.MarketStatus? GetMarketStatus(int marketId)
         {
             try
             {

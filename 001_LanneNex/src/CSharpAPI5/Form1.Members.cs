@@ -42,6 +42,7 @@ namespace CSharpAPI5
         public static string currency = "GBP";
         public static string DefaultSkinName = "Office 2010 Silver";
         public static float DefaultFontSize = 11f;
+        public static new string DefaultFont = "Tahoma";
         public const int largesize = 32;
         public static Color DisabledControlColor, DisabledControlTextColor, EnabledControlColor, EnabledControlTextColor;
         public static Color PriceBackColor = Color.FromArgb(166, 216, 255), PriceLayColor = Color.FromArgb(250, 201, 209);
@@ -98,7 +99,7 @@ namespace CSharpAPI5
         public static Dictionary<int, int> NoRunners, waitingforprices = new Dictionary<int, int>();
         public static Dictionary<int, MarketBook> tradedinfo = new Dictionary<int, MarketBook>();
         public static Dictionary<int, int?> marketsMap = new Dictionary<int, int?>();
-        public static Dictionary<int, OrderedDictionary<DateTime, MarketStatus>> marketEvents = new Dictionary<int, OrderedDictionary<DateTime, MarketStatus>>();
+        public static Dictionary<int, OrderedDictionary<DateTime, Api_ng_sample_code.TO.MarketStatus>> marketEvents = new Dictionary<int, OrderedDictionary<DateTime, Api_ng_sample_code.TO.MarketStatus>>();
         public static Dictionary<MarketStatus, string> MarketStatusImages = new Dictionary<MarketStatus, string>
         {
             { MarketStatus.RUNNING, "bullet_green" }, { MarketStatus.SUSPENDED, "bullet_yellow" }, { MarketStatus.CLOSED, "bullet_red" },
@@ -113,7 +114,8 @@ namespace CSharpAPI5
         public static List<long> placedBetsIds = new List<long>();
         public static Dictionary<long, int> placedBetsIdsMapMarkets = new Dictionary<long, int>();
         public static Dictionary<int, string> matchedBets = new Dictionary<int, string>(), selectionBets = new Dictionary<int, string>();
-        public static List<MatchedBet> MatchedBets = new List<MatchedBet>(), SettledBets = new List<MatchedBet>();
+        public static List<MatchedBet> MatchedBets = new List<MatchedBet>();
+        public static List<ClearedOrderSummary> SettledBets = new List<ClearedOrderSummary>();
         public static List<CurrentOrderSummary> MUBetInSim = new List<CurrentOrderSummary>();
         public static List<PlacedBotBets> BotBets = new List<PlacedBotBets>();
         public static Dictionary<int, double> wallet_pl = new Dictionary<int, double>();

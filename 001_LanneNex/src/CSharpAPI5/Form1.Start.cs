@@ -156,8 +156,8 @@ namespace CSharpAPI5
         {
             try
             {
-                // Shows each market's menu path as the row preview (PreviewFieldName).
-                mainGridView.OptionsView.ShowPreview = MenuPathBarButtonItem.Down;
+                // Shows or hides the column of each market's menu path.
+                menupath.Visible = MenuPathBarButtonItem.Down;
             }
             catch (Exception ex)
             {

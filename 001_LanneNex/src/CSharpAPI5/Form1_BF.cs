@@ -1,3 +1,4 @@
+using static LanneNex.Constants;
 using System;
 using System.Data;
 using System.Data.SqlClient;

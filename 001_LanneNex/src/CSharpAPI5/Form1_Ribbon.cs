@@ -1,3 +1,4 @@
+using static LanneNex.Constants;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

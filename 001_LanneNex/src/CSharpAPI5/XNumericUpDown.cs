@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using DevExpress.XtraEditors;
 
 namespace CSharpAPI5
@@ -7,7 +8,7 @@ namespace CSharpAPI5
     /// DevExpress spin editor that offers the WinForms NumericUpDown names used by the forms.
     /// The limits and steps are kept in Properties.
     /// </summary>
-    public class XNumericUpDown : SpinEdit
+    public class XNumericUpDown : SpinEdit, ISupportInitialize
     {
         private int decimalPlaces;
 
@@ -56,6 +57,15 @@ namespace CSharpAPI5
         {
             add { this.EditValueChanged += value; }
             remove { this.EditValueChanged -= value; }
+        }
+
+        // The designer code brackets the settings with these, as for a NumericUpDown.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public XNumericUpDown() : base()

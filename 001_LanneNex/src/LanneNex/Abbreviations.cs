@@ -6,7 +6,8 @@ namespace LanneNex
     /// Venue names as the exchange writes them, matched with the names the results sources use.
     /// AUS_ALL: key = the market's venue with its country ("Doomben (AUS)"), value = the venue in
     /// the Betfair AUS results feed and on tab.mobi. UK_H_Source1: key = Betfair's short UK course
-    /// name, value = the course on sportinglife.com with the spaces taken out.
+    /// name where it is not the start of the course's, value = the course on sportinglife.com
+    /// with the spaces taken out.
     /// </summary>
     public static class Abbreviations
     {
@@ -29,8 +30,7 @@ namespace LanneNex
             "Asct", "Ascot", "Bevl", "Beverley", "Epsm", "Epsom", "Extr", "Exeter", "Fknm", "Fakenham",
             "Hexm", "Hexham", "Hntg", "Huntingdon", "Hrfd", "Hereford", "MRas", "MarketRasen",
             "NAbt", "NewtonAbbot", "Ripn", "Ripon", "Strf", "Stratford", "Sthl", "Southwell",
-            "Thsk", "Thirsk", "Tntn", "Taunton", "Uttx", "Uttoxeter", "Wolv", "Wolverhampton",
-            "Chelm", "ChelmsfordCity", "Yarm", "GreatYarmouth");
+            "Thsk", "Thirsk", "Tntn", "Taunton", "Uttx", "Uttoxeter");
 
         static List<KeyValuePair<string, string>> Venues(params string[] pairs)
         {

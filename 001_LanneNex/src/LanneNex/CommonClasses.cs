@@ -13,4 +13,7 @@ namespace LanneNex
     public enum IncludeMatchedBets { No, Yes, OnlyIfNotSettled }
     public enum BetUpdateStatus { UpdateSelf, CreateNew, Unchanged, First }
     public enum StatusEnum { ACTIVE_TRIAL, ACTIVE_FULL, EXPIRED }
+    public enum EventTypes { HORSE_RACING = 7, GREYHOUND_RACING = 4339 }
+    // Runner counts assumed when a market's number of runners is unknown (six traps for greyhounds).
+    public enum EventTypeDefaultRunners { HORSE_RACING = 10, OTHER = 6 }
 }

@@ -4,6 +4,7 @@ using System.Text;
 using System.IO;
 using System.Security.Cryptography;
 using CSharpAPI5;
+using CSharpAPI5.Utils;
 
 
 namespace LanneNex

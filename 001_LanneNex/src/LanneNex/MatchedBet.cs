@@ -226,6 +226,19 @@ namespace LanneNex
         /// enum throws. Fields copied before the failure are kept, and the partly filled bet is
         /// still returned.
         /// </summary>
+        /// <summary>
+        /// Takes the settled values of the cleared order; true when any of them differs.
+        /// </summary>
+        public bool CheckForChanges(ClearedOrderSummary b)
+        {
+            bool changed = Status != b.BetStatus || Size != b.SizeSettled || Price != b.PriceMatched || SettledDate != b.SettledDate;
+            Status = b.BetStatus;
+            Size = b.SizeSettled;
+            Price = b.PriceMatched;
+            SettledDate = b.SettledDate;
+            return changed;
+        }
+
         internal static LanneNex.betfair.UK.exchange.Bet ConvertExchange(LanneNex.betfair.AU.exchange.Bet bet)
         {
 

@@ -84,10 +84,10 @@ namespace LanneNex
             TriggerDownload = "Download Now";
             Name = "TipSource";
             Description = "Tip Source";
-            Website = "http://tipsource.example";
+            Website = Settings1.Default.TIPSTER_URL;
             RequiresAuthentication = true;
-            SelectionsUrl = "http://tipsource.example/tips/csv/Auto_Tipster_ST2%20Export.csv";
-            CheckUrlOneZero = "http://tipsource.example/members/Get-IE_V8.php?em={0}&&p=1,2,4,8link";
+            SelectionsUrl = Settings1.Default.TIPSTER_URL + "/tips/csv/Auto_Tipster_ST2%20Export.csv";
+            CheckUrlOneZero = Settings1.Default.TIPSTER_URL + "/members/Get-IE_V8.php?em={0}&&p=1,2,4,8link";
             UserIdentificationDescription = "Enter Your Email...";
             // Only TimeOfDay is read later. MinValue plus 10.5 hours gives 10:30, and 14.5 hours
             // gives 14:30, both meant as UTC according to the display names.

@@ -17,6 +17,7 @@ namespace LanneNex
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LabelControl ProgressLabelControl;
         private DevExpress.XtraEditors.PictureEdit pictureEdit2;
+        public DevExpress.XtraEditors.ProgressBarControl progress_popupProgressBarControl;
         private System.ComponentModel.IContainer components = null;
 
         public SplashScreen1()
@@ -58,6 +59,7 @@ namespace LanneNex
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.ProgressLabelControl = new DevExpress.XtraEditors.LabelControl();
             this.pictureEdit2 = new DevExpress.XtraEditors.PictureEdit();
+            this.progress_popupProgressBarControl = new DevExpress.XtraEditors.ProgressBarControl();
             ((System.ComponentModel.ISupportInitialize)(this.marqueeProgressBarControl1.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureEdit2.Properties)).BeginInit();
             this.SuspendLayout();
@@ -100,12 +102,21 @@ namespace LanneNex
             this.pictureEdit2.Size = new System.Drawing.Size(510, 159);
             this.pictureEdit2.TabIndex = 9;
             // 
+            // progress_popupProgressBarControl
+            // 
+            this.progress_popupProgressBarControl.Location = new System.Drawing.Point(12, 225);
+            this.progress_popupProgressBarControl.Name = "progress_popupProgressBarControl";
+            this.progress_popupProgressBarControl.Properties.Maximum = int.MaxValue;
+            this.progress_popupProgressBarControl.Size = new System.Drawing.Size(509, 10);
+            this.progress_popupProgressBarControl.TabIndex = 10;
+            // 
             // SplashScreen1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(533, 274);
             this.Controls.Add(this.pictureEdit2);
+            this.Controls.Add(this.progress_popupProgressBarControl);
             this.Controls.Add(this.ProgressLabelControl);
             this.Controls.Add(this.labelControl1);
             this.Controls.Add(this.marqueeProgressBarControl1);

@@ -270,7 +270,7 @@ namespace DevExpress.XtraBars
         static void Fit(ToolStripControlHost h)
         {
             foreach (var lb in h.Control.Controls.OfType<Label>())
-                lb.Size = new Size(TextRenderer.MeasureText(lb.Text ?? "", lb.Font).Width + lb.Padding.Horizontal + 6, 20);
+                lb.MinimumSize = new Size(TextRenderer.MeasureText(lb.Text ?? "", lb.Font).Width + lb.Padding.Horizontal + 8, 0);
             var sz = h.Control.GetPreferredSize(Size.Empty);
             h.Size = new Size(Math.Max(20, sz.Width), Math.Max(20, sz.Height));
         }
@@ -289,12 +289,12 @@ namespace DevExpress.XtraBars
         void Fill(FlowLayoutPanel p)
         {
             if (!string.IsNullOrEmpty(Caption) || Glyph != null)
-                p.Controls.Add(new Label { AutoSize = false, Text = Caption, Image = Glyph, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Padding = new Padding(Glyph != null ? 18 : 0, 3, 0, 0), Margin = new Padding(2, 0, 2, 0) });
+                p.Controls.Add(new Label { AutoSize = true, Text = Caption, Image = Glyph, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleRight, Padding = new Padding(Glyph != null ? 18 : 0, 3, 0, 0), Margin = new Padding(2, 0, 2, 0) });
             if (edit == null) return;
             bool display = !CanOpenEdit && !(edit is RepositoryItemProgressBar) && !(edit is RepositoryItemCheckEdit) && !(edit is RepositoryItemPictureEdit);
             if (display)
             {
-                var lb = new Label { AutoSize = false, Text = DisplayText, Padding = new Padding(0, 3, 0, 0), Margin = new Padding(2, 0, 2, 0) };
+                var lb = new Label { AutoSize = true, Text = DisplayText, Padding = new Padding(0, 3, 0, 0), Margin = new Padding(2, 0, 2, 0) };
                 p.Tag = lb;
                 p.Controls.Add(lb);
                 return;

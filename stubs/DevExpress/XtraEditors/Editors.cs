@@ -103,7 +103,8 @@ namespace DevExpress.XtraEditors
             {
                 var eb = b.Buttons[i];
                 if (!eb.Visible || (i == 0 && HasBuiltInButton && (eb.Kind == ButtonPredefines.Combo || eb.Kind == ButtonPredefines.Ellipsis || eb.Kind == ButtonPredefines.DropDown))) continue;
-                var btn = new Button { Text = eb.DisplayText, Width = Math.Max(22, TextRenderer.MeasureText(eb.DisplayText, Font).Width + 10), Height = Math.Max(20, Height), Margin = Padding.Empty, Padding = Padding.Empty, Enabled = eb.Enabled, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.ControlText };
+                var btn = new Button { Width = Math.Max(22, TextRenderer.MeasureText(eb.DisplayText, Font).Width + 10), Height = Math.Max(20, Height), Margin = Padding.Empty, Padding = Padding.Empty, Enabled = eb.Enabled, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.ControlText, FlatStyle = FlatStyle.Flat };
+                btn.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, eb.DisplayText, Font, btn.ClientRectangle, btn.Enabled ? SystemColors.ControlText : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 btn.Click += (s, e) => OnButtonClick(eb);
                 buttonStrip.Controls.Add(btn);
             }

@@ -189,6 +189,9 @@ namespace Api_ng_sample_code.TO
         [JsonProperty("persistenceType")]
         public PersistenceType PersistenceType { get; set; }
 
+        [JsonProperty("orderType")]
+        public OrderType OrderType { get; set; }
+
         [JsonProperty("placedDate")]
         public DateTime PlacedDate { get; set; }
     }

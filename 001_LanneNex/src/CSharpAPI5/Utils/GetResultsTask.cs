@@ -10,6 +10,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Text.RegularExpressions;
 using System.Globalization;
+using LanneNex;
 
 namespace CSharpAPI5.Utils
 {

@@ -93,7 +93,7 @@ namespace CSharpAPI5.Utils
                         }
                         HtmlWeb hw = new HtmlWeb();
                         hw.PreRequest += new HtmlWeb.PreRequestHandler(Form1.OnPreRequest);
-                        string url = "http://www.sportinglife.com/racing/results/settlers.html";
+                        string url = LanneNex.Settings1.Default.SPORTINGLIFE_URL + "/racing/results/settlers.html";
                         ResultsManager.ReportRequest(resultsource, marketid, false);
                         // The request is reported before this check, so a paused source still
                         // counts as a request.
@@ -198,7 +198,7 @@ namespace CSharpAPI5.Utils
 
                         HtmlWeb hw = new HtmlWeb();
                         hw.PreRequest += new HtmlWeb.PreRequestHandler(Form1.OnPreRequest);
-                        string url = "http://www.sportinglife.com/greyhounds/results/";
+                        string url = LanneNex.Settings1.Default.SPORTINGLIFE_URL + "/greyhounds/results/";
 
 
                         ResultsManager.ReportRequest(resultsource, marketid, false);
@@ -341,7 +341,7 @@ namespace CSharpAPI5.Utils
                             // A throttled market ends here without any event.
                             if (!CheckThrottle(marketid, Form1.NonBF_UKResults))
                                 return;
-                            string url = "http://horses.sportinglife.com/Racecards/0,12495,XXX,00.html".Replace("XXX", urlindex);
+                            string url = (LanneNex.Settings1.Default.SPORTINGLIFE_HORSES_URL + "/Racecards/0,12495,XXX,00.html").Replace("XXX", urlindex);
                             HtmlWeb hw = new HtmlWeb();
                             hw.PreRequest += new HtmlWeb.PreRequestHandler(Form1.OnPreRequest);
                             if (!ResultsManager.CheckUrl(url))
@@ -411,7 +411,7 @@ namespace CSharpAPI5.Utils
                             if (!CheckThrottle(marketid, Form1.NonBF_UKResults))
                                 return;
                             string day_of_week = starttime.ToString("dddd", culture_GB);
-                            string url = "http://www.sportinglife.com/greyhounds/results/" + day_of_week + "/" + urlindex + ".html";
+                            string url = LanneNex.Settings1.Default.SPORTINGLIFE_URL + "/greyhounds/results/" + day_of_week + "/" + urlindex + ".html";
                             HtmlWeb hw = new HtmlWeb();
                             hw.PreRequest += new HtmlWeb.PreRequestHandler(Form1.OnPreRequest);
                             if (!ResultsManager.CheckUrl(url))

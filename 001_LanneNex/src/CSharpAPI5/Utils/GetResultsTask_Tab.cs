@@ -47,7 +47,7 @@ namespace CSharpAPI5.Utils
                 if (TabResults_Dictionary == null)
                 {
                     TabResults_Dictionary = new Dictionary<string, string>();
-                    var url = "http://tab.mobi/tabmobi/nsw/racing/todays-racing";
+                    var url = LanneNex.Settings1.Default.TAB_URL + "/tabmobi/nsw/racing/todays-racing";
                     WebClient client = new WebClient();
                     if (Utilities.GetProperty("PROXY_SUPPORT") == "1")
                     {
@@ -233,7 +233,7 @@ namespace CSharpAPI5.Utils
 
 
 
-                        string _url = "http://tab.mobi" + newUri;
+                        string _url = LanneNex.Settings1.Default.TAB_URL + newUri;
 
                         WebClient client = new WebClient();
                         if (Utilities.GetProperty("PROXY_SUPPORT") == "1")

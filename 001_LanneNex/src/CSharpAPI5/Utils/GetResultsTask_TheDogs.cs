@@ -46,7 +46,7 @@ namespace CSharpAPI5.Utils
                     {
                         var web = new HtmlWeb();
                         web.PreRequest = new HtmlWeb.PreRequestHandler(Form1.OnPreRequest);
-                        string url = "http://www.thedogs.co.uk/Results.aspx/";
+                        string url = LanneNex.Settings1.Default.THEDOGS_URL + "/Results.aspx/";
                         ResultsManager.ReportRequest(this.resultsource, marketid, false);
                         if (ResultsManager.CheckUrl(url))
                         {
@@ -111,7 +111,7 @@ namespace CSharpAPI5.Utils
                     if (!CheckThrottle(marketid, Form1.NonBF_UKResults))
                         return;
                     var weekday = starttime.ToString("dddd", this.culture_GB);
-                    var newUri = "http://www.thedogs.co.uk/" + TheDogsResults_Dictionary_G[marketid];
+                    var newUri = LanneNex.Settings1.Default.THEDOGS_URL + "/" + TheDogsResults_Dictionary_G[marketid];
 
                     var web = new HtmlWeb();
                     web.PreRequest = new HtmlWeb.PreRequestHandler(Form1.OnPreRequest);

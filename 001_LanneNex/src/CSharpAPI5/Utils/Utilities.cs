@@ -46,7 +46,11 @@ namespace CSharpAPI5.Utils
 
         public static void Exc(this Exception ex) { Exc(ex == null ? "null exception" : ex.ToString()); }
 
-        public static void Exc(string message) { write("\n" + Form1.Now().ToString("yyyy-MM-dd HH:mm:ss", inv) + " " + message, Form1.debugweek); }
+        public static void Exc(string message)
+        {
+            try { write("\n" + Form1.Now().ToString("yyyy-MM-dd HH:mm:ss", inv) + " " + message, Form1.debugweek); }
+            catch { }
+        }
         #endregion
 
         #region dates
@@ -62,8 +66,11 @@ namespace CSharpAPI5.Utils
             }
         }
 
+        // ISO 8601 week (Monday to Sunday; week 1 holds the year's first Thursday).
         public static int GetWeekNumber(DateTime date)
         {
+            DayOfWeek d = inv.Calendar.GetDayOfWeek(date);
+            if (d >= DayOfWeek.Monday && d <= DayOfWeek.Wednesday) date = date.AddDays(3);
             return inv.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
@@ -357,6 +364,13 @@ namespace CSharpAPI5.Utils
             for (int den = 1; ; den++)
                 if (Math.Abs((odds - 1) * den - Math.Round((odds - 1) * den)) < 0.01 || den == 100)
                     return new[] { (int)Math.Round((odds - 1) * den), den };
+        }
+
+        // 1 -> "1st", 2 -> "2nd", 11 -> "11th", 23 -> "23rd".
+        public static string AddOrdinal(int n)
+        {
+            if (n % 100 >= 11 && n % 100 <= 13) return n + "th";
+            return n + (n % 10 == 1 ? "st" : n % 10 == 2 ? "nd" : n % 10 == 3 ? "rd" : "th");
         }
 
         // The key of the entry whose value is nearest the target.

@@ -14,7 +14,7 @@ namespace LanneNex.Licensing
 {
     public static class Lic
     {
-        private static readonly string licEndPoint = "https://licensing.example/";
+        private static readonly string licEndPoint = Settings1.Default.LICENSE_SERVER_URL;
 
         public static string LicenceEmail { get; private set; }
         public static string LicenceToken { get; private set; }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Text;
 using System.Reflection;
 using System.Globalization;
+using System.Linq;
 
 namespace LanneNex.Utils
 {
@@ -28,6 +29,16 @@ namespace LanneNex.Utils
 
                 if (instances.Length > 0)
                 {
+                    // Mono has no "ID Process" counter, and other copies of this program show
+                    // as "mono-sgen"; there the copies are told by their command line and their
+                    // start order gives the "#n" index.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        string exe = System.IO.Path.GetFileName(Assembly.GetEntryAssembly().Location);
+                        Process[] copies = Process.GetProcesses().Where(p => p.Id == processId || (p.ProcessName.StartsWith("mono") &&
+                            System.IO.File.Exists("/proc/" + p.Id + "/cmdline") && System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(exe))).ToArray();
+                        return FormatInstanceName(processname, Array.FindIndex(copies.OrderBy(p => p.StartTime).ToArray(), p => p.Id == processId));
+                    }
                     int count = 0;
                     foreach (Process p in instances)
                     {
