@@ -45,7 +45,7 @@ namespace CSharpAPI5
                     {
                         AllRunners = new Dictionary<int, Dictionary<int, String>>();
                         // Group the selections by market id, so each market gets its own runner
-                        // dictionary keyed by Sel_time.
+                        // dictionary keyed by Sel_sid.
                         selDB.SelectionsTable.GroupBy(p => p.Sel_mid).ForEach(m =>
                         {
                             AllRunners[m.Key] = new Dictionary<int, String>();
@@ -54,7 +54,7 @@ namespace CSharpAPI5
                             // code appended in upper case. For example, a name with source "abc"
                             // becomes "Name (ABC)".
                             m
-                            .Select(p => new { seltime = p.Sel_time, selname = p.Sel_loc == Globals.REST_BETFAIR ? p.Sel_name : (p.Sel_name+" ("+p.Sel_loc.ToUpper()+")") })
+                            .Select(p => new { seltime = p.Sel_sid, selname = p.Sel_loc == Globals.REST_BETFAIR ? p.Sel_name : (p.Sel_name+" ("+p.Sel_loc.ToUpper()+")") })
                             .OrderBy(p => p.seltime)
                             .ToList()
                             .ForEach(s => AllRunners[m.Key][s.seltime] = s.selname);

@@ -317,6 +317,9 @@ namespace LanneNex
 		{
 		}
 
+		/// <summary>Where the selection came from: the program takes them from Betfair's REST API.</summary>
+		public string Sel_loc { get { return CSharpAPI5.Globals.REST_BETFAIR; } }
+
 		#endregion 建構函數
 
 		#region 資料行的屬性

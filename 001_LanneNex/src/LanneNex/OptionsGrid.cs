@@ -62,13 +62,13 @@ namespace LanneNex
                 {
                     this.ino = value;
                     if (value == null) return;
+                    this.UpdateSelectedObject(-1);
                     if (this.perevent)
                     {
                         // The lookup starts on "All" (-1); choosing an event type shows its object.
                         this.EventTypeLookUpEdit.Properties.DataSource = value.GetEventTypes(this.OptionsType);
                         this.EventTypeLookUpEdit.EditValue = -1;
                     }
-                    this.UpdateSelectedObject(-1);
                 }
                 catch (Exception ex) { Utilities.Exc(ex); }
             }

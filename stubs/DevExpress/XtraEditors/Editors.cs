@@ -529,6 +529,7 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl() : this(new RepositoryItemProgressBar()) { }
         protected internal ProgressBarControl(RepositoryItemProgressBar properties) : base(properties) { }
         public new RepositoryItemProgressBar Properties => (RepositoryItemProgressBar)base.Properties;
+        public int Position { get { return (int)ToDecimal(EditValue); } set { EditValue = value; } }
         ProgressBar Bar => (ProgressBar)Inner;
         protected override Control CreateInner() => new ProgressBar();
         protected override void ShowValue(object value)

@@ -237,24 +237,23 @@ namespace CSharpAPI5.Utils
 											{
 												user = (sport)serializer.Deserialize(reader);
 												// Markets are kept only when their id appears in the
-												// requested other-sports list. int.Parse throws on a
-												// non-numeric id, which aborts the whole fetch.
-												List<sportMarket> markets = user.market.ToList().FindAll(p => Form1.RequestResults[Form1.BETFAIR_OTHERSPORTS].Contains(int.Parse(p.id)));
+												// requested other-sports list.
+												List<sportMarket> markets = user.market.ToList().FindAll(p => Form1.RequestResults[Form1.BETFAIR_OTHERSPORTS].Contains((int)p.id));
 												if (markets != null)
 												{
 													markets.ForEach(p =>
 													{
 														result = new Result();
-														result.MarketId = int.Parse(p.id);
+														result.MarketId = (int)p.id;
 														result.Name = p.displayName;
 														result.Info = p.name;
 														result.Source = resultsource;
 														result.Winner = new List<string>();
-														p.winners.ToList().ForEach(l =>
+														new[] { p.winners }.ToList().ForEach(l =>
 														{
 															// Only the first winner element of each winners
 															// entry is taken; empty entries are skipped.
-															if (l.winner.Length != 0) result.Winner.Add(l.winner[0].Value);
+															if (l?.winner != null) result.Winner.Add(l.winner.Value);
 														});
 														result.AllWinners = new List<string>(result.Winner);
 														results.Add(result);
