@@ -256,6 +256,14 @@ namespace CSharpAPI5
 		}
 		
 				
+		// The virtual wallet is on while it has an amount (zero shows "None"); VIRTUAL_WALLET_UK
+		// announces it.
+		[Browsable(false)]
+		public bool VIRTUAL_WALLET
+		{
+			get { return this._VIRTUAL_WALLET_UK > 0; }
+		}
+
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private double _VIRTUAL_WALLET_UK;
 		/// <summary>

@@ -208,6 +208,7 @@ namespace CSharpAPI5
             // Toggling the button writes straight to the options object, which starts or stops the
             // service.
             InO.GetRemoteSelectionsOpt(0).Enabled = remoteselectionbutton.Checked;
+            if (remoteselectionbutton.Checked) InO.GetRemoteSelectionsOpt(0).StartFlow(); else InO.GetRemoteSelectionsOpt(0).StopFlow();
             this.layoutControlItem15.Text = remoteselectionbutton.Checked ? "Running..." : "Stopped. ";
             remoteselectionbutton.Text = remoteselectionbutton.Checked ? "Stop Service" : "Start Service";
         }

@@ -798,7 +798,7 @@ using System.Collections.Generic;
 
 
                 List<LanneNex.BFMarket> mR = CSharpAPI5.Utils.Utilities.DeserilizeList<LanneNex.BFMarket>(System.IO.File.ReadAllText("data" + dat + ".txt"));
-                mainGrid.DataSource = mainDataSource;
+                mainDataSource.Clear(); mR.ForEach(p => mainDataSource.Add(p)); mainGrid.DataSource = mainDataSource;
                 ReadActiveRaces();
                 // A past day keeps the timer running only in relive mode.
                 if (timer != null && (CSharpAPI5.Utils.Utilities.IsToday(selected_date) || relive)) timer.Start(); else if (timer != null) timer.Stop();

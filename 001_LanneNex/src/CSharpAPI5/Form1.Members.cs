@@ -65,7 +65,7 @@ namespace CSharpAPI5
         public static List<BFMarket> SelectedDetailedMarkets = new List<BFMarket>();
         public static List<int> UnSelectedDetailedMarkets = new List<int>();
         public static Dictionary<string, List<BFMarket>> AllMarkets = new Dictionary<string, List<BFMarket>>();
-        public static BindingList<BFMarket> mainDataSource = new BindingList<BFMarket>();
+        public static List<BFMarket> mainDataSource = new List<BFMarket>();
         public static List<string> flagsimageindeces = new List<string>(), eventsimageindeces = new List<string>();
         public static ArrayList CommonOddsCol = new ArrayList();
         private static string[] dbp_strategy_names = { "All trap strategy", "First selection strategy" };
@@ -174,6 +174,7 @@ namespace CSharpAPI5
             try
             {
                 lock (NonBF_UKResults) NonBF_UKResults[int.Parse(marketid)] = result;
+                ResultsManager.ServeRequest(result);
                 GetResultsTask_OnGetResults(new[] { result }, false, false, true);
             }
             catch (Exception ex) { Utilities.Exc(ex); }
@@ -184,9 +185,17 @@ namespace CSharpAPI5
             try
             {
                 lock (NonBF_AUSResults) NonBF_AUSResults[int.Parse(marketid)] = result;
+                ResultsManager.ServeRequest(result);
                 GetResultsTask_OnGetResults(new[] { result }, false, false, true);
             }
             catch (Exception ex) { Utilities.Exc(ex); }
+        }
+
+        // The button of a downloaded row's match cell clears the match chosen for the row, so the
+        // row is counted again by its matches (ApplySelectionsOnGrid).
+        private void OnReset(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        {
+            (sender as DevExpress.XtraEditors.BaseEdit).EditValue = null;
         }
 
         public static bool OnPreRequest(System.Net.HttpWebRequest request)

@@ -88,6 +88,7 @@ namespace CSharpAPI5
             this.serverstatus_barItem.ItemClick += new ItemClickEventHandler(this.serverstatus_Click);
             this.schedulereload_barItem.ItemClick += new ItemClickEventHandler(this.scheduleMenuItem_Click);
             this.timezonesBarEditItem.ItemClick += new ItemClickEventHandler(this.timeZoneToolStripMenuItem_Click);
+            this.accountFundsBarEditItem.ItemClick += (s, e) => new LanneNex.frmVirtualWallet().ShowDialog(this);
             this.ribbonGalleryBarItem1.GalleryItemCheckedChanged += new GalleryItemEventHandler(this.ribbonGalleryBarItem1_GalleryItemCheckedChanged);
             // 
             // Status, Mode and BetType categories (BindItems colours them)

@@ -88,6 +88,12 @@ namespace CSharpAPI5
             SetScheduleTask();
             RestoreDefaultLayout();
 
+            // The results queue (served by the pipe server), the pipe's hand-on to this window and
+            // the table of the below-minimum bets.
+            ResultsManager.CreateManager(this);
+            LanneNex.Utils.Pipe.Pipe.Form = this;
+            BetfairAllowedBets.Initialize();
+
             timer = new System.Timers.Timer(1000);
             timer.Elapsed += OnTimerOneSecond;
             timerClock = new System.Timers.Timer(10000);

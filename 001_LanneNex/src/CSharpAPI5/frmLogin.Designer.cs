@@ -427,7 +427,7 @@ namespace CSharpAPI5
             this.proxy_support.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.proxy_support.Location = new System.Drawing.Point(26, 171);
             this.proxy_support.Name = "proxy_support";
-            this.proxy_support.Properties.Caption = "Use IE Proxy Settings";
+            this.proxy_support.Properties.Caption = "Use Proxy Settings";
             this.proxy_support.Size = new System.Drawing.Size(126, 19);
             this.proxy_support.TabIndex = 20;
             this.proxy_support.UseVisualStyleBackColor = true;

@@ -410,10 +410,12 @@ namespace CSharpAPI5
                 // Proxy settings
                 if (CSharpAPI5.Utils.Utilities.GetProperty("PROXY_SUPPORT") == "1")
                 {
-                    // GetDefaultProxy reads the Internet Explorer settings named on the check box.
+                    // The address and credentials saved by the proxy settings window (frmProxySettings).
                     // UseDefaultCredentials sends the logged-on Windows user to the proxy.
-                    webProxy = WebProxy.GetDefaultProxy();
-                    webProxy.UseDefaultCredentials = true;
+                    webProxy = new WebProxy(CSharpAPI5.Utils.Utilities.GetProperty("PROXY_HOST"), int.Parse(CSharpAPI5.Utils.Utilities.GetProperty("PROXY_PORT")));
+                    webProxy.UseDefaultCredentials = CSharpAPI5.Utils.Utilities.GetProperty("PROXY_DEFAULT") == "1";
+                    if (!webProxy.UseDefaultCredentials)
+                        webProxy.Credentials = new NetworkCredential(CSharpAPI5.Utils.Utilities.GetProperty("PROXY_USERNAME"), CSharpAPI5.Utils.Utilities.GetProperty("PROXY_PASSWORD"));
                 }
 
                 try
@@ -800,6 +802,9 @@ namespace CSharpAPI5
 
         private void proxy_support_Clicked(object sender, EventArgs e)
         {
+            // Turning the proxy on asks for its address and credentials.
+            if (proxy_support.Checked)
+                new frmProxySettings().ShowDialog(this);
         }
 
         private void login_remember_CheckedChanged(object sender, EventArgs e)

@@ -189,6 +189,7 @@ namespace LanneNex
                         try
                         {
                             var task = new GetResultsTask_Tab(rr.EventType, rr.MarketName, rr.MarketId.ToString(), rr.RaceTime);
+                            task.PerformTask();
                         }
                         catch (Exception ex1) { Utilities.Exc(ex1); }
                     });
@@ -202,6 +203,23 @@ namespace LanneNex
         }
 
 
+
+        // A web request of a result source, noted in the day's request log (allmarkets: a feed of
+        // source 0 that serves every market, so no market id).
+        public static void ReportRequest(int source, string marketid, bool allmarkets)
+        {
+            LoginTask.LogRequest("Results source " + source + (allmarkets ? "" : " market " + marketid));
+        }
+
+        // On the server: a result found for a queued request becomes its ServerResult (so the timer
+        // no longer serves it) and goes to the clients that asked for it.
+        public static void ServeRequest(Result result)
+        {
+            var rr = ClientRequests.Keys.Cast<RequestResult>().FirstOrDefault(p => p.MarketId == result.MarketId && p.Source == result.Source);
+            if (rr == null) return;
+            rr.ServerResult = result;
+            PostResults(rr);
+        }
 
         internal static void PostBFResults(List<CSharpAPI5.Utils.Result> rr)
         {

@@ -55,6 +55,7 @@ namespace LanneNex
             this.apply_virtual_wallet.TabIndex = 4;
             this.apply_virtual_wallet.Text = "Apply";
             this.apply_virtual_wallet.UseVisualStyleBackColor = true;
+            this.apply_virtual_wallet.Click += new System.EventHandler(this.apply_virtual_wallet_Click);
             // 
             // frmVirtualWallet
             // 

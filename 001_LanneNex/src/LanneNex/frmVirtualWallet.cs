@@ -19,8 +19,16 @@ namespace LanneNex
 
         private void frmVirtualWallet_Load(object sender, EventArgs e)
         {
+            virtual_wallet_uk.Value = (decimal)CSharpAPI5.Form1.InO.BetOpt.VIRTUAL_WALLET_UK;
             // Apply stays disabled until the user changes, clicks or types in the amount.
             apply_virtual_wallet.Enabled = false;
+        }
+
+        // The amount goes to the bet options (an amount above zero turns the virtual wallet on).
+        private void apply_virtual_wallet_Click(object sender, EventArgs e)
+        {
+            apply_virtual_wallet.Enabled = false;
+            CSharpAPI5.Form1.InO.BetOpt.VIRTUAL_WALLET_UK = (double)virtual_wallet_uk.Value;
         }
 
         private void virtual_wallet_uk_ValueChanged(object sender, EventArgs e)

@@ -297,6 +297,7 @@ namespace DevExpress.XtraBars
                 var lb = new Label { AutoSize = true, Text = DisplayText, Padding = new Padding(0, 3, 0, 0), Margin = new Padding(2, 0, 2, 0) };
                 p.Tag = lb;
                 p.Controls.Add(lb);
+                foreach (Control c in p.Controls) c.Click += (s, e) => OnClick(null);
                 return;
             }
             var ed = edit.CreateEditor();

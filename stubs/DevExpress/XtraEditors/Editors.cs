@@ -445,7 +445,7 @@ namespace DevExpress.XtraEditors
         public event EventHandler CheckStateChanged;
 
         protected override Control CreateInner() => new CheckBox { AutoCheck = false, TextAlign = ContentAlignment.MiddleLeft };
-        protected override void HookInner() { Inner.Click += (s, e) => Toggle(); }
+        protected override void HookInner() { Inner.Click += (s, e) => { Toggle(); OnClick(e); }; }
 
         void Toggle()
         {
@@ -645,13 +645,17 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, System.ComponentModel.ISupportInitialize
     {
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public new BorderStyles BorderStyle
         {
             get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Simple;
