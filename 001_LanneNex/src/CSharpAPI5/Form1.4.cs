@@ -605,7 +605,7 @@ namespace CSharpAPI5
                 // Each installed .NET Framework entry is written to the weekly debug file to help
                 // diagnose start-up problems.
                 Microsoft.Win32.RegistryKey installed_versions = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP");
-                string[] version_names = installed_versions.GetSubKeyNames();
+                string[] version_names = installed_versions?.GetSubKeyNames();
                 string strii = "Version: ";
                 if (version_names != null)
                 {

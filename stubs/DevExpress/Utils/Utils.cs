@@ -64,7 +64,8 @@ namespace DevExpress.Utils
         // Puts the colours/font that were set on a WinForms control.
         public void ApplyTo(Control c)
         {
-            if (Options.UseBackColor && !backColor.IsEmpty) c.BackColor = backColor;
+            // Controls that can't show a transparent back colour keep their own.
+            if (Options.UseBackColor && !backColor.IsEmpty) try { c.BackColor = backColor; } catch (ArgumentException) { }
             if (Options.UseForeColor && !foreColor.IsEmpty) c.ForeColor = foreColor;
             if (font != null) c.Font = font;
         }

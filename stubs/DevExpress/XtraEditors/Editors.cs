@@ -23,6 +23,7 @@ namespace DevExpress.XtraEditors
         protected BaseEdit(RepositoryItem properties)
         {
             this.properties = properties;
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             Size = new Size(100, 20);
             Inner = CreateInner();
             Inner.Dock = DockStyle.Fill;
