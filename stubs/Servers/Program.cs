@@ -7,6 +7,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 
 namespace LanneNex.Stubs.Servers
 {
@@ -83,11 +84,53 @@ namespace LanneNex.Stubs.Servers
 
         public void Dispose() => listener.Close();
 
+        /// <summary>The program's settings (LanneNex.Settings1 keys) that point it at the stand-ins.</summary>
+        public static Dictionary<string, string> ProgramSettings(string b)
+        {
+            var rss = b + "rss/RSS.aspx?format=rss&sportID=";
+            return new Dictionary<string, string>
+            {
+                ["BETFAIR_LOGIN_URL"] = b + "api/login", ["BETFAIR_KEEPALIVE_URL"] = b + "api/keepAlive",
+                ["BETFAIR_BETTING_URL"] = b + "exchange/betting/json-rpc/v1/", ["BETFAIR_ACCOUNT_URL"] = b + "exchange/account/json-rpc/v1/",
+                ["BETFAIR_AU_BETTING_URL"] = b + "au/exchange/betting/json-rpc/v1/", ["BETFAIR_AU_ACCOUNT_URL"] = b + "au/exchange/account/json-rpc/v1/",
+                ["BETFAIR_NAVIGATION_URL"] = b + "exchange/betting/rest/v1/en/navigation/menu.json",
+                ["BETDAQ_BASEURL"] = b + "betdaq", ["BETDAQ_BASEURL_COM"] = b + "betdaq",
+                ["LICENSE_SERVER_URL"] = b + "licensing/", ["TIPSTER_URL"] = b + "tipster",
+                ["SPORTINGLIFE_URL"] = b + "sportinglife", ["SPORTINGLIFE_HORSES_URL"] = b + "sportinglife-horses",
+                ["THEDOGS_URL"] = b + "thedogs", ["TAB_URL"] = b + "tab",
+                ["URL_RSS_RESULTS_GREYHOUNDS"] = rss + "4339", ["URL_RSS_RESULTS_HORSERACING_UK"] = rss + "7&countryID=1",
+                ["URL_RSS_RESULTS_HORSERACING_US"] = rss + "7&countryID=2", ["URL_RSS_RESULTS_HORSERACING_OTHER"] = rss + "7",
+                ["URL_RSS_BETFAIR_AUS"] = rss + "7&exchangeID=2", ["URL_XML_BETFAIR_RESULTS"] = b + "betfair/partner/marketData_loader.asp?fa=ss&id="
+            };
+        }
+
+        /// <summary>Writes the program's config file (its user settings' defaults) pointing at the stand-ins.</summary>
+        static void WriteConfig(string path, string baseUrl)
+        {
+            var settings = new XElement("LanneNex.Settings1");
+            foreach (var s in ProgramSettings(baseUrl))
+                settings.Add(new XElement("setting", new XAttribute("name", s.Key), new XAttribute("serializeAs", "String"), new XElement("value", s.Value)));
+            var doc = XDocument.Load(path);
+            doc.Root.Elements("userSettings").Remove();
+            doc.Root.Elements("configSections").Remove();
+            doc.Root.AddFirst(new XElement("configSections", new XElement("sectionGroup", new XAttribute("name", "userSettings"),
+                new XAttribute("type", "System.Configuration.UserSettingsGroup, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"),
+                new XElement("section", new XAttribute("name", "LanneNex.Settings1"),
+                    new XAttribute("type", "System.Configuration.ClientSettingsSection, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"),
+                    new XAttribute("allowExeDefinition", "MachineToLocalUser")))));
+            doc.Root.Add(new XElement("userSettings", settings));
+            doc.Save(path);
+        }
+
+        /// <summary>Usage: [port] [--config LanneNex.exe.config]: with --config the file is pointed at the
+        /// stand-ins first.</summary>
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 18080;
-            using (var host = new StubHost(port).Start())
+            using (var host = new StubHost(port))
             {
+                if (args.Length > 2 && args[1] == "--config") WriteConfig(args[2], host.BaseUrl);
+                host.Start();
                 Console.WriteLine("stand-ins listening on " + host.BaseUrl);
                 Thread.Sleep(Timeout.Infinite);
             }
