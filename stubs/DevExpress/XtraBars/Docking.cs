@@ -165,6 +165,14 @@ namespace DevExpress.XtraBars.Docking
             floatForm.FormClosing += (s, e) => { if (floatForm != null && e.CloseReason == CloseReason.UserClosing) { e.Cancel = !(Manager?.OnClosing(this) ?? true); } };
             floatForm.FormClosed += (s, e) => { if (floatForm != null) { floatForm = null; visibility = DockVisibility.Hidden; Manager?.OnClosed(this); } };
             UpdateHeader();
+            // A floating panel of a window not shown yet appears with that window.
+            if (Manager?.Form is Form host && !host.Visible)
+            {
+                EventHandler shown = null;
+                shown = (s, e) => { if (!host.Visible) return; host.VisibleChanged -= shown; if (floatForm != null && visibility != DockVisibility.Hidden) floatForm.Show(host); };
+                host.VisibleChanged += shown;
+                return;
+            }
             var owner = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != floatForm);
             if (owner != null) floatForm.Show(owner); else floatForm.Show();
         }
