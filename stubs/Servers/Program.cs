@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -104,32 +105,42 @@ namespace LanneNex.Stubs.Servers
             };
         }
 
-        /// <summary>Writes the program's config file (its user settings' defaults) pointing at the stand-ins.</summary>
-        static void WriteConfig(string path, string baseUrl)
+        /// <summary>Points the program at the stand-ins: its user settings are written where the runtime
+        /// reads them, in its config file (.NET) and in its user.config (Mono keeps it under the local
+        /// application data folder, in a folder named after the program's path).</summary>
+        static void PointProgramAt(string exe, string baseUrl)
         {
             var settings = new XElement("LanneNex.Settings1");
             foreach (var s in ProgramSettings(baseUrl))
                 settings.Add(new XElement("setting", new XAttribute("name", s.Key), new XAttribute("serializeAs", "String"), new XElement("value", s.Value)));
-            var doc = XDocument.Load(path);
-            doc.Root.Elements("userSettings").Remove();
-            doc.Root.Elements("configSections").Remove();
-            doc.Root.AddFirst(new XElement("configSections", new XElement("sectionGroup", new XAttribute("name", "userSettings"),
+            var sections = new XElement("configSections", new XElement("sectionGroup", new XAttribute("name", "userSettings"),
                 new XAttribute("type", "System.Configuration.UserSettingsGroup, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"),
                 new XElement("section", new XAttribute("name", "LanneNex.Settings1"),
                     new XAttribute("type", "System.Configuration.ClientSettingsSection, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089"),
-                    new XAttribute("allowExeDefinition", "MachineToLocalUser")))));
+                    new XAttribute("allowExeDefinition", "MachineToLocalUser"))));
+            exe = Path.GetFullPath(exe);
+            var doc = XDocument.Load(exe + ".config");
+            doc.Root.Elements("userSettings").Remove();
+            doc.Root.Elements("configSections").Remove();
+            doc.Root.AddFirst(sections);
             doc.Root.Add(new XElement("userSettings", settings));
-            doc.Save(path);
+            doc.Save(exe + ".config");
+            string hash;
+            using (var sha = System.Security.Cryptography.SHA1.Create())
+                hash = string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes("file://" + exe)).Select(b => b.ToString("x2")));
+            var user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "LanneNex", Path.GetFileName(exe) + "_Url_" + hash);
+            Directory.CreateDirectory(user);
+            new XDocument(new XElement("configuration", new XElement(sections), new XElement("userSettings", settings))).Save(Path.Combine(user, "user.config"));
         }
 
-        /// <summary>Usage: [port] [--config LanneNex.exe.config]: with --config the file is pointed at the
-        /// stand-ins first.</summary>
+        /// <summary>Usage: [port] [--program path/LanneNex.exe]: with --program that copy of the program is
+        /// pointed at the stand-ins first.</summary>
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 18080;
             using (var host = new StubHost(port))
             {
-                if (args.Length > 2 && args[1] == "--config") WriteConfig(args[2], host.BaseUrl);
+                if (args.Length > 2 && args[1] == "--program") PointProgramAt(args[2], host.BaseUrl);
                 host.Start();
                 Console.WriteLine("stand-ins listening on " + host.BaseUrl);
                 Thread.Sleep(Timeout.Infinite);

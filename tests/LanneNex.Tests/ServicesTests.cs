@@ -48,7 +48,7 @@ namespace LanneNex.Tests
         {
             var sw = Stopwatch.StartNew();
             var f = MainWindow();
-            o.WriteLine("betfair " + Form1.betfair + " ex " + Settings1.Default.EXCHANGE + " et " + string.Join(",", Form1.InO.LoadOptions.EventTypes ?? new System.Collections.Generic.List<int?>()));
+            o.WriteLine("betfair " + Form1.betfair + " ex " + Settings1.Default.EXCHANGE);
             o.WriteLine("loaded " + Form1.AllMarketsLoaded + " sel " + Form1.SelectedDetailedMarkets.Count + " start " + sw.ElapsedMilliseconds + " rows " + Form1.maingridviewstatic().RowCount);
             foreach (var m in Form1.SelectedDetailedMarkets) o.WriteLine(m.MarketId + " " + m.MarketName + " " + m.StartDate + " " + m.Exchange + " " + m.MarketStatus + " " + m.EventName);
         }

@@ -69,6 +69,7 @@ namespace CSharpAPI5
                 httpWReq = WebRequest.Create(new Uri(URL));
                 httpWReq.Method = "POST";
                 httpWReq.ContentType = "application/json-rpc";
+                httpWReq.ContentLength = 0;  // an empty POST; Mono sends no length otherwise (411)
                 ((HttpWebRequest)httpWReq).Accept = "application/json";
                 httpWReq.Headers.Add(HttpRequestHeader.AcceptCharset, "ISO-8859-1,utf-8");
                 // The keep-alive call is authenticated by the existing token, so this only works

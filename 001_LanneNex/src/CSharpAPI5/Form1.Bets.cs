@@ -73,6 +73,10 @@ namespace CSharpAPI5
                 if (StakePlans.ContainsKey(plan))
                 {
                     IStake_Plan p = StakePlans[plan];
+                    // The plans that size from init_stake (Lay88, target profit, dutching, loss pot)
+                    // take the chosen plan's initial stake.
+                    SP_FixedValue fv = InO.GetCurrentSPOpt<SP_FixedValue>();
+                    if (fv != null) p.init_stake = fv.InitialStake;
                     if (p is IRecoveryPlan) (p as IRecoveryPlan).CalculateNextStake(lastPLCalculation);
                     next = p.stake;
                 }
@@ -103,7 +107,7 @@ namespace CSharpAPI5
                 {
                     SP_Recovery sp = InO.GetCurrentSPOpt<SP_Recovery>();
                     if (sp == null) return;
-                    if (stakeRecovery == null) { stakeRecovery = new RecoveryData(!lay); stakeRecovery.Init(); }
+                    if (stakeRecovery == null) { stakeRecovery = new RecoveryData(!lay); stakeRecovery.Init(); stakeRecovery.StopBot += Form1_StopBot; }
                     stakeRecovery.CalculateNextStake(lastPLCalculation, sp.InitialStake, sp.LossPercentage, sp is SP_RecoveryLay && (sp as SP_RecoveryLay).IncludeLostStake,
                         sp.Cycles, sp.NoBets, sp.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
                     next = stakeRecovery.stake > 0 ? stakeRecovery.stake : sp.InitialStake;
@@ -143,6 +147,9 @@ namespace CSharpAPI5
             {
                 IStake_Plan p = StakePlans[plan];
                 p.sel_price = price;
+                // Dutching set profit sizes over the book of the market's qualified selections.
+                if (AllPrices != null && AllPrices.ContainsKey(bf.MarketId))
+                    p.sel_prices = AllPrices[bf.MarketId].Where(s => Utilities.QualifiedSelections(bf.MarketId).Contains(s.Key)).ToDictionary(s => s.Key, s => s.Value);
                 stake = p.stake;
             }
             else if ((plan == STAKE_LIABILITY || plan == STAKE_BANK_LIABILITY) && price > 1)
@@ -167,7 +174,7 @@ namespace CSharpAPI5
             {
                 SP_Recovery sp = InO.GetCurrentSPOpt<SP_Recovery>();
                 if (sp == null) return;
-                if (stakeRecovery == null) { stakeRecovery = new RecoveryData(InO.BetOpt.BET_TYPE == Side.BACK); stakeRecovery.Init(); }
+                if (stakeRecovery == null) { stakeRecovery = new RecoveryData(InO.BetOpt.BET_TYPE == Side.BACK); stakeRecovery.Init(); stakeRecovery.StopBot += Form1_StopBot; }
                 stakeRecovery.ApplyPl(pl, sp.InitialStake, sp.Cycles, sp.Action == RecoveryAction.Stop ? RecoveryData.RecoveryChangeOnCycles.Stop : RecoveryData.RecoveryChangeOnCycles.Reset);
             }
             else if (plan == STAKE_FIBONACCI)

@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CSharpAPI5;
+using CSharpAPI5.Utils;
+using LanneNex.com.betdaq.gbextrader;
+using LanneNex.Licensing;
+using Xunit;
+
+namespace LanneNex.Tests
+{
+    // J1-J6 and J25: the login window, the licence panel, instances, the Betfair and Betdaq logins,
+    // the main window's start behind the licence and the keep-alive. Each test has its own working
+    // folder and instance folder (InstanceManager.common_directory).
+    public class StartTests : IClassFixture<StartTests.MainWindow>
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static readonly Type IM = typeof(InstanceInfo).Assembly.GetType("LanneNex.InstanceManager");  // internal
+        readonly MainWindow main;
+        readonly string common;
+
+        public StartTests(MainWindow main)
+        {
+            this.main = main;
+            TestEnv.Stand.ToString();
+            common = Path.Combine(TestEnv.WorkFolder(), "Common") + Path.DirectorySeparatorChar;
+            IM.GetField("common_directory").SetValue(null, common);
+        }
+
+        static T F<T>(object o, string field) => (T)o.GetType().GetField(field, All).GetValue(o);
+
+        // Calls a (possibly non-public) method; o is the object, or the type for a static method.
+        static object Call(object o, string name, params object[] a) =>
+            (o as Type ?? o.GetType()).GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == a.Length &&
+                m.GetParameters().Select((p, i) => a[i] == null || p.ParameterType.IsInstanceOfType(a[i])).All(b => b)).Invoke(o is Type ? null : o, a);
+
+        static object NewManager() => Activator.CreateInstance(IM, true);
+        static List<InstanceInfo> Instances() => (List<InstanceInfo>)IM.GetProperty("Instances").GetValue(null);
+
+        static void Until(Func<bool> done, int ms = 15000)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void J1_LoginWindowListsInstancesAndKeepsLoginDisabledWithoutLicence()
+        {
+            Call(NewManager(), "CreateInstance", "Alpha", false);
+            var login = new frmLogin();                       // as Form1_Load opens it
+            login.DefaultInstanceName = null;
+            try
+            {
+                login.Show();
+                Application.DoEvents();
+                Assert.Equal("No licence found", F<Control>(login.RegistrationPanel, "xLabelLicMessage").Text);
+                Assert.False(F<Control>(login, "btnLogin").Enabled);
+                Assert.Equal("Alpha", login.SelectedInstance.Name);
+                Assert.Equal("Login :: Alpha", login.Text);
+                Assert.Contains("Alpha", F<DevExpress.XtraBars.PopupMenu>(login, "popupMenu1").ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Select(l => l.Item.Caption));
+                Assert.True(F<XRadioButton>(login, "radio_exchange_betfair").Checked || F<XRadioButton>(login, "radio_exchange_betdaq").Checked);
+            }
+            finally { login.Close(); login.Dispose(); }
+        }
+
+        [Fact]
+        public void J2_PanelShowsTheLicenceServersRefusal()
+        {
+            var panel = new RegistrationPanel();
+            var label = F<Control>(panel, "xLabelLicMessage");
+            F<Control>(panel, "xTextBoxEmailAddress").Text = "demo@example.com";
+            F<Control>(panel, "xTextBoxLicenceToken").Text = Guid.NewGuid().ToString();
+            foreach (var (button, call) in new[] { ("xButtonRequestTrial", "requesttrial"), ("xButtonResendToken", "resendtoken"), ("xButtonDeactivate", "resetpcid"), ("xButtonRegisterToken", "registertoken") })
+            {
+                label.Text = "";
+                Call(panel, button + "_Click", panel, EventArgs.Empty);
+                Until(() => label.Text != "");
+                Assert.Equal("Refused by the licence server (" + call + "): no licence is issued.", label.Text);
+            }
+            Assert.False(RegistrationPanel.isActivated);
+        }
+
+        [Fact]
+        public void J2_MalformedEmailOrTokenIsRefusedBeforeAnyCall()
+        {
+            var panel = new RegistrationPanel();
+            var label = F<Control>(panel, "xLabelLicMessage");
+            F<Control>(panel, "xTextBoxEmailAddress").Text = "demo.example.com";
+            F<Control>(panel, "xTextBoxLicenceToken").Text = "not-a-token";
+            // The handlers set the label only after their call returns; set at once means no call.
+            foreach (var button in new[] { "xButtonRequestTrial", "xButtonResendToken", "xButtonDeactivate", "xButtonRegisterToken" })
+            {
+                label.Text = "";
+                Call(panel, button + "_Click", panel, EventArgs.Empty);
+                Assert.Equal(button == "xButtonRegisterToken" ? "Please enter a valid token." : "Please enter a valid email address.", label.Text);
+            }
+        }
+
+        [Fact]
+        public void J2_LicenceFileIsRefusedBySignature()
+        {
+            var file = Path.Combine(LanneNexProVersion.AppDataPath, LanneNexProVersion.ProductSku + ".lic");
+            Directory.CreateDirectory(LanneNexProVersion.AppDataPath);
+            File.WriteAllText(file, "<License><Id>" + Guid.NewGuid() + "</Id><Type>Standard</Type><Expiration>" + DateTime.UtcNow.AddYears(1).ToString("r") +
+                "</Expiration><Customer><Name>Demo</Name><Email>demo@example.com</Email></Customer><LicenseAttributes><Attribute name=\"ProductSku\">" +
+                LanneNexProVersion.ProductSku + "</Attribute></LicenseAttributes></License>");
+            try
+            {
+                var lic = Lic.ValidLic();
+                Assert.True(string.IsNullOrEmpty(lic.Lic));
+                Assert.Equal("License signature validation error!", lic.Message);
+                var panel = new RegistrationPanel();
+                Assert.Equal(lic.Message, F<Control>(panel, "xLabelLicMessage").Text);
+                Assert.False(RegistrationPanel.isActivated);
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void J3_InstancesAreCreatedListedLockedAndRenamed()
+        {
+            var manager = NewManager();
+            var alpha = (InstanceInfo)Call(manager, "CreateInstance", "Alpha", false);
+            Assert.True(File.Exists(common + "Alpha.instance43_24"));
+            Assert.True(Directory.Exists(InstanceInfo.GetAbsolutePath(alpha.Directory)));
+            Assert.Null(Call(manager, "CreateInstance", "Alpha", false));          // a name in use is refused
+            Assert.Equal("Untitled", ((InstanceInfo)Call(manager, "CreateInstance", null, false)).Name);
+            Assert.Equal("Untitled#001", ((InstanceInfo)Call(manager, "CreateInstance", null, false)).Name);
+            Assert.Equal(new[] { "Alpha", "Untitled", "Untitled#001" }, Instances().Select(i => i.Name).OrderBy(n => n));
+
+            // The chosen instance becomes the working folder and is locked while in use.
+            Assert.Same(alpha, Call(manager, "LoadInstance", alpha));
+            Assert.Equal(InstanceInfo.GetAbsolutePath(alpha.Directory), Form1.cur_directory);
+            Assert.True(File.Exists(Path.Combine(Form1.cur_directory, "lock")));
+            Call(IM, "LoadAllInstances");
+            Assert.False(Instances().Single(i => i.Name == "Alpha").IsAvailable);
+            Assert.Null(Call(manager, "LoadInstance", alpha));
+            Call(IM, "Unlock", alpha);
+            Assert.True((bool)Call(IM, "IsAvailable", alpha));
+
+            using (var rename = new FormRenameInstance { SelectedInstance = alpha })
+            {
+                F<Control>(rename, "name_textbox").Text = "Beta";
+                Call(rename, "ok_button_Click", rename, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, rename.DialogResult);
+            }
+            Call(IM, "LoadAllInstances");
+            Assert.Equal(new[] { "Beta", "Untitled", "Untitled#001" }, Instances().Select(i => i.Name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void J4_BetfairLoginKeepsTheTokenAndMeetsTheLicenceCheck()
+        {
+            LoginTask.username = "demo";
+            LoginTask.password = "wrong";
+            LoginTask.LoginAPING(false);
+            Assert.Equal("INVALID_USERNAME_OR_PASSWORD", LoginTask.resp.Error);
+            Assert.True(string.IsNullOrEmpty(LoginTask.resp.Token));
+
+            LoginTask.password = "demo";
+            LoginTask.LoginAPING(false);
+            Assert.Equal("OK", LoginTask.resp.Error);
+            Assert.Equal(LoginTask.resp.Token, Constants.sessionToken);
+            while (SessionTokenManager.GetSessionToken() != null) { }
+            SessionTokenManager.ReturnSessionToken(LoginTask.resp.Token);   // as btnLogin_Click
+            Assert.Equal(LoginTask.resp.Token, SessionTokenManager.GetSessionToken());
+
+            // Next btnLogin_Click asks the licence server about the account; without a licence it refuses.
+            var vendorClientId = new Api_ng_sample_code.JsonRpcClient("https://api.betfair.com/exchange/account", null, LoginTask.resp.Token).getVendorClientId(null);
+            Assert.Equal("vc-demo", vendorClientId);
+            Assert.Equal("No licence found", Lic.ServerLic(vendorClientId).Result.Message);
+        }
+
+        [Fact]
+        public void J5_BetdaqLoginAnswersCodeZeroOnlyForTheRightPassword()
+        {
+            foreach (var (password, ok) in new[] { ("demo", true), ("wrong", false) })
+            {
+                // As btnLogin_Click builds it (.co.uk server).
+                var secure = new SecureService { Url = Settings1.Default.BETDAQ_BASEURL + Settings1.Default.BETDAQ_SECUREURL };
+                secure.ExternalApiHeaderValue = new ExternalApiHeader { version = 2, username = "demo", password = password, applicationIdentifier = "WeldeRex", languageCode = "en" };
+                var resp = secure.GetAccountBalances(new GetAccountBalancesRequest());
+                Assert.Equal(ok, resp.ReturnStatus.Code == 0);
+                if (ok) Assert.Equal("GBP", resp.Currency);
+            }
+        }
+
+        [Fact]
+        public void J6_MainWindowStartsAfterTheLogin()
+        {
+            var f = main.Start();
+            Assert.True(File.Exists(Path.Combine(main.Folder, "options.txt")));   // defaults written: there was none
+            Assert.Same(Form1.InO.BetOpt, F<OptionsGrid>(f, "optionsGrid1").PropertyGrid.SelectedObject);
+            Assert.Same(Form1.InO.StopOpt, F<OptionsGrid>(f, "stopOptionsGrid").PropertyGrid.SelectedObject);
+            Assert.Contains("\"Main\"", f.Text);
+            var clock = F<DevExpress.XtraBars.BarEditItem>(f, "timeBarEditItem");
+            Until(() => clock.EditValue is DateTime);
+        }
+
+        [Fact]
+        public void J25_KeepAliveReachesTheIdentityServer()
+        {
+            var f = main.Start();
+            var keepAlive = F<System.Timers.Timer>(f, "_keepAliveTimer");
+            Assert.True(keepAlive.Enabled);
+            Assert.Equal(50 * 60 * 1000, keepAlive.Interval);
+
+            // The stand-in's keepAlive route, watched: which session it was asked to keep.
+            var routes = F<List<KeyValuePair<string, Action<HttpListenerContext, string>>>>(TestEnv.Stand, "routes");
+            int r = routes.FindIndex(k => k.Key == "/api/keepAlive");
+            var route = routes[r];
+            string kept = null;
+            routes[r] = new KeyValuePair<string, Action<HttpListenerContext, string>>(route.Key, (c, body) =>
+            {
+                route.Value(c, body);
+                kept = TestEnv.Stand.Exchange.AccountOf(c.Request.Headers["X-Authentication"])?.Username;
+            });
+            var token = Constants.sessionToken;
+            try
+            {
+                keepAlive.Interval = 50;
+                Until(() => kept != null);
+            }
+            finally { keepAlive.Interval = 50 * 60 * 1000; routes[r] = route; }
+            Assert.Equal("demo", kept);
+            Assert.Equal(token, Constants.sessionToken);
+        }
+
+        /// <summary>The main window, started once behind the licence on a UI thread of its own.</summary>
+        public sealed class MainWindow : IDisposable
+        {
+            public Form1 Form;
+            public string Folder;
+            Exception error;
+            string exchange;
+
+            public Form1 Start()
+            {
+                if (Form == null && error == null)
+                {
+                    // The login window's Betfair path: LoginTask, then the chosen instance (locked).
+                    exchange = Settings1.Default.EXCHANGE;
+                    Settings1.Default.EXCHANGE = "BETFAIR";
+                    LoginTask.username = LoginTask.password = "demo";
+                    LoginTask.LoginAPING(false);
+                    Form1.loginStatus = LoginTask.resp.Error;
+                    Assert.Equal("OK", Form1.loginStatus);
+                    var manager = NewManager();
+                    var instance = (InstanceInfo)Call(manager, "LoadInstance", Call(manager, "CreateInstance", "Main", false));
+                    Folder = Form1.cur_directory;
+                    var ready = new ManualResetEventSlim();
+                    var ui = new Thread(() =>
+                    {
+                        try
+                        {
+                            var f = Form1.mainform = new Form1();         // as Main
+                            f.SelectedInstance = instance;                // as Form1_Load
+                            f.StartAfterLogin();
+                            Form = f;
+                        }
+                        catch (Exception e) { error = e; }
+                        ready.Set();
+                        if (error == null) Application.Run();
+                    }) { IsBackground = true };
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.Start();
+                    Assert.True(ready.Wait(120000), "the main window did not start");
+                }
+                Assert.Null(error);
+                return Form;
+            }
+
+            public void Dispose()
+            {
+                if (exchange != null) Settings1.Default.EXCHANGE = exchange;
+                if (Form == null) return;
+                Form.Invoke((MethodInvoker)(() =>
+                {
+                    foreach (var t in new[] { "timer", "timerClock", "timerFiveMinute", "timerPipeStatus", "_keepAliveTimer" })
+                        F<System.Timers.Timer>(Form, t)?.Stop();
+                    Application.ExitThread();
+                }));
+            }
+        }
+    }
+}
