@@ -34,6 +34,7 @@ namespace LanneNex.Tests
             // test runner is the runner's own folder: the template is put in place here.
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB", "dbcurrent.sdf"),
                 Path.Combine(Folder, "db" + Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf"));
+            Settings1.Default.EXCHANGE = "BETFAIR";   // the login window's exchange choice
             LoginTask.username = "demo"; LoginTask.password = "demo";
             LoginTask.LoginAPING(false);
             Assert.Equal("OK", LoginTask.resp.Error);

@@ -33,7 +33,8 @@ namespace LanneNex.Tests
             var ready = new ManualResetEvent(false);
             var t = new Thread(() =>
             {
-                try { F = new Form1(); F.StartAfterLogin(); } catch (Exception e) { err = e; }
+                // As Main: the window is kept as mainform (GetThisForm), then the after-login start.
+                try { F = new Form1(); typeof(Form1).GetField("mainform", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, F); F.StartAfterLogin(); } catch (Exception e) { err = e; }
                 ready.Set();
                 Application.Run();
             });
