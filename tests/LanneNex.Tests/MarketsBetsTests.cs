@@ -58,9 +58,9 @@ namespace LanneNex.Tests
             Form1.InO.LoadOptions.EventTypes = new List<int> { 7, 4339 };
             Assert.Equal(DialogResult.OK, LanneNex.FormMarkets.LoadHeadless());
             Ui(() => Form.ReloadRaces(true));
-            Until(() => Form1.mainDataSource.Count > 0 && Form1.mainDataSource.All(m => Form1.AllRunners.ContainsKey(m.MarketId)
+            Until(() => Form1.mainDataSource.Count > 0 && Form1.mainDataSource.All(m => Form1.AllRunners.ContainsKey(m.MarketId) && Form1.AllRunners[m.MarketId].Count > 0
                 && Form1.AllPrices != null && Form1.AllPrices.ContainsKey(m.MarketId)), () => "runners and prices of the loaded markets in " + Folder + ": "
-                + string.Join(",", Form1.mainDataSource.Select(m => m.MarketId + "/" + Form1.AllRunners.ContainsKey(m.MarketId) + "/" + (Form1.AllPrices?.ContainsKey(m.MarketId)))));
+                + string.Join(",", Form1.mainDataSource.Select(m => m.MarketId + "/" + (Form1.AllRunners.ContainsKey(m.MarketId) ? Form1.AllRunners[m.MarketId].Count : -1) + "/" + (Form1.AllPrices?.ContainsKey(m.MarketId)))));
         }
 
         public void Ui(Action a) => Form.Invoke(a);
@@ -74,7 +74,7 @@ namespace LanneNex.Tests
             var end = DateTime.Now.AddMilliseconds(ms);
             while (!cond())
             {
-                if (DateTime.Now > end) throw new XunitException("timed out waiting for " + what());
+                if (DateTime.Now > end) throw new XunitException("timed out waiting for " + what() + " (" + Directory.GetCurrentDirectory() + ")");
                 Thread.Sleep(50);
             }
         }
@@ -98,7 +98,7 @@ namespace LanneNex.Tests
     public class MarketsBetsTests : IClassFixture<MainWindowFixture>
     {
         readonly MainWindowFixture w;
-        public MarketsBetsTests(MainWindowFixture w) { this.w = w; }
+        public MarketsBetsTests(MainWindowFixture w) { this.w = w; Form1.InO.BetOpt.SIMULATION_MODE = false; }   // real bets unless a test says
 
         static string Date => Form1.selected_date.ToString("yyyyMMdd");
 
@@ -114,7 +114,8 @@ namespace LanneNex.Tests
             foreach (var bf in Form1.mainDataSource)
             {
                 var m = open.Single(x => MainWindowFixture.Id(x) == bf.MarketId);
-                Assert.Equal(m.Runners.Select(r => r.Name).OrderBy(n => n), Form1.AllRunners[bf.MarketId].Values.OrderBy(n => n));
+                // Runner names come with their saddle cloth in front ("3. Sea Breeze").
+                Assert.Equal(m.Runners.Select(r => r.Name.Contains(r.Cloth.ToString()) ? r.Name : r.Cloth + ". " + r.Name), m.Runners.Select(r => Form1.AllRunners[bf.MarketId][(int)r.SelectionId]));
                 bool lay = Form1.InO.BetOpt.BET_TYPE == Side.LAY;
                 foreach (var r in m.Runners)
                     Assert.Equal(lay ? r.LayPrice : r.Price, Form1.AllPrices[bf.MarketId][(int)r.SelectionId]);
@@ -221,7 +222,7 @@ namespace LanneNex.Tests
 
             // Settled from the result: slip 3, the UK bet keeps its "1." prefix; slip 5, the settled
             // line reads back (ParseBet) with its profit.
-            Form1.winners[mid] = r.Name;
+            Form1.winners[mid] = Form1.AllRunners[mid][(int)r.SelectionId];   // as the exchange's winner fills it
             var before = Form1.SettledBets.Count;
             w.Form.GetType().GetMethod("GetBetHistoryInSim", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { mid, false, false });
             var settled = Form1.SettledBets.Single(b => b.MarketId.EndsWith("." + mid));

@@ -34,7 +34,7 @@ namespace LanneNex.Tests
             var t = new Thread(() =>
             {
                 // As Main: the window is kept as mainform (GetThisForm), then the after-login start.
-                try { F = new Form1(); typeof(Form1).GetField("mainform", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, F); F.StartAfterLogin(); } catch (Exception e) { err = e; }
+                try { F = new Form1(); Form1.mainform = F; F.StartAfterLogin(); } catch (Exception e) { err = e; }
                 ready.Set();
                 Application.Run();
             });
@@ -54,7 +54,8 @@ namespace LanneNex.Tests
         {
             var t = target as Type ?? target.GetType();
             var m = t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
-                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length
+                    && x.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(ok => ok));
             try { return m.Invoke(target is Type ? null : target, args); }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }

@@ -20,27 +20,21 @@ namespace LanneNex.Tests
     public class StartTests : IClassFixture<StartTests.MainWindow>
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-        static readonly Type IM = typeof(InstanceInfo).Assembly.GetType("LanneNex.InstanceManager");  // internal
         readonly MainWindow main;
         readonly string common;
 
         public StartTests(MainWindow main)
         {
             this.main = main;
-            TestEnv.Stand.ToString();
+            _ = TestEnv.Stand;
             common = Path.Combine(TestEnv.WorkFolder(), "Common") + Path.DirectorySeparatorChar;
-            IM.GetField("common_directory").SetValue(null, common);
+            InstanceManager.common_directory = common;
         }
 
         static T F<T>(object o, string field) => (T)o.GetType().GetField(field, All).GetValue(o);
 
-        // Calls a (possibly non-public) method; o is the object, or the type for a static method.
-        static object Call(object o, string name, params object[] a) =>
-            (o as Type ?? o.GetType()).GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == a.Length &&
-                m.GetParameters().Select((p, i) => a[i] == null || p.ParameterType.IsInstanceOfType(a[i])).All(b => b)).Invoke(o is Type ? null : o, a);
-
-        static object NewManager() => Activator.CreateInstance(IM, true);
-        static List<InstanceInfo> Instances() => (List<InstanceInfo>)IM.GetProperty("Instances").GetValue(null);
+        // Calls a private event handler, as its control would.
+        static void Click(object o, string handler) => o.GetType().GetMethod(handler, All).Invoke(o, new object[] { o, EventArgs.Empty });
 
         static void Until(Func<bool> done, int ms = 15000)
         {
@@ -52,7 +46,7 @@ namespace LanneNex.Tests
         [Fact]
         public void J1_LoginWindowListsInstancesAndKeepsLoginDisabledWithoutLicence()
         {
-            Call(NewManager(), "CreateInstance", "Alpha", false);
+            new InstanceManager().CreateInstance("Alpha");
             var login = new frmLogin();                       // as Form1_Load opens it
             login.DefaultInstanceName = null;
             try
@@ -79,7 +73,7 @@ namespace LanneNex.Tests
             foreach (var (button, call) in new[] { ("xButtonRequestTrial", "requesttrial"), ("xButtonResendToken", "resendtoken"), ("xButtonDeactivate", "resetpcid"), ("xButtonRegisterToken", "registertoken") })
             {
                 label.Text = "";
-                Call(panel, button + "_Click", panel, EventArgs.Empty);
+                Click(panel, button + "_Click");
                 Until(() => label.Text != "");
                 Assert.Equal("Refused by the licence server (" + call + "): no licence is issued.", label.Text);
             }
@@ -97,7 +91,7 @@ namespace LanneNex.Tests
             foreach (var button in new[] { "xButtonRequestTrial", "xButtonResendToken", "xButtonDeactivate", "xButtonRegisterToken" })
             {
                 label.Text = "";
-                Call(panel, button + "_Click", panel, EventArgs.Empty);
+                Click(panel, button + "_Click");
                 Assert.Equal(button == "xButtonRegisterToken" ? "Please enter a valid token." : "Please enter a valid email address.", label.Text);
             }
         }
@@ -125,33 +119,33 @@ namespace LanneNex.Tests
         [Fact]
         public void J3_InstancesAreCreatedListedLockedAndRenamed()
         {
-            var manager = NewManager();
-            var alpha = (InstanceInfo)Call(manager, "CreateInstance", "Alpha", false);
+            var manager = new InstanceManager();
+            var alpha = manager.CreateInstance("Alpha");
             Assert.True(File.Exists(common + "Alpha.instance43_24"));
             Assert.True(Directory.Exists(InstanceInfo.GetAbsolutePath(alpha.Directory)));
-            Assert.Null(Call(manager, "CreateInstance", "Alpha", false));          // a name in use is refused
-            Assert.Equal("Untitled", ((InstanceInfo)Call(manager, "CreateInstance", null, false)).Name);
-            Assert.Equal("Untitled#001", ((InstanceInfo)Call(manager, "CreateInstance", null, false)).Name);
-            Assert.Equal(new[] { "Alpha", "Untitled", "Untitled#001" }, Instances().Select(i => i.Name).OrderBy(n => n));
+            Assert.Null(manager.CreateInstance("Alpha"));          // a name in use is refused
+            Assert.Equal("Untitled", manager.CreateInstance(null).Name);
+            Assert.Equal("Untitled#001", manager.CreateInstance(null).Name);
+            Assert.Equal(new[] { "Alpha", "Untitled", "Untitled#001" }, InstanceManager.Instances.Select(i => i.Name).OrderBy(n => n));
 
             // The chosen instance becomes the working folder and is locked while in use.
-            Assert.Same(alpha, Call(manager, "LoadInstance", alpha));
+            Assert.Same(alpha, manager.LoadInstance(alpha));
             Assert.Equal(InstanceInfo.GetAbsolutePath(alpha.Directory), Form1.cur_directory);
             Assert.True(File.Exists(Path.Combine(Form1.cur_directory, "lock")));
-            Call(IM, "LoadAllInstances");
-            Assert.False(Instances().Single(i => i.Name == "Alpha").IsAvailable);
-            Assert.Null(Call(manager, "LoadInstance", alpha));
-            Call(IM, "Unlock", alpha);
-            Assert.True((bool)Call(IM, "IsAvailable", alpha));
+            InstanceManager.LoadAllInstances();
+            Assert.False(InstanceManager.Instances.Single(i => i.Name == "Alpha").IsAvailable);
+            Assert.Null(manager.LoadInstance(alpha));
+            InstanceManager.Unlock(alpha);
+            Assert.True(InstanceManager.IsAvailable(alpha));
 
             using (var rename = new FormRenameInstance { SelectedInstance = alpha })
             {
                 F<Control>(rename, "name_textbox").Text = "Beta";
-                Call(rename, "ok_button_Click", rename, EventArgs.Empty);
+                Click(rename, "ok_button_Click");
                 Assert.Equal(DialogResult.OK, rename.DialogResult);
             }
-            Call(IM, "LoadAllInstances");
-            Assert.Equal(new[] { "Beta", "Untitled", "Untitled#001" }, Instances().Select(i => i.Name).OrderBy(n => n));
+            InstanceManager.LoadAllInstances();
+            Assert.Equal(new[] { "Beta", "Untitled", "Untitled#001" }, InstanceManager.Instances.Select(i => i.Name).OrderBy(n => n));
         }
 
         [Fact]
@@ -251,8 +245,8 @@ namespace LanneNex.Tests
                     LoginTask.LoginAPING(false);
                     Form1.loginStatus = LoginTask.resp.Error;
                     Assert.Equal("OK", Form1.loginStatus);
-                    var manager = NewManager();
-                    var instance = (InstanceInfo)Call(manager, "LoadInstance", Call(manager, "CreateInstance", "Main", false));
+                    var manager = new InstanceManager();
+                    var instance = manager.LoadInstance(manager.CreateInstance("Main"));
                     Folder = Form1.cur_directory;
                     var ready = new ManualResetEventSlim();
                     var ui = new Thread(() =>

@@ -279,10 +279,10 @@ namespace CSharpAPI5
                             string datestring = selected_date.Year.ToString("0000") + selected_date.Month.ToString("00") + selected_date.Day.ToString("00");
 
 
-                            string fileName = "data" + datestring + ".txt";
+                            string fileName = "data" + datestring + ".csv";
 
                             // This throttles the CSV export to at most one write every minute per
-                            // day file, for example "data20240105.txt".
+                            // day file, for example "data20240105.csv".
                             if (DateTime.Now.Subtract(lastautoexport).TotalMinutes > 1)
                             {
                                 Utilities.ExportGridTo(maingridviewstatic(), fileName, Utils.Utilities.ExportFileType.CSV, false, false);

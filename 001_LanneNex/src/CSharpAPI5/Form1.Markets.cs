@@ -129,7 +129,7 @@ namespace CSharpAPI5
                 for (int i = 0; i < 4; i++) dt.Columns.Add("c" + i);
                 foreach (string line in File.ReadAllLines("bets.txt"))
                 {
-                    string[] f = line.Split(';').Select(p => p.Trim().Trim('"')).ToArray();
+                    string[] f = line.Split(';').Select(p => p.Trim().Trim('"').Trim()).ToArray();
                     if (f.Length < 4 || f[0] == "") continue;
                     dt.Rows.Add(f[0], f[1], f[2], f[3]);
                 }

@@ -36,7 +36,7 @@ namespace CSharpAPI5
         private GridView mainGridView;
         private GridColumn saddleCloth;
         public static DateTime selected_date;
-        public static Dictionary<Int32, Silks> AllSilks;
+        public static Dictionary<Int32, Silks> AllSilks = new Dictionary<Int32, Silks>();
         public static Dictionary<Int32, BFMarket> BFMarkets;
         public static Dictionary<Int32, Int32> rowsmapHandle = new Dictionary<int, int>(); 
         

@@ -679,7 +679,7 @@ namespace CSharpAPI5
                 try
                 {
                     string date = selected_date.Year.ToString("0000") + selected_date.Month.ToString("00") + selected_date.Day.ToString("00");
-                    string filename = "data" + date + ".txt";
+                    string filename = "data" + date + ".csv";
 
                     Utilities.ExportGridTo(maingridviewstatic(), filename, Utilities.ExportFileType.CSV, false, true);
                     success = true;

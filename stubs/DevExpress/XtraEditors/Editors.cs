@@ -95,6 +95,7 @@ namespace DevExpress.XtraEditors
         }
 
         protected override void OnCreateControl() { base.OnCreateControl(); ApplyProperties(); }
+        protected override void OnClick(EventArgs e) { base.OnClick(e); properties.RaiseClick(this); }
 
         void BuildButtons()
         {
@@ -114,6 +115,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnButtonClick(EditorButton button)
         {
             if (properties is RepositoryItemButtonEdit b) b.RaiseButtonClick(this, button);
+            properties.RaiseClick(this);
         }
 
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Inner.Enabled = Enabled; }

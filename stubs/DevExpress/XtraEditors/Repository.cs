@@ -30,6 +30,8 @@ namespace DevExpress.XtraEditors.Repository
         public event CustomDisplayTextEventHandler CustomDisplayText;
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
+        public event EventHandler Click;
+        internal void RaiseClick(object sender) => Click?.Invoke(sender, EventArgs.Empty);
 
         public virtual string EditorTypeName => "TextEdit";
 
@@ -126,7 +128,9 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
-    {
+    {        // A plain button editor starts with one (ellipsis) button; the derived editors get theirs from the designer.
+        public RepositoryItemButtonEdit() { if (GetType() == typeof(RepositoryItemButtonEdit)) Buttons.Add(new EditorButton()); }
+
         public EditorButtonCollection Buttons { get; private set; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
