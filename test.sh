@@ -1,19 +1,23 @@
 #!/bin/bash
-# Builds the solution and runs the xunit tests under Mono and Xvfb; prints "N passed, N failed".
+# Builds the solution and runs the xunit tests under Mono and Xvfb, one test class per process
+# (the program keeps its state in statics); prints "N passed, N failed".
 set -eo pipefail
 cd "$(dirname "$0")"
 dotnet build LanneNex.sln -c Debug -v q -nologo -clp:NoSummary
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+dll=tests/LanneNex.Tests/bin/Debug/net48/LanneNex.Tests.dll
 out=$(mktemp)
+passed=0; failed=0
 set +e
-xvfb-run -a mono "$runner" tests/LanneNex.Tests/bin/Debug/net48/LanneNex.Tests.dll -noshadow 2>&1 | tee "$out"
-rc=${PIPESTATUS[0]}
-set -e
-line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
-total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
-failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
-errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
-skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
-echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
-[ "$rc" -eq 0 ] && [ "$total" -gt 0 ]
+for class in $(grep -ho "class [A-Za-z0-9]*Tests\b" tests/LanneNex.Tests/*.cs | awk '{print $2}' | sort -u); do
+  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -class "LanneNex.Tests.$class" 2>&1 | tee "$out"
+  line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
+  if [ -z "$line" ]; then echo "$class: no result (timed out or crashed)"; failed=$((failed + 1)); continue; fi
+  total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+  bad=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+), Failed: ([0-9]+).*/\1+\2/')
+  skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+  passed=$((passed + total - ${bad#*+} - skipped)); failed=$((failed + bad))
+done
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]

@@ -44,7 +44,12 @@ namespace LanneNex.Stubs.Servers
             Json(c, new JObject { ["token"] = token ?? "", ["product"] = c.Request.Headers["X-Application"] ?? "", ["status"] = ok ? "SUCCESS" : "FAIL", ["error"] = ok ? "" : "NO_SESSION" });
         }
 
-        static void Json(HttpListenerContext c, JToken j) => StubHost.Reply(c, 200, "application/json", j.ToString(Formatting.None));
+        // Betfair leaves absent fields out (an enum-typed errorCode: null would not read back).
+        static void Json(HttpListenerContext c, JToken j)
+        {
+            (j as JContainer)?.Descendants().OfType<JProperty>().Where(p => p.Value is JValue v && v.Value == null).ToList().ForEach(p => p.Remove());
+            StubHost.Reply(c, 200, "application/json", j.ToString(Formatting.None));
+        }
 
         class ApiError : Exception { public ApiError(string code) : base(code) { } }
 

@@ -171,10 +171,13 @@ namespace LanneNex.Tests
             Form1.InO.BetOptTop.SECONDS_BEFORE_PLACE_BET = 3600;   // the race (within the hour) is due
             var bf = Form1.mainDataSource.Single(b => b.MarketId == mid);
             w.Ui(() => { bf.Selected = true; w.Form.UpdateActiveRaces(); });
+            // The wallet has its first answer (the clock timer asks for it) before Start is pressed:
+            // a bot refused for want of funds keeps the selection blocked.
+            MainWindowFixture.Until(() => Form1.realaccount > 0, "the funds");
             w.Call("StartButton_Click", null, EventArgs.Empty);
             try
             {
-                MainWindowFixture.Until(() => w.BetsOn(m).Count > 0, "the bot's bet; reasons: " +
+                MainWindowFixture.Until(() => w.BetsOn(m).Count > 0, () => "the bot's bet; reasons: " +
                     string.Join(",", Form1.highlight_bet.ContainsKey(mid) ? Form1.highlight_bet[mid].SelectMany(p => p.Value.Select(r => p.Key + ":" + r.Type)) : new string[0]));
             }
             finally { w.Call("StopButton_Click", null, EventArgs.Empty); }

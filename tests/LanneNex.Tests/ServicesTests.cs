@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using CSharpAPI5;
 using CSharpAPI5.Utils;
 using LanneNex;
+using LanneNex.Utils.Pipe;
 using Xunit;
 
 namespace LanneNex.Tests
@@ -31,7 +32,7 @@ namespace LanneNex.Tests
             Assert.Equal("OK", LoginTask.resp.Error);
             Form1.loginStatus = "OK";
             var ready = new ManualResetEventSlim();
-            var ui = new Thread(() => { Form = new Form1(); Form.StartAfterLogin(); ready.Set(); Application.Run(); });
+            var ui = new Thread(() => { Form1.mainform = Form = new Form1(); Form.StartAfterLogin(); ready.Set(); Application.Run(); });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
@@ -50,8 +51,6 @@ namespace LanneNex.Tests
         readonly ServicesWindow w;
         public ServicesTests(ServicesWindow w) { this.w = w; }
 
-        static void Log(string s) => File.AppendAllText("/tmp/t3/out.txt", s + "\n");
-
         public static void Until(Func<bool> cond, string what, int ms = 15000)
         {
             var sw = Stopwatch.StartNew();
@@ -62,33 +61,143 @@ namespace LanneNex.Tests
             }
         }
 
+        // This copy takes a pipe role as the pipe status timer gives it (the first copy serves), on a
+        // pipe of this test run's own.
+        static string PipeName(string role)
+        {
+            var name = @"\\.\pipe\BBP_test_" + Process.GetCurrentProcess().Id + "_" + role;
+            typeof(Pipe).GetField("PIPENAME", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, name);
+            return name;
+        }
+
+        // J14: a race in the grid starts, the exchange settles it, and the winner reaches the
+        // market's row: the five-minute timer's pass over the rows queues the race for the horse
+        // results site (this copy being the pipe server), and the results queue's timer reads it.
+        [Fact]
+        public void J14_ResultsReachTheRow()
+        {
+            var x = TestEnv.Stand.Exchange;
+            bool source1 = Form1.InO.BetOpt.SOURCE1_RESULTS;
+            try
+            {
+                PipeName("server");
+                Assert.True(Pipe.StartServer() || Pipe.IamServer);
+                Form1.InO.BetOpt.SOURCE1_RESULTS = true;
+                // The next British race is brought forward (at the stand-in) to start in a moment,
+                // and loaded; once it has started, the stand-in's clock moves on past its settling.
+                var m = x.Locked(() => x.Markets.Where(k => k.CountryCode == "GB" && k.EventTypeId == "7" && k.StartTime > x.UtcNow()).OrderBy(k => k.StartTime).First());
+                var start = DateTime.UtcNow.AddSeconds(3);
+                x.Locked(() => m.StartTime = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond)));
+                foreach (var f in Directory.GetFiles(".", "navigation_data*")) File.Delete(f);
+                FormMarkets.LoadHeadless();
+                w.Ui(() => w.Form.ReloadRaces(true));
+                Until(() => Form1.AllMarketsLoaded && Form1.AllRunners.ContainsKey((int)m.Number), "market loaded");
+                Until(() => DateTime.UtcNow > m.StartTime, "race started");
+                x.UtcNow = () => DateTime.UtcNow + x.SettleAfter + TimeSpan.FromMinutes(1);
+                var winner = x.Locked(() => m.Runners.First(r => r.SelectionId == m.WinnerId).Name);
+
+                w.Form.OnTimerFiveMinute(null, null);
+                Until(() => w.Form.Invoke(new Func<string>(() => Form1.RowMarket((int)m.Number)?.Winners)) as string == winner, "winner in the row", 20000);
+            }
+            finally
+            {
+                x.UtcNow = () => DateTime.UtcNow;
+                Form1.InO.BetOpt.SOURCE1_RESULTS = source1;
+            }
+        }
+
+        // J14: a result the serving copy sends over the pipe reaches this copy's (the client's)
+        // results handler.
+        [Fact]
+        public void J14_PipeHandsResultToClient()
+        {
+            var server = new LanneNex.Utils.Pipe.PipeServer.Server { PipeName = PipeName("client") };
+            server.Start();
+            Assert.True(Pipe.StartClient());
+            // A market of the other exchange, which the grid never holds, so no row takes it.
+            var x = TestEnv.Stand.Exchange;
+            var m = x.Locked(() => x.Markets.First(k => k.CountryCode == "AU"));
+            var result = new Result { MarketId = (int)m.Number, Source = 1, Name = m.Name, Winner = new System.Collections.Generic.List<string> { m.Runners[0].Name } };
+            server.SendMessage("RES:::" + result.ToString());
+            Until(() => Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && r.Winner[0] == m.Runners[0].Name, "result at the client");
+        }
+
         // J15: the member check answers for a known email (also a second time) and refuses another;
-        // the Start button starts the service's flow, which downloads the tipster's CSV, matches its
-        // rows to the loaded markets and imports them into bets.txt; Stop stops a running flow.
+        // Start starts the service's flow, which downloads the tipster's CSV, matches its rows to the
+        // loaded markets and imports them into bets.txt; Stop stops a waiting flow.
         [Fact]
         public void J15_RemoteSelections()
         {
             var rs = Form1.InO.GetRemoteSelectionsOpt(0);
-            rs.UserIdentificationDescription = "nobody@example.com";
-            Assert.False(rs.CheckAuthentication());
-            rs.UserIdentificationDescription = "demo@example.com";
-            Assert.True(rs.CheckAuthentication());
-            Assert.True(rs.CheckAuthentication());
-
-            foreach (var m in Form1.BFMarkets.Values) Log(m.MarketId + " [" + m.MarketName + "] " + m.LocalStartDate + " " + m.MarketStatus + " sel " + (m.Selections == null ? -1 : m.Selections.Count));
-            rs.TimeStart = DateTime.MinValue;
-            rs.TimeEnd = DateTime.MinValue.AddDays(1).AddSeconds(-1);
+            int zone = Form1.InO.TIMEZONE;
             var button = w.Private<DevExpress.XtraEditors.CheckButton>("remoteselectionbutton");
-            w.Ui(() => button.Checked = true);
             try
             {
-                Until(() => RemoteSelectionsCommon.Current != null, "download", 20000);
-                foreach (var r in RemoteSelectionsCommon.Current.Rows) Log(string.Join("|", r.SourceRow) + " -> " + (r.UserSelection == null ? "null" : r.UserSelection.MarketID + "/" + r.UserSelection.selectionId));
-                Thread.Sleep(3000);
-                Log(string.Join("\n", rs.Log.List.Select(p => p.Text)));
-                Log(File.Exists("bets.txt") ? File.ReadAllText("bets.txt") : "no bets");
+                rs.UserIdentificationDescription = "nobody@example.com";
+                Assert.False(rs.CheckAuthentication());
+                rs.UserIdentificationDescription = "demo@example.com";
+                Assert.True(rs.CheckAuthentication());
+                Assert.True(rs.CheckAuthentication());
+
+                // The tips are in UK time, which the program takes for UTC outside summer time (an
+                // hour less in it): the user shows times in UTC.
+                Form1.InO.TIMEZONE = Array.FindIndex(CSharpAPI5.WJS.Utils.TimeZoneInformation.TimeZoneNames, n => TimeZoneInfo.FindSystemTimeZoneById(n) is var z
+                    && z.GetUtcOffset(new DateTime(2020, 1, 1)) == TimeSpan.Zero && z.GetUtcOffset(new DateTime(2020, 7, 1)) == TimeSpan.Zero);
+                rs.TimeStart = DateTime.MinValue;
+                rs.TimeEnd = DateTime.MinValue.AddDays(1).AddSeconds(-1);
+                File.WriteAllText("bets.txt", "");
+                // Each loaded race still to run, with the favourite the tipster tips for it.
+                var x = TestEnv.Stand.Exchange;
+                var tips = x.Locked(() => Form1.BFMarkets.Keys.Select(id => x.Find(id.ToString())).Where(m => !m.Settled && m.StartTime > x.UtcNow())
+                    .Select(m => "\"" + m.Number + "\";\"" + m.Name + "\";\"" + m.Runners.OrderBy(r => r.Price).First().SelectionId + "\"").ToList());
+                Assert.NotEmpty(tips);
+                w.Ui(() => button.Checked = true);
+                Until(() => rs.Log.List.Any(p => p.Text.Contains("selections added")), "service imports", 20000);
+                var bets = File.ReadAllLines("bets.txt").Select(l => string.Join(";", l.Split(';').Where((f, i) => i != 2))).ToList();
+                Assert.All(tips, t => Assert.Contains(t, bets));
+                w.Ui(() => button.Checked = false);
+
+                // Before its time window the flow waits; Stop ends it.
+                rs.TimeStart = rs.TimeEnd;
+                w.Ui(() => button.Checked = true);
+                Until(() => rs.Log.List.Any(p => p.Text.Contains("Outside the time range")), "service waits");
+                w.Ui(() => button.Checked = false);
+                Assert.Contains(rs.Log.List, p => p.Text == "User has stopped the service");
+                int n = rs.Log.List.Count;
+                Thread.Sleep(1500);
+                Assert.Equal(n, rs.Log.List.Count);
             }
-            finally { w.Ui(() => button.Checked = false); }
+            finally
+            {
+                w.Ui(() => button.Checked = false);
+                Form1.InO.TIMEZONE = zone;
+                rs.LoadDefault();
+            }
+        }
+
+        // J24: the ribbon's Remote Service item connects to the service (the stand-in, started
+        // here), shows this copy's code, and answers the service's request with the grid's markets.
+        [Fact]
+        public void J24_RemoteService()
+        {
+            var service = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DuplexService.exe"));
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            Settings1.Default.DUPLEX_SERVICE_URL = "net.tcp://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/Duplex";
+            probe.Stop();
+            var item = w.Private<DevExpress.XtraBars.BarCheckItem>("serviceCheckItem");
+            using ((IDisposable)service.GetType("DuplexService.Program").GetMethod("Start").Invoke(null, new object[] { Settings1.Default.DUPLEX_SERVICE_URL }))
+            {
+                try
+                {
+                    w.Ui(() => item.PerformClick());
+                    Assert.Equal(Form1.serviceclientcode, w.Private<DevExpress.XtraBars.BarStaticItem>("serviceCodeStaticItem").Caption);
+                    var received = (System.Collections.Concurrent.ConcurrentDictionary<string, string>)service.GetType("DuplexService.DuplexService").GetField("Received").GetValue(null);
+                    Until(() => received.ContainsKey(Form1.serviceclientcode + "/0"), "markets at the service");
+                    Assert.Equal(Utilities.SerilizeList(Form1.mainDataSource), received[Form1.serviceclientcode + "/0"]);
+                }
+                finally { w.Ui(() => { if (item.Checked) item.PerformClick(); }); }
+            }
         }
     }
 }

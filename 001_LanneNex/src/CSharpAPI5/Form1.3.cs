@@ -222,8 +222,9 @@ namespace CSharpAPI5
                             if (matchedresult.Name == null)
                             {
                                 // A true return means a request is already queued on this server,
-                                // so the row is left until that result arrives.
-                                if (HandleResultRequest(ref matchedresult, marketId, row.EventName, row.MarketName))
+                                // so the row is left until that result arrives. The result sites
+                                // take the race type as "H"/"G" and the venue first in the name.
+                                if (HandleResultRequest(ref matchedresult, marketId, row.EventType == 7 ? "H" : row.EventType == 4339 ? "G" : row.EventName, row.Venue + " " + row.MarketName))
                                     continue;
                             }
 

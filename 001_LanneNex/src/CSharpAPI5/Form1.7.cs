@@ -565,9 +565,12 @@ namespace CSharpAPI5
         {
             try
             {
-                LanneNex.ConfirmWithTimer cwt = new LanneNex.ConfirmWithTimer(o.ToString());
-                cwt.Focus();
-                cwt.ShowDialog();
+                // ScheduleReload aborts this thread; the window is disposed with it (under Mono it stays otherwise).
+                using (LanneNex.ConfirmWithTimer cwt = new LanneNex.ConfirmWithTimer(o.ToString()))
+                {
+                    cwt.Focus();
+                    cwt.ShowDialog();
+                }
             }
             catch (Exception ex)
             {

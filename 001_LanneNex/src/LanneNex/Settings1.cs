@@ -13,6 +13,13 @@ namespace LanneNex
 
         string S(string key) { return (string)this[key]; }
 
+        // Mono's provider writes a setting left at its default as empty; setting each one first keeps its value.
+        public override void Save()
+        {
+            foreach (SettingsProperty p in Properties) this[p.Name] = this[p.Name];
+            base.Save();
+        }
+
         // BETFAIR, BETDAQ or BOTH (the login window then offers both).
         [UserScopedSetting, DefaultSettingValue("BOTH")]
         public string EXCHANGE { get { return S("EXCHANGE"); } set { this["EXCHANGE"] = value; } }

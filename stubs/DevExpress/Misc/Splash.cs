@@ -17,11 +17,12 @@ namespace DevExpress.XtraSplashScreen
         public virtual void ProcessCommand(Enum cmd, object arg) { }
     }
 
-    // One splash form at a time, shown without blocking on the caller's thread (the program closes it after its work).
+    // One splash form at a time, shown on a thread of its own with its own message loop (as DevExpress does),
+    // so the caller goes on with its work; the program closes it after that work.
     public class SplashScreenManager
     {
         static Form current;
-        public static bool IsSplashFormVisible => current != null && !current.IsDisposed && current.Visible;
+        public static bool IsSplashFormVisible => current != null && !current.IsDisposed;
 
         public static void ShowForm(Type formType) => ShowForm(null, formType, false, false, false);
         public static void ShowForm(Form parentForm, Type formType) => ShowForm(parentForm, formType, false, false, false);
@@ -34,18 +35,27 @@ namespace DevExpress.XtraSplashScreen
                 if (throwExceptionIfAlreadyOpened) throw new InvalidOperationException("Splash Form has already been opened");
                 return;
             }
-            current = (Form)Activator.CreateInstance(formType);
-            current.ShowInTaskbar = false;
-            current.TopMost = true;
-            if (parentForm != null && parentForm.Visible)
+            Rectangle? over = parentForm != null && parentForm.Visible ? parentForm.Bounds : (Rectangle?)null;
+            var shown = new System.Threading.ManualResetEventSlim();
+            var ui = new System.Threading.Thread(() =>
             {
-                current.StartPosition = FormStartPosition.Manual;
-                var b = parentForm.Bounds;
-                current.Location = new Point(b.Left + (b.Width - current.Width) / 2, b.Top + (b.Height - current.Height) / 2);
-            }
-            else current.StartPosition = FormStartPosition.CenterScreen;
-            current.Show();
-            current.Refresh();
+                var f = (Form)Activator.CreateInstance(formType);
+                f.ShowInTaskbar = false;
+                f.TopMost = true;
+                if (over is Rectangle b)
+                {
+                    f.StartPosition = FormStartPosition.Manual;
+                    f.Location = new Point(b.Left + (b.Width - f.Width) / 2, b.Top + (b.Height - f.Height) / 2);
+                }
+                else f.StartPosition = FormStartPosition.CenterScreen;
+                f.Shown += (s, e) => shown.Set();
+                current = f;
+                Application.Run(f);
+            });
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            shown.Wait(5000);
         }
 
         public static void CloseForm() => CloseForm(false);

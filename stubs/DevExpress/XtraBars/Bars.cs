@@ -520,11 +520,16 @@ namespace DevExpress.XtraBars
             {
                 if (dropDown != null) return dropDown;
                 dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-                Parent?.Controls.Remove(this);
-                Visible = true;
-                dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Padding = Padding.Empty, Margin = Padding.Empty });
+                dropDown.Opening += (s, e) => Host(true);
+                Host(false);
                 return dropDown;
             }
+        }
+        // The designer also puts the container on its form (hidden): the drop-down takes it back when it opens.
+        void Host(bool show)
+        {
+            if (!(Parent is ToolStrip)) { Parent?.Controls.Remove(this); Location = Point.Empty; dropDown.Items.Clear(); dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Padding = Padding.Empty, Margin = Padding.Empty }); }
+            Visible = show;
         }
         public void ShowPopup(Point screenPoint) => DropDown.Show(screenPoint);
         public void HidePopup() => dropDown?.Close();

@@ -261,8 +261,9 @@ namespace DevExpress.XtraBars.Docking
                 int share = Math.Max(1, vertical ? k.OriginalSize.Height : k.OriginalSize.Width);
                 int len = i == kids.Count - 1 ? (vertical ? area.Height : area.Width) - pos : (vertical ? area.Height : area.Width) * share / total;
                 k.base_Dock = DockStyle.None;
-                k.Bounds = vertical ? new Rectangle(area.Left, area.Top + pos, area.Width, len) : new Rectangle(area.Left + pos, area.Top, len, area.Height);
+                // The border first: under Mono a border change puts back the window's former bounds.
                 k.BorderStyle = BorderStyle.FixedSingle;
+                k.Bounds = vertical ? new Rectangle(area.Left, area.Top + pos, area.Width, len) : new Rectangle(area.Left + pos, area.Top, len, area.Height);
                 pos += len;
             }
         }

@@ -84,7 +84,8 @@ namespace CSharpAPI5.Utils
                         List<string> eventTypeIds = new List<string>();
 
                         IList<String> marketIds = new List<String>();
-                        marketIds.Add((m_exchange == (int)Exchanges.AUS ? "2." : "1.") + this.m_market);
+                        // Market 0 asks for every market (as the event types above): "1.0" would match none.
+                        if (this.m_market > 0) marketIds.Add((m_exchange == (int)Exchanges.AUS ? "2." : "1.") + this.m_market);
 
                         foreach (int? eventTypeId in EventTypeIds)
                         {

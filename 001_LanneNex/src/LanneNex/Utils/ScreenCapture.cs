@@ -17,8 +17,10 @@ namespace LanneNex.Utils
         public void CaptureWindowToFile(IntPtr handle, string filename, ImageFormat format)
         {
             Control c = Control.FromHandle(handle);
+            // Saved through a stream: the program's Windows-style path is then mapped like its other files.
             using (Image img = Capture(c.RectangleToScreen(c.ClientRectangle)))
-                img.Save(filename, format);
+            using (var file = System.IO.File.Create(filename))
+                img.Save(file, format);
         }
 
         static Image Capture(Rectangle r)
