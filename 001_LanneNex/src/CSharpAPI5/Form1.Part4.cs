@@ -193,6 +193,8 @@ namespace CSharpAPI5
             this.gridView4.Name = "gridView4";
             this.layoutControlItem14.Control = this.simpleButton1;
             this.layoutControlItem14.CustomizationFormText = "layoutControlItem14";
+            // Part2 and Part3 each suspend the form's layout; Part5 resumes it once.
+            this.ResumeLayout(false);
         }
 
         // Designer-style helpers for the option tabs.
