@@ -547,8 +547,8 @@ namespace CSharpAPI5
                     double v;
                     if (s is HeadSelections)
                     {
-                        if (backs != null && backs.Count > 0) back = Math.Round(Utilities.GetBookPercentage(backs), 2);
-                        if (lays != null && lays.Count > 0) layp = Math.Round(Utilities.GetBookPercentage(lays), 2);
+                        if (backs != null && backs.Count > 0) back = Math.Round(Utilities.GetBookPercentage(backs) * 100, 2);
+                        if (lays != null && lays.Count > 0) layp = Math.Round(Utilities.GetBookPercentage(lays) * 100, 2);
                     }
                     else
                     {
