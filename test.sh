@@ -11,7 +11,18 @@ out=$(mktemp)
 passed=0; failed=0
 set +e
 for class in $(grep -ho "class [A-Za-z0-9]*Tests\b" tests/LanneNex.Tests/*.cs | awk '{print $2}' | sort -u); do
-  timeout 900 xvfb-run -a mono "$runner" "$dll" -noshadow -class "LanneNex.Tests.$class" 2>&1 | tee "$out"
+  # The runner is stopped once it has printed its summary (or after 15 minutes): a thread the
+  # program leaves running must not keep it alive.
+  setsid xvfb-run -a mono "$runner" "$dll" -noshadow -appdomains denied -class "LanneNex.Tests.$class" > "$out" 2>&1 &
+  pid=$!
+  for i in $(seq 1800); do
+    grep -q "Total: [0-9]" "$out" && { sleep 1; break; }
+    kill -0 $pid 2>/dev/null || break
+    sleep 0.5
+  done
+  kill -- -$pid 2>/dev/null
+  wait $pid 2>/dev/null
+  cat "$out"
   line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
   if [ -z "$line" ]; then echo "$class: no result (timed out or crashed)"; failed=$((failed + 1)); continue; fi
   total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')

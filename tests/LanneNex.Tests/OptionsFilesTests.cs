@@ -153,7 +153,7 @@ namespace LanneNex.Tests
         {
             string tmpl = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DB", "dbcurrent.sdf");
             Directory.CreateDirectory(Path.GetDirectoryName(tmpl));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB", "dbcurrent.sdf"), tmpl, true);
+            File.Copy(Path.Combine(TestEnv.Dir, "DB", "dbcurrent.sdf"), tmpl, true);
             w.Plan<SP_FixedBack>(Side.BACK);
             w.Ui(() => Form1.InO.GetType().GetMethod("GetSPOpt", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
                 .Invoke(Form1.InO, null).GetType().GetProperty("InitialStake").SetValue(Form1.InO.SPOpt.First(p => p.GetType() == typeof(SP_FixedBack)), 3.25));

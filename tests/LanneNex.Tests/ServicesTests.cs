@@ -24,7 +24,7 @@ namespace LanneNex.Tests
             var stand = TestEnv.Stand;
             var folder = TestEnv.WorkFolder();
             // The day's database is made from the template beside the program.
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB", "dbcurrent.sdf"),
+            File.Copy(Path.Combine(TestEnv.Dir, "DB", "dbcurrent.sdf"),
                 Path.Combine(folder, "db" + Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf"));
             Settings1.Default.EXCHANGE = "BETFAIR";
             LoginTask.username = "demo"; LoginTask.password = "demo";
@@ -118,8 +118,13 @@ namespace LanneNex.Tests
             var x = TestEnv.Stand.Exchange;
             var m = x.Locked(() => x.Markets.First(k => k.CountryCode == "AU"));
             var result = new Result { MarketId = (int)m.Number, Source = 1, Name = m.Name, Winner = new System.Collections.Generic.List<string> { m.Runners[0].Name } };
-            server.SendMessage("RES:::" + result.ToString());
-            Until(() => Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && r.Winner[0] == m.Runners[0].Name, "result at the client");
+            // Sent again until it arrives: the server takes the client's connection in the background.
+            Until(() =>
+            {
+                server.SendMessage("RES:::" + result.ToString());
+                Thread.Sleep(100);
+                return Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && r.Winner[0] == m.Runners[0].Name;
+            }, "result at the client");
         }
 
         // J15: the member check answers for a known email (also a second time) and refuses another;
@@ -180,7 +185,7 @@ namespace LanneNex.Tests
         [Fact]
         public void J24_RemoteService()
         {
-            var service = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DuplexService.exe"));
+            var service = Assembly.LoadFrom(Path.Combine(TestEnv.Dir, "DuplexService.exe"));
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
             Settings1.Default.DUPLEX_SERVICE_URL = "net.tcp://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/Duplex";

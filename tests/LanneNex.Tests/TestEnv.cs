@@ -18,6 +18,9 @@ namespace LanneNex.Tests
     {
         static StubHost host;
 
+        /// <summary>The folder of the tests and what they are built with (stand-in data, DB template).</summary>
+        public static readonly string Dir = Path.GetDirectoryName(typeof(TestEnv).Assembly.Location);
+
         public static StubHost Stand
         {
             get
@@ -30,7 +33,7 @@ namespace LanneNex.Tests
                         probe.Start();
                         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
                         probe.Stop();
-                        host = new StubHost(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "racing.json")).Start();
+                        host = new StubHost(port, Path.Combine(TestEnv.Dir, "data", "racing.json")).Start();
                         foreach (var s in StubHost.ProgramSettings(host.BaseUrl))
                             Settings1.Default[s.Key] = s.Value;
                     }
