@@ -6,14 +6,15 @@ cd "$(dirname "$0")"
 dotnet build LanneNex.sln -c Debug -v q -nologo -clp:NoSummary
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
-dll=tests/LanneNex.Tests/bin/Debug/net48/LanneNex.Tests.dll
+dll=$PWD/tests/LanneNex.Tests/bin/Debug/net48/LanneNex.Tests.dll
 out=$(mktemp)
 passed=0; failed=0
 set +e
 for class in $(grep -ho "class [A-Za-z0-9]*Tests\b" tests/LanneNex.Tests/*.cs | awk '{print $2}' | sort -u); do
   # The runner is stopped once it has printed its summary (or after 15 minutes): a thread the
   # program leaves running must not keep it alive.
-  setsid xvfb-run -a mono "$runner" "$dll" -noshadow -appdomains denied -class "LanneNex.Tests.$class" > "$out" 2>&1 &
+  # Run from a scratch folder: the program writes its files to the current folder until a test moves it.
+  (cd "$(mktemp -d)" && exec setsid xvfb-run -a mono "$runner" "$dll" -noshadow -appdomains denied -class "LanneNex.Tests.$class") > "$out" 2>&1 &
   pid=$!
   for i in $(seq 1800); do
     grep -q "Total: [0-9]" "$out" && { sleep 1; break; }

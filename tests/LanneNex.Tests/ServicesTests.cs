@@ -40,6 +40,8 @@ namespace LanneNex.Tests
             FormMarkets.LoadHeadless();
             Form.Invoke(new MethodInvoker(() => Form.ReloadRaces(true)));
             ServicesTests.Until(() => Form1.AllMarketsLoaded && Form1.BFMarkets.Count > 0, "markets loaded", 30000);
+            // The tests give this copy its pipe role themselves: the pipe status timer stays off.
+            Private<System.Timers.Timer>("timerPipeStatus").Stop();
         }
 
         public void Ui(Action a) => Form.Invoke(a);
@@ -63,7 +65,7 @@ namespace LanneNex.Tests
 
         // This copy takes a pipe role as the pipe status timer gives it (the first copy serves), on a
         // pipe of this test run's own.
-        static string PipeName(string role)
+        internal static string PipeName(string role)
         {
             var name = @"\\.\pipe\BBP_test_" + Process.GetCurrentProcess().Id + "_" + role;
             typeof(Pipe).GetField("PIPENAME", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, name);
@@ -104,27 +106,6 @@ namespace LanneNex.Tests
                 x.UtcNow = () => DateTime.UtcNow;
                 Form1.InO.BetOpt.SOURCE1_RESULTS = source1;
             }
-        }
-
-        // J14: a result the serving copy sends over the pipe reaches this copy's (the client's)
-        // results handler.
-        [Fact]
-        public void J14_PipeHandsResultToClient()
-        {
-            var server = new LanneNex.Utils.Pipe.PipeServer.Server { PipeName = PipeName("client") };
-            server.Start();
-            Assert.True(Pipe.StartClient());
-            // A market of the other exchange, which the grid never holds, so no row takes it.
-            var x = TestEnv.Stand.Exchange;
-            var m = x.Locked(() => x.Markets.First(k => k.CountryCode == "AU"));
-            var result = new Result { MarketId = (int)m.Number, Source = 1, Name = m.Name, Winner = new System.Collections.Generic.List<string> { m.Runners[0].Name } };
-            // Sent again until it arrives: the server takes the client's connection in the background.
-            Until(() =>
-            {
-                server.SendMessage("RES:::" + result.ToString());
-                Thread.Sleep(100);
-                return Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && r.Winner[0] == m.Runners[0].Name;
-            }, "result at the client");
         }
 
         // J15: the member check answers for a known email (also a second time) and refuses another;
@@ -203,6 +184,32 @@ namespace LanneNex.Tests
                 }
                 finally { w.Ui(() => { if (item.Checked) item.PerformClick(); }); }
             }
+        }
+    }
+
+    // The pipe test runs in a process of its own (a class of its own): the other tests leave this
+    // copy with pipe roles of their own.
+    public class PipeTests : IClassFixture<ServicesWindow>
+    {
+        // J14: a result the serving copy sends over the pipe reaches this copy's (the client's)
+        // results handler.
+        [Fact]
+        public void J14_PipeHandsResultToClient()
+        {
+            var server = new LanneNex.Utils.Pipe.PipeServer.Server { PipeName = ServicesTests.PipeName("client") };
+            server.Start();
+            Assert.True(Pipe.StartClient());
+            // A market of the other exchange, which the grid never holds, so no row takes it.
+            var x = TestEnv.Stand.Exchange;
+            var m = x.Locked(() => x.Markets.First(k => k.CountryCode == "AU"));
+            var result = new Result { MarketId = (int)m.Number, Source = 1, Name = m.Name, Winner = new System.Collections.Generic.List<string> { m.Runners[0].Name } };
+            // Sent again until it arrives: the server takes the client's connection in the background.
+            ServicesTests.Until(() =>
+            {
+                server.SendMessage("RES:::" + result.ToString());
+                Thread.Sleep(100);
+                return Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && r.Winner[0] == m.Runners[0].Name;
+            }, "result at the client");
         }
     }
 }
