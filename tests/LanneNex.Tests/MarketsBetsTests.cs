@@ -313,7 +313,8 @@ namespace LanneNex.Tests
             double won = Form1.wallet_pl[MainWindowFixture.Id(races[0])], lost = Form1.wallet_pl[MainWindowFixture.Id(races[1])];
             Assert.InRange(won, 0.01, 2 * (win.Price - 1));   // less commission
             Assert.Equal(-2, lost);
-            Assert.Equal(Math.Round(pl + won + lost, 2), Form1.total_pl);
+            // The total and the plan follow the per-market P&L in the same pass, a moment later.
+            MainWindowFixture.Until(() => Form1.total_pl == Math.Round(pl + won + lost, 2) && sp._CurrentFibIndex == 2, "the total P&L and the plan's step");
             Assert.Equal(new[] { 2, 1 }, new[] { sp._CurrentFibIndex, sp._CurrentFibLossCycles });
             Assert.Equal(Math.Round(2 * Form1.MultipleStake(3, false), 2), Form1.next_stake_bet);
         }
