@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -30,6 +31,8 @@ namespace CSharpAPI5
                 loginForm.ShowDialog();
                 if (loginStatus != "OK" || loginForm.SelectedInstance == null)
                 {
+                    // A refused login has locked its instance all the same (HandleInstance).
+                    if (loginStatus == "NOT_OK") InstanceManager.Unlock(loginForm.SelectedInstance);
                     Environment.Exit(0);
                     return;
                 }
@@ -63,11 +66,11 @@ namespace CSharpAPI5
             }
             selected_date = Utilities.ToBST(DateTime.Now).Date;
 
+            // The defaults are made first in any case: the first options object also readies the
+            // option types that reading options.txt needs (PropertiesClass).
+            InO = Options.CreateDefaultOptions(-1);
             if (!File.Exists("options.txt"))
-            {
-                InO = Options.CreateDefaultOptions(-1);
                 SaveOptions();
-            }
             LoadNewOptions("options.txt");
             AfterLoadNewOptions(true);
 
@@ -110,6 +113,12 @@ namespace CSharpAPI5
             timerPipeStatus.Start();
 
             reviewHistoryBarEditItem.EditValue = selected_date;
+            // The day's database is first opened here, checked against the template's version.
+            try { using (DB.Utils.GetDB(false, true)) { } }
+            catch (Exception ex) { Utilities.Exc(ex); }
+            // The first start of a day has no markets yet: an empty market file for the date chooser.
+            if (!File.Exists("data" + selected_date.ToString("yyyyMMdd", culture_GB) + ".txt"))
+                SaveMarketToFile(new List<BFMarket>(), false);
             datechooser_SelectedIndexChanged(selected_date);
         }
 

@@ -453,7 +453,7 @@ namespace DevExpress.XtraEditors
         void Toggle()
         {
             if (Properties.ReadOnly || !Enabled) return;
-            if (Properties.CheckStyle == CheckStyles.Radio) { if (!Checked) Checked = true; return; }
+            if (Properties.CheckStyle == CheckStyles.Radio || Properties.RadioGroupIndex >= 0) { if (!Checked) Checked = true; return; }
             Checked = !Checked;
         }
 
@@ -469,7 +469,7 @@ namespace DevExpress.XtraEditors
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
-            if (Checked && Properties.CheckStyle == CheckStyles.Radio && Properties.RadioGroupIndex >= 0 && Parent != null)
+            if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
                 foreach (var other in Parent.Controls.OfType<CheckEdit>())
                     if (other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex) other.Checked = false;
             CheckedChanged?.Invoke(this, EventArgs.Empty);
