@@ -148,6 +148,43 @@ namespace LanneNex.Tests
             Assert.Equal(new[] { "Beta", "Untitled", "Untitled#001" }, InstanceManager.Instances.Select(i => i.Name).OrderBy(n => n));
         }
 
+        // J3/J16: the login narrows the exchange setting to the exchange chosen and the close saves the
+        // settings; the next start reads the setting as this one did, so its common folder (where the
+        // instances are) is the same.
+        [Fact]
+        public void J3_NextStartFindsTheInstancesInTheSameFolder()
+        {
+            var exchange = Settings1.Default.EXCHANGE;
+            try
+            {
+                Settings1.Default.EXCHANGE = "BETFAIR";                 // the login window's choice
+                Settings1.Default.Save();                               // as the main window's close
+                Assert.Equal("BOTH", new Settings1().EXCHANGE);         // as the next start reads it
+            }
+            finally { Settings1.Default.EXCHANGE = exchange; }
+        }
+
+        // J4/J5: with both exchanges offered, the login window ticks one, and ticking the other
+        // unticks it.
+        [Fact]
+        public void J4_LoginWindowTicksOneExchangeAtATime()
+        {
+            var exchange = Settings1.Default.EXCHANGE;
+            Settings1.Default.EXCHANGE = "BOTH";
+            var login = new frmLogin();
+            try
+            {
+                login.Show();
+                Application.DoEvents();
+                var betfair = F<XRadioButton>(login, "radio_exchange_betfair");
+                var betdaq = F<XRadioButton>(login, "radio_exchange_betdaq");
+                Assert.True(betdaq.Checked && !betfair.Checked);
+                betfair.Checked = true;
+                Assert.False(betdaq.Checked);
+            }
+            finally { login.Close(); login.Dispose(); Settings1.Default.EXCHANGE = exchange; }
+        }
+
         [Fact]
         public void J4_BetfairLoginKeepsTheTokenAndMeetsTheLicenceCheck()
         {
@@ -246,7 +283,7 @@ namespace LanneNex.Tests
                     Form1.loginStatus = LoginTask.resp.Error;
                     Assert.Equal("OK", Form1.loginStatus);
                     var manager = new InstanceManager();
-                    var instance = manager.LoadInstance(manager.CreateInstance("Main"));
+                    var instance = manager.LoadInstance(manager.CreateInstance("Main") ?? InstanceManager.Instances.Find(i => i.Name == "Main"));
                     Folder = Form1.cur_directory;
                     var ready = new ManualResetEventSlim();
                     var ui = new Thread(() =>
@@ -280,6 +317,61 @@ namespace LanneNex.Tests
                         F<System.Timers.Timer>(Form, t)?.Stop();
                     Application.ExitThread();
                 }));
+            }
+        }
+    }
+
+    // Starts of the program one after another in one instance, in a process of their own (a class
+    // of its own), so that the first start is the first to make an options object.
+    public class NextStartTests
+    {
+        public NextStartTests()
+        {
+            _ = TestEnv.Stand;
+            InstanceManager.common_directory = Path.Combine(TestEnv.WorkFolder(), "Common") + Path.DirectorySeparatorChar;
+        }
+
+        // J6/J16: the next start loads the options.txt the first start wrote, with the option
+        // changed in the first run (saved at once).
+        [Fact]
+        public void J16_NextStartHasTheOptionsOfTheLastRun()
+        {
+            using (var first = new StartTests.MainWindow())
+            {
+                var f = first.Start();
+                f.Invoke((MethodInvoker)(() => Form1.InO.BetOpt.DRIFTED_TICKS = 7));
+                InstanceManager.Unlock(f.SelectedInstance);   // as the close
+            }
+            // The next start is a new process, where no options object has been made yet.
+            typeof(PropertiesClass).GetField("derivedclasses", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            using (var next = new StartTests.MainWindow())
+            {
+                next.Start();
+                Assert.Equal(7, Form1.InO.BetOpt.DRIFTED_TICKS);
+            }
+        }
+
+        // J27: the start opens the day's database checked against the template beside the exe: a
+        // database left at an older version has its options row raised to the template's.
+        [Fact]
+        public void J27_StartBringsTheDaysDatabaseToTheTemplatesVersion()
+        {
+            string tmpl = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DB", "dbcurrent.sdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(tmpl));
+            File.Copy(Path.Combine(TestEnv.Dir, "DB", "dbcurrent.sdf"), tmpl, true);
+            string day = "Data Source=" + Path.Combine(InstanceInfo.GetAbsolutePath(new InstanceManager().CreateInstance("Main").Directory),
+                "db" + Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf");
+            File.Copy(tmpl, day.Substring("Data Source=".Length));
+            using (var db = new LanneNex.db(day))
+            {
+                db.OptionsTable.Single().Opt_dbversion = "0.9";
+                db.SubmitChanges();
+            }
+            using (var w = new StartTests.MainWindow())
+            {
+                w.Start();
+                using (var db = new LanneNex.db(day))
+                    Assert.Equal("1.0", db.OptionsTable.Single().Opt_dbversion.Trim());
             }
         }
     }
