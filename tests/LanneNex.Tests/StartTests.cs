@@ -185,6 +185,49 @@ namespace LanneNex.Tests
             finally { login.Close(); login.Dispose(); Settings1.Default.EXCHANGE = exchange; }
         }
 
+        // J3/J4: a Betfair login that the licence server refuses still locks its instance and closes
+        // the login window; the program then ends, with its instance free for the next start. The
+        // program's own start (Form1.Main) runs in a process of its own (this test, run again), as it
+        // ends its process.
+        [Fact]
+        public void J3_RefusedLoginLeavesItsInstanceFree()
+        {
+            var child = Environment.GetEnvironmentVariable("LANNENEX_START_IN");
+            if (child != null)
+            {
+                InstanceManager.common_directory = child;
+                new Thread(() =>
+                {
+                    frmLogin login;
+                    while ((login = Application.OpenForms.OfType<frmLogin>().FirstOrDefault(l => l.Visible)) == null) Thread.Sleep(200);
+                    login.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        login.login_username.Text = login.txtPassword.Text = "demo";
+                        F<XRadioButton>(login, "radio_exchange_betfair").Checked = true;
+                        Click(login, "btnLogin_Click");                // behind its button, disabled without a licence
+                    }));
+                    Form box;   // "Licence is not valid"
+                    while ((box = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) == null) Thread.Sleep(200);
+                    box.Invoke((MethodInvoker)box.Close);
+                }) { IsBackground = true }.Start();
+                var ui = new Thread(() => Form1.Main(new string[0]));     // the program's own start, which ends this process
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                ui.Join();
+                return;
+            }
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + System.Reflection.Assembly.GetEntryAssembly().Location + "\" \"" + typeof(StartTests).Assembly.Location +
+                "\" -noshadow -appdomains denied -method " + GetType().FullName + "." + nameof(J3_RefusedLoginLeavesItsInstanceFree)) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["LANNENEX_START_IN"] = common;
+            using (var p = System.Diagnostics.Process.Start(start))
+            {
+                p.StandardOutput.ReadToEndAsync(); p.StandardError.ReadToEndAsync();
+                if (!p.WaitForExit(120000)) p.Kill();
+            }
+            InstanceManager.LoadAllInstances();
+            Assert.True(InstanceManager.IsAvailable(InstanceManager.Instances.Single()));
+        }
+
         [Fact]
         public void J4_BetfairLoginKeepsTheTokenAndMeetsTheLicenceCheck()
         {
@@ -230,6 +273,8 @@ namespace LanneNex.Tests
             Assert.Same(Form1.InO.BetOpt, F<OptionsGrid>(f, "optionsGrid1").PropertyGrid.SelectedObject);
             Assert.Same(Form1.InO.StopOpt, F<OptionsGrid>(f, "stopOptionsGrid").PropertyGrid.SelectedObject);
             Assert.Contains("\"Main\"", f.Text);
+            // The start logs no fault of its own (the grid's resize while it is built, the day's market file).
+            Assert.DoesNotMatch("mainGrid_Resize|datechooser_SelectedIndexChanged", File.ReadAllText(Path.Combine(main.Folder, Form1.debugweek)));
             var clock = F<DevExpress.XtraBars.BarEditItem>(f, "timeBarEditItem");
             Until(() => clock.EditValue is DateTime);
         }
