@@ -82,7 +82,7 @@ namespace CSharpAPI5
             // main grid, the ribbon's other handlers
             // 
             this.mainGrid.Dock = DockStyle.Fill;
-            maingridviewst = this.mainGridView;   // the grid's handlers, raised by Part5's layout, reach it
+            maingridviewst = this.mainGridView;   // set before Part5's layout raises the grid's Resize handler
             this.manual_priceEdit.EditValueChanged += new System.EventHandler(this.manual_priceEdit_ValueChanged);
             this.manual_stakeEdit.EditValueChanged += new System.EventHandler(this.manual_stakeEdit_ValueChanged);
             this.barButtonItem8.ItemClick += new ItemClickEventHandler(this.barButtonItem8_ItemClick);

@@ -20,8 +20,8 @@ namespace LanneNex
             base.Save();
         }
 
-        // BETFAIR, BETDAQ or BOTH (the login window then offers both). An application setting: the
-        // login narrows BOTH for its run only and Save keeps none, so the common folder
+        // BETFAIR, BETDAQ or BOTH (the login window then offers both). An application setting, which
+        // Save leaves alone: the login narrows BOTH for its run only, so the common folder
         // (InstanceManager) stays the same from one start to the next.
         [ApplicationScopedSetting, DefaultSettingValue("BOTH")]
         public string EXCHANGE { get { return S("EXCHANGE"); } set { this["EXCHANGE"] = value; } }
