@@ -178,10 +178,36 @@ namespace CSharpAPI5
                 // The stop is triggered with null sender and args, so StopButton_Click must not
                 // depend on either.
                 StopButton_Click(null, null);
+                // What the schedule window sets for a stop: a reload at profit or at loss (with the reload's countdown),
+                // or else the action chosen for a winners', losers', profit or loss stop, after its countdown.
+                ScheduleOptions so = InO.ScheduleOptions;
+                bool winners = p.Name.EndsWith("WINNERS"), losers = p.Name.EndsWith("LOSERS");
+                if (isgreen ? so.SCHEDULE_RELOAD_AT_PROFIT : so.SCHEDULE_RELOAD_AT_LOSS)
+                    ThreadPool.QueueUserWorkItem(ScheduleReload);
+                else if (winners ? so.CHECK_AFTER_WINNERS : losers ? so.CHECK_AFTER_LOSERS : isgreen ? so.CHECK_AFTER_PROFIT : so.CHECK_AFTER_LOSS)
+                    BeginInvoke(new Action<ScheduleOptions.ApplicationActions>(ActAfterStop), winners ? so.ACTION_AFTER_WINNERS : losers ? so.ACTION_AFTER_LOSERS : isgreen ? so.ACTION_AFTER_PROFIT : so.ACTION_AFTER_LOSS);
             }
             catch (Exception e)
             {
                 Utilities.Exc(e);
+            }
+        }
+
+        // The schedule's action after a stop, unless Cancel is pressed in the countdown.
+        private void ActAfterStop(ScheduleOptions.ApplicationActions action)
+        {
+            try
+            {
+                bool shutdown = action == ScheduleOptions.ApplicationActions.Shutdown_Computer;
+                using (LanneNex.ConfirmWithTimer cwt = new LanneNex.ConfirmWithTimer((shutdown ? "The computer will be shut down" : "The program will be closed") + " in 10 seconds.\n\n Press Cancel if you want to prevent this."))
+                    if (cwt.ShowDialog() == DialogResult.Cancel) return;
+                // The operating system's own command.
+                if (shutdown) Process.Start("shutdown", "/s /t 0");
+                Close();
+            }
+            catch (Exception ex)
+            {
+                Utilities.Exc(ex);
             }
         }
 

@@ -85,7 +85,12 @@ namespace CSharpAPI5
             {
                 LanneNex.FormMarkets fm = new LanneNex.FormMarkets(false, true);
                 if (fm.ShowDialog() == DialogResult.OK)
+                {
                     ReloadRaces(true);
+                    // As the schedule window sets it: every market ticked (the ribbon's All), the bot started.
+                    if (InO.ScheduleOptions.AUTOSELECTALL_RELOAD) SelectActions(false, true);
+                    if (InO.ScheduleOptions.START_BOT_AFTER_RELOAD) StartButton_Click(null, null);
+                }
             }
             catch (Exception ex)
             {

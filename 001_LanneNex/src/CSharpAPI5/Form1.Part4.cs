@@ -90,6 +90,9 @@ namespace CSharpAPI5
             this.timezonesBarEditItem.ItemClick += new ItemClickEventHandler(this.timeZoneToolStripMenuItem_Click);
             this.accountFundsBarEditItem.ItemClick += (s, e) => new LanneNex.frmVirtualWallet().ShowDialog(this);
             this.ribbonGalleryBarItem1.GalleryItemCheckedChanged += new GalleryItemEventHandler(this.ribbonGalleryBarItem1_GalleryItemCheckedChanged);
+            // The schedule window (ScheduleForm) fills the Schedule Settings drop-down; it reads the options as it is made, so it is
+            // made when the drop-down first opens.
+            this.scheduleSettingsPopupControlContainer.Popup += (s, e) => { if (this.scheduleSettingsPopupControlContainer.Controls.Count == 0) this.scheduleSettingsPopupControlContainer.Controls.Add(new LanneNex.ScheduleForm { Dock = DockStyle.Fill }); };
             // 
             // Status, Mode and BetType categories (BindItems colours them)
             // 

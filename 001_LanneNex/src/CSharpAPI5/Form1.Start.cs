@@ -87,6 +87,8 @@ namespace CSharpAPI5
             StartKeepAlive();
             SetScheduleTask();
             RestoreDefaultLayout();
+            // The layout saved at the last close (Form1_FormClosing).
+            if (File.Exists(LanneNex.InstanceManager.common_directory + "\\Layout.xml")) dockManager1.RestoreLayoutFromXml(LanneNex.InstanceManager.common_directory + "\\Layout.xml");
 
             // The results queue (served by the pipe server), the pipe's hand-on to this window and
             // the table of the below-minimum bets.

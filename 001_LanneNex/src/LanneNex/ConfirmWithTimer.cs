@@ -35,7 +35,9 @@ namespace LanneNex
         {
             this.secondsLeft--;
             this.ShowCountdown();
-            if (this.secondsLeft <= 0)
+            // The last second is the caller's: ScheduleReload aborts this window's thread when its own wait of as many
+            // seconds ends, so the window is gone before then.
+            if (this.secondsLeft <= 1)
             {
                 this.countdown_timer.Stop();
                 this.DialogResult = DialogResult.OK;

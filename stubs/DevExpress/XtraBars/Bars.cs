@@ -509,6 +509,7 @@ namespace DevExpress.XtraBars
         public PopupControlContainer(IContainer container) : this() { container?.Add(this); }
         public object Ribbon { get; set; }
         public BarManager Manager { get; set; }
+        public event EventHandler Popup;
         public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
         {
             get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Simple;
@@ -520,7 +521,7 @@ namespace DevExpress.XtraBars
             {
                 if (dropDown != null) return dropDown;
                 dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-                dropDown.Opening += (s, e) => Host(true);
+                dropDown.Opening += (s, e) => { Popup?.Invoke(this, EventArgs.Empty); Host(true); };
                 Host(false);
                 return dropDown;
             }

@@ -246,6 +246,18 @@ namespace DevExpress.XtraBars.Docking
 
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateHeader(); }
 
+        // As WinForms (Mono's collection takes it and the panel becomes its own parent): a panel is never put into itself or its children.
+        protected override Control.ControlCollection CreateControlsInstance() => new PanelControls(this);
+        class PanelControls : ControlCollection
+        {
+            public PanelControls(Control owner) : base(owner) { }
+            public override void Add(Control value)
+            {
+                for (var c = Owner; c != null; c = c.Parent) if (c == value) throw new ArgumentException("A circular control reference has been made. A control cannot be owned by or parented to itself.");
+                base.Add(value);
+            }
+        }
+
         // Several docked child panels (not tabbed) share the area side by side, across the edge they dock to.
         protected override void OnLayout(LayoutEventArgs levent)
         {
