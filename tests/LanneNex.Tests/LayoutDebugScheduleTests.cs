@@ -13,12 +13,28 @@ using Xunit;
 
 namespace LanneNex.Tests
 {
-    // J20 layout, J21 debugging package, J29 scheduled reload: through the main window's own ribbon
-    // items and handlers; the program's modal windows are answered from the test thread.
-    public class LayoutDebugScheduleTests : IClassFixture<MainWindow>
+    // J20 layout, J21 debugging package, J29 scheduled reload and the schedule's choices: through the main
+    // window's own ribbon items and handlers; the program's modal windows are answered from the test thread.
+    public class LayoutDebugScheduleTests : IClassFixture<LayoutDebugScheduleTests.ClosedBefore>
     {
         readonly MainWindow w;
-        public LayoutDebugScheduleTests(MainWindow w) { this.w = w; }
+        public LayoutDebugScheduleTests(ClosedBefore c) { w = c.W; }
+
+        // The main window, started where an earlier close left its layout (Layout.xml in the common folder):
+        // the program's own layout (the shipped DefaultLayout.xml) with the Options panel widened to 600.
+        public sealed class ClosedBefore : IDisposable
+        {
+            public readonly MainWindow W;
+            public ClosedBefore()
+            {
+                InstanceManager.common_directory = Path.Combine(TestEnv.WorkFolder(), "common") + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(InstanceManager.common_directory);
+                File.WriteAllText(InstanceManager.common_directory + "Layout.xml",
+                    File.ReadAllText(Path.Combine(TestEnv.Dir, "DefaultLayout.xml")).Replace("\"OptionsDockPanel\" Dock=\"Right\" Width=\"414\"", "\"OptionsDockPanel\" Dock=\"Right\" Width=\"600\""));
+                W = new MainWindow();
+            }
+            public void Dispose() => W.Dispose();
+        }
 
         T Get<T>(string name) => (T)MainWindow.Field(typeof(Form1), name, w.F);
         string Debug => Path.Combine(Form1.cur_directory, "debug_" + Utilities.GetWeekNumber(Form1.Now()) + ".txt");
@@ -61,6 +77,17 @@ namespace LanneNex.Tests
                 w.Ui(() => { Assert.Equal(width, options.Width); Assert.Equal(DockVisibility.Visible, reasons.Visibility); });
             }
             finally { File.Delete(made); File.Delete(shipped); }
+        }
+
+        [Fact]
+        public void J20_StartRestoresTheLayoutSavedAtClose() => w.Ui(() => Assert.Equal(600, Get<DockPanel>("OptionsDockPanel").Width));
+
+        [Fact]
+        public void J20_ViewOptionsKeepsTheOptionsPanelWhereItIs()
+        {
+            var options = Get<DockPanel>("OptionsDockPanel");
+            w.Ui(() => Get<BarButtonItem>("OptionsBarButtonItem").PerformClick());
+            w.Ui(() => { Assert.Same(w.F, options.Parent); Assert.Equal(DockingStyle.Right, options.Dock); });
         }
 
         [Fact]
@@ -125,6 +152,50 @@ namespace LanneNex.Tests
                 Assert.Empty(Application.OpenForms.OfType<ConfirmWithTimer>().ToList());
             }
             finally { Unschedule(); }
+        }
+
+        [Fact]
+        public void J29_ScheduleSettingsDropDownHoldsTheScheduleWindow()
+        {
+            var container = Get<PopupControlContainer>("scheduleSettingsPopupControlContainer");
+            w.Ui(() => ((ToolStripDropDownItem)Get<BarButtonItem>("barButtonItem9").Links.First().ToolStripItem).ShowDropDown());
+            w.Ui(() => { Assert.IsType<ScheduleForm>(container.Controls.Cast<Control>().Single()); container.HidePopup(); });
+        }
+
+        // An abort inside the confirmation's ShowDialog leaves the (shown) main window disabled under Mono: the
+        // unanswered countdown is over before the reload's wait ends and aborts its thread.
+        [Fact]
+        public void J29_UnansweredCountdownEndsBeforeTheReloadAbortsIt()
+        {
+            TestEnv.WorkFolder();
+            try
+            {
+                ScheduleSoon();
+                Answer(f => f is ConfirmWithTimer, f => { });
+                MainWindowFixture.Until(() => File.Exists(Debug) && File.ReadAllText(Debug).Contains("ScheduleReload:3"), "the end of the wait", 30000);
+                Thread.Sleep(500);
+                Assert.DoesNotContain("ThreadAbortException", File.ReadAllText(Debug));
+            }
+            finally { Unschedule(); }
+        }
+
+        [Fact]
+        public void J29_StopAtLossReloadsTicksAllAndStartsTheBot()
+        {
+            TestEnv.WorkFolder();
+            var so = Form1.InO.ScheduleOptions;
+            try
+            {
+                so.SCHEDULE_RELOAD_AT_LOSS = so.AUTOSELECTALL_RELOAD = so.START_BOT_AFTER_RELOAD = true;
+                w.Ui(() => Get<BarItem>("StartButtonItem").PerformClick());
+                // The recovery plan stops the bot (its StopBot event): a stop at a loss, then the reload's countdown.
+                w.Ui(() => MainWindow.Call(w.F, "Form1_StopBot", null, "stop"));
+                Assert.False(MainWindow.BotStarted);
+                Answer(f => f is ConfirmWithTimer, f => { });
+                MainWindowFixture.Until(() => MainWindow.BotStarted, "the bot started after the reload", 60000);
+                Assert.True(Form1.mainDataSource.Count > 0 && Form1.mainDataSource.All(m => m.Selected == true));
+            }
+            finally { so.SCHEDULE_RELOAD_AT_LOSS = so.AUTOSELECTALL_RELOAD = so.START_BOT_AFTER_RELOAD = MainWindow.BotStarted = false; }
         }
 
         [Fact]
