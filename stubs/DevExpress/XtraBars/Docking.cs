@@ -148,7 +148,8 @@ namespace DevExpress.XtraBars.Docking
             set
             {
                 dock = value;
-                if (value == DockingStyle.Float) { MakeFloat(); return; }
+                // A floating panel stays in its own window (a restored layout floats it again).
+                if (value == DockingStyle.Float) { if (floatForm == null) MakeFloat(); return; }
                 if (floatForm != null) { var f = floatForm; floatForm = null; f.Controls.Remove(this); f.Close(); }
                 base.Dock = value == DockingStyle.Top ? DockStyle.Top : value == DockingStyle.Bottom ? DockStyle.Bottom : value == DockingStyle.Left ? DockStyle.Left
                     : value == DockingStyle.Right ? DockStyle.Right : DockStyle.Fill;
