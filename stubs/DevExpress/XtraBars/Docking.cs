@@ -148,7 +148,8 @@ namespace DevExpress.XtraBars.Docking
             set
             {
                 dock = value;
-                if (value == DockingStyle.Float) { MakeFloat(); return; }
+                // A floating panel stays in its own window (a restored layout floats it again).
+                if (value == DockingStyle.Float) { if (floatForm == null) MakeFloat(); return; }
                 if (floatForm != null) { var f = floatForm; floatForm = null; f.Controls.Remove(this); f.Close(); }
                 base.Dock = value == DockingStyle.Top ? DockStyle.Top : value == DockingStyle.Bottom ? DockStyle.Bottom : value == DockingStyle.Left ? DockStyle.Left
                     : value == DockingStyle.Right ? DockStyle.Right : DockStyle.Fill;
@@ -245,6 +246,18 @@ namespace DevExpress.XtraBars.Docking
         }
 
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateHeader(); }
+
+        // As WinForms (Mono's collection takes it and the panel becomes its own parent): a panel is never put into itself or its children.
+        protected override Control.ControlCollection CreateControlsInstance() => new PanelControls(this);
+        class PanelControls : ControlCollection
+        {
+            public PanelControls(Control owner) : base(owner) { }
+            public override void Add(Control value)
+            {
+                for (var c = Owner; c != null; c = c.Parent) if (c == value) throw new ArgumentException("A circular control reference has been made. A control cannot be owned by or parented to itself.");
+                base.Add(value);
+            }
+        }
 
         // Several docked child panels (not tabbed) share the area side by side, across the edge they dock to.
         protected override void OnLayout(LayoutEventArgs levent)
