@@ -154,6 +154,12 @@ namespace CSharpAPI5
             }
             else if ((plan == STAKE_LIABILITY || plan == STAKE_BANK_LIABILITY) && price > 1)
                 stake = stake / (price - 1);
+            else if (plan == STAKE_RECOVERY && stakeRecovery != null && stakeRecovery.BackBets && price > 1)
+            {
+                // Back recovery: the share of the loss to recover is won back at the bet's price.
+                double rec = stakeRecovery.loss_to_recover * InO.GetCurrentSPOpt<SP_Recovery>().LossPercentage / 100;
+                stake += -(rec + CalcCommission(rec, CommissionCondition.OnlyInLive)) / (price - 1);
+            }
             else if (plan == "STAKE_MARIA" && AllPrices.ContainsKey(bf.MarketId) && AllPrices[bf.MarketId].ContainsKey(selectionId))
             {
                 GetBankPercentage(false);
@@ -239,6 +245,8 @@ namespace CSharpAPI5
 
                     if (plApplied.Contains(mid)) continue;
                     if (!all && !firstrun && !touched.Contains(mid)) continue;
+                    // A market whose matched bets are not all settled yet waits for them.
+                    if (FindMUBetWithoutSettledBet(mid, null, new List<BetStatus> { BetStatus.MATCHED }).Count > 0) continue;
                     plApplied.Add(mid);
                     if (all || firstrun) continue;
 
