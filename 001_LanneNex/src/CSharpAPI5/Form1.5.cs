@@ -269,6 +269,8 @@ namespace CSharpAPI5
                         }
                         else if (a.PropertyName == "StakePlan")
                         {
+                            // The chosen plan starts afresh, as the active plan does at the start.
+                            if (StakePlans.ContainsKey(InO.StakePlanType)) StakePlans[InO.StakePlanType].init();
                             f.SPInO_PropertyChanged(o, a);
                         }
                         else if (a.PropertyName == "VIRTUAL_WALLET" || a.PropertyName == "VIRTUAL_WALLET_UK")
