@@ -111,8 +111,9 @@ namespace LanneNex
                 }
                 
                 // The stake is sized so a win at this price returns the whole target, e.g. target
-                // 20 at price 3.0 gives a stake of 10. A price of 1.0 divides by zero.
-                return p._TotalTarget / (sel_price - 1);
+                // 20 at price 3.0 gives a stake of 10. A price of 1.0 divides by zero; before any
+                // price (0), the figure is the target.
+                return sel_price != 0 ? p._TotalTarget / (sel_price - 1) : p._TotalTarget;
             }
         }
         public override Dictionary<int, bool> Check(Object[] o)

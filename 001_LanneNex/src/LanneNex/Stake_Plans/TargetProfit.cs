@@ -192,8 +192,9 @@ namespace LanneNex.Stake_Plans
                 double target = istake + (sp.Recovery ? -rdata.loss_to_recover * sp.LossPercentage / 100 : 0);
 
                 // The stake that wins the target at this price after commission. Example: target
-                // 15 at price 4, with no commission, gives 5. A price of 1 divides by zero.
-                m = (target + CSharpAPI5.Form1.CalcCommission(target, CSharpAPI5.Form1.CommissionCondition.OnlyInLive)) / (price - 1);
+                // 15 at price 4, with no commission, gives 5. A price of 1 divides by zero; before
+                // any price (0), the figure is the target.
+                m = price != 0d ? (target + CSharpAPI5.Form1.CalcCommission(target, CSharpAPI5.Form1.CommissionCondition.OnlyInLive)) / (price - 1) : target;
 
                 return m;
             }
