@@ -209,7 +209,7 @@ namespace LanneNex.Stubs.Servers
                         if (bet == null) { reports.Add(new JObject { ["status"] = "FAILURE", ["errorCode"] = "BET_TAKEN_OR_LAPSED" }); continue; }
                         var size = x.Cancel(bet, null);
                         var place = new JArray(new JObject { ["orderType"] = "LIMIT", ["selectionId"] = bet.SelectionId, ["side"] = bet.Side, ["limitOrder"] = new JObject { ["size"] = size, ["price"] = i["newPrice"], ["persistenceType"] = bet.PersistenceType } });
-                        var placed = Place(a, bet.MarketId, place, null);
+                        var placed = Place(a, bet.MarketId, place, null, true);
                         reports.Add(new JObject
                         {
                             ["status"] = placed["status"], ["cancelInstructionReport"] = new JObject { ["status"] = "SUCCESS", ["sizeCancelled"] = size, ["instruction"] = new JObject { ["betId"] = bet.BetId.ToString() } },
@@ -258,7 +258,7 @@ namespace LanneNex.Stubs.Servers
             throw new ApiError("INVALID_INPUT_DATA");
         }
 
-        JObject Place(Account a, string marketId, JToken instructions, string customerRef)
+        JObject Place(Account a, string marketId, JToken instructions, string customerRef, bool replace = false)
         {
             var reports = new JArray();
             string error = null;
@@ -267,7 +267,8 @@ namespace LanneNex.Stubs.Servers
                 var limit = i["limitOrder"] as JObject; var onClose = i["limitOnCloseOrder"] as JObject;
                 double price = (double?)(limit ?? onClose)?["price"] ?? 0, size = (double?)limit?["size"] ?? (double?)onClose?["liability"] ?? 0;
                 Bet bet = null;
-                var code = size < 1 && (string)i["orderType"] == "LIMIT" ? "INVALID_BET_SIZE"
+                // A replacing bet keeps the replaced bet's size, below the minimum or not.
+                var code = !replace && size < 1 && (string)i["orderType"] == "LIMIT" ? "INVALID_BET_SIZE"
                     : x.Place(a, marketId, (long)i["selectionId"], (string)i["side"], price, size, (string)limit?["persistenceType"], (string)i["orderType"], out bet);
                 if (code != null)
                 {
