@@ -59,6 +59,14 @@ namespace LanneNex.Stubs.Servers
                 if (price < Bands[i, 1]) return Math.Round(price + Bands[i, 2], 2);
             return 1000;
         }
+
+        /// <summary>The ladder's price nearest to price.</summary>
+        public static double Nearest(double price)
+        {
+            for (int i = 0; i < Bands.GetLength(0); i++)
+                if (price < Bands[i, 1]) return Math.Round(Bands[i, 0] + Math.Round((price - Bands[i, 0]) / Bands[i, 2]) * Bands[i, 2], 2);
+            return 1000;
+        }
     }
 
     public class Exchange
@@ -99,7 +107,7 @@ namespace LanneNex.Stubs.Servers
                     market.Id = (market.CountryCode == "AU" ? "2." : "1.") + market.Number;
                     int cloth = 0;
                     foreach (var run in r["runners"])
-                        market.Runners.Add(new Runner { SelectionId = ++selection, Name = (string)run[0], Price = (double)run[1], Cloth = ++cloth });
+                        market.Runners.Add(new Runner { SelectionId = ++selection, Name = (string)run[0], Price = Ticks.Nearest((double)run[1]), Cloth = ++cloth });
                     Markets.Add(market);
                 }
             }
