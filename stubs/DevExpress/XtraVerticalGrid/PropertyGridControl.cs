@@ -106,7 +106,21 @@ namespace DevExpress.XtraVerticalGrid
         public void BeginInit() { }
         public void EndInit() { }
 
-        public object SelectedObject { get => selected; set { selected = value; Rows.Clear(); if (value != null) BuildRows(); Show(); } }
+        public object SelectedObject
+        {
+            get => selected;
+            set
+            {
+                if (selected is INotifyPropertyChanged old) old.PropertyChanged -= SelectedChanged;
+                selected = value; Rows.Clear(); if (value != null) BuildRows(); Show();
+                if (value is INotifyPropertyChanged now) now.PropertyChanged += SelectedChanged;
+            }
+        }
+        // The shown values follow the object's changes, from whichever thread they come.
+        void SelectedChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (IsHandleCreated && !IsDisposed) BeginInvoke((MethodInvoker)(() => grid.Refresh()));
+        }
 
         void BuildRows()
         {
@@ -222,7 +236,14 @@ namespace DevExpress.XtraVerticalGrid
             readonly RepositoryItem item; readonly TypeConverter inner;
             public ItemConverter(RepositoryItem item, TypeConverter inner) { this.item = item; this.inner = inner; }
             public override bool CanConvertFrom(ITypeDescriptorContext c, Type t) => inner.CanConvertFrom(c, t);
-            public override object ConvertFrom(ITypeDescriptorContext c, CultureInfo culture, object value) => inner.ConvertFrom(c, culture, value);
+            // A spin editor with limits keeps a typed number within its minimum and maximum.
+            public override object ConvertFrom(ITypeDescriptorContext c, CultureInfo culture, object value)
+            {
+                object v = inner.ConvertFrom(c, culture, value);
+                var spin = item as RepositoryItemSpinEdit;
+                if (spin == null || (spin.MinValue == 0m && spin.MaxValue == 0m) || !(v is IConvertible) || v is string) return v;
+                return Convert.ChangeType(Math.Max(spin.MinValue, Math.Min(spin.MaxValue, Convert.ToDecimal(v))), v.GetType());
+            }
             public override object ConvertTo(ITypeDescriptorContext c, CultureInfo culture, object value, Type t) => t == typeof(string) ? item.GetDisplayText(value) : inner.ConvertTo(c, culture, value, t);
             public override bool GetStandardValuesSupported(ITypeDescriptorContext c) => inner.GetStandardValuesSupported(c);
             public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext c) => inner.GetStandardValues(c);
