@@ -141,6 +141,25 @@ namespace LanneNex.Tests
             Assert.Equal("Ascot", Utilities.BetfairToFullnameName("Ascot"));
         }
 
+        // Issue 19 item 5: a stake below the minimum (placed above it, cancelled down, replaced at
+        // its price) comes back placed and matched.
+        [Fact]
+        public void AStakeBelowTheMinimumComesBackPlacedAndMatched()
+        {
+            var x = TestEnv.Stand.Exchange;
+            LoginTask.username = "demo"; LoginTask.password = "demo";
+            LoginTask.LoginAPING(false);
+            var m = x.Locked(() => x.Markets.First(k => k.Id.StartsWith("1.") && k.StartTime > x.UtcNow().AddMinutes(10)));
+            var r = m.Runners[0];
+            PlaceExecutionReport rep = null;
+            PlaceBetTask.OnPlaceBetDelegate got = (mid, resp, respAU, min, price, sel, side) => rep = resp;
+            PlaceBetTask.OnPlaceBet += got;
+            try { new PlaceBetTask((int)m.Number, (int)r.SelectionId, 0, Side.BACK, r.Price, 0.5, 1, 2, r.Price, false, 0, false).PerformTask(); }
+            finally { PlaceBetTask.OnPlaceBet -= got; }
+            var bet = x.Locked(() => x.Bets.Single(b => b.BetId.ToString() == rep.InstructionReports[0].BetId));
+            Assert.Equal(new[] { 0.5, r.Price }, new[] { bet.SizeMatched, bet.PriceMatched });
+        }
+
         [Fact]
         public void AnExpiredSessionComesBackAsTheServicesException()
         {

@@ -277,6 +277,58 @@ namespace LanneNex.Tests
             Assert.Equal(new[] { 10.0, 6.0, 0.0 }, new[] { 1, 2, 3 }.Select(s => w.BotStake(Form1.AllPrices[79][s], s, 79)));
         }
 
+        // Issue 19 item 1: a market settled bet by bet (simulation) feeds the plan its whole P&L once.
+        [Fact]
+        public void AMarketWithTwoBetsFeedsThePlanItsWholePL()
+        {
+            w.Plan<SP_RecoveryLay>(Side.LAY, p => { p.InitialStake = 2; p.LossPercentage = 100; p.NoBets = 1; p.Cycles = 0; p.IncludeLostStake = false; });
+            const int m = 990100, sel = 990101;
+            Form1.runnersNames = Form1.runnersNames ?? new Dictionary<int, string>();
+            Form1.runnersNames[sel] = "Also Ran";
+            Form1.winners[m] = "Winner";
+            foreach (var id in new[] { "990201", "990202" })
+                Form1.MatchedBets.Add(new MatchedBet(new CurrentOrderSummary { BetId = id, MarketId = "1." + m, SelectionId = sel, Side = Side.BACK,
+                    Status = OrderStatus.EXECUTION_COMPLETE, PriceSize = new PriceSize { Price = 4, Size = 3 }, PlacedDate = DateTime.Now }, "UK"));
+            MainWindow.Call(w.F, "GetBetHistoryInSim", m, false, false);
+            Assert.Equal(8.0, Form1.next_stake_bet);   // 2 + the market's loss of 6
+        }
+
+        // Issue 19 item 2: back recovery wins the loss back at the bet's price.
+        [Fact]
+        public void BackRecoveryRaisesTheStakeAtThePrice()
+        {
+            w.Plan<SP_RecoveryBack>(Side.BACK, p => { p.InitialStake = 2; p.LossPercentage = 100; p.NoBets = 1; p.Cycles = 0; });
+            w.Settle(-2); w.Settle(-3);
+            Assert.Equal(4.5, w.BotStake(3));   // 2 + 5 / (3 - 1)
+        }
+
+        // Issue 19 item 3: the retirement plan chosen in the options starts its sequence.
+        [Fact]
+        public void RetirementChosenInTheOptionsStartsItsSequence()
+        {
+            var sp = (SP_Retirement)Form1.InO.SPOpt.First(p => p is SP_Retirement);
+            w.Ui(() =>
+            {
+                Form1.InO.BetOpt.BET_TYPE = Side.BACK;
+                Form1.InO.StakePlan = typeof(SP_FixedBack);
+                sp.PercBank = 2; sp.AverageOdds = 4; sp.AdjustUpwardsOnly = false; sp._IsFirstBet = false; sp._CurrentDivisor = 0;   // as a fresh options file
+                Form1.InO.StakePlan = typeof(SP_Retirement);
+            });
+            Form1.account = 500; Form1.total_pl = 0;
+            Assert.Equal(10.0, w.BotStake(4));   // 2% of 500
+        }
+
+        // Issue 19 item 4: before any price the ribbon shows the plan's target, not a negative stake.
+        [Fact]
+        public void TargetPlansShowTheirTargetBeforeAnyPrice()
+        {
+            Form1.StakePlans["TARGET_PROFIT"].sel_price = 0; Form1.StakePlans["PRO"].sel_price = 0;   // no price yet, as at the start
+            w.Plan<SP_TargetProfitBack>(Side.BACK, p => { p.InitialStake = 2; p.Recovery = false; });
+            Assert.Equal(2.0, w.Settle(-1));
+            w.Plan<SP_Pro>(Side.BACK, p => p.InitialStake = 10);
+            Assert.Equal(22.0, w.Settle(-2));   // 10 + the loss + 10
+        }
+
         // Issue 13 slip 7: the retirement plan's history button finds its handler.
         [Fact]
         public void RetirementHistoryButtonIsWired()
