@@ -32,16 +32,18 @@ namespace LanneNex.Tests
             Assert.Equal("OK", LoginTask.resp.Error);
             Form1.loginStatus = "OK";
             var ready = new ManualResetEventSlim();
-            var ui = new Thread(() => { Form1.mainform = Form = new Form1(); Form.StartAfterLogin(); ready.Set(); Application.Run(); });
+            // The tests give this copy its pipe role themselves: the pipe status timer is stopped
+            // before its first tick (ten seconds on), which would make this copy a server or a
+            // client of another running copy.
+            var ui = new Thread(() => { Form1.mainform = Form = new Form1(); Form.StartAfterLogin(); Private<System.Timers.Timer>("timerPipeStatus").Stop(); ready.Set(); Application.Run(); });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
             Assert.True(ready.Wait(60000), "main window start");
+            Form1.InO.LoadOptions.EventTypes = new System.Collections.Generic.List<int> { 7, 4339 };
             FormMarkets.LoadHeadless();
             Form.Invoke(new MethodInvoker(() => Form.ReloadRaces(true)));
             ServicesTests.Until(() => Form1.AllMarketsLoaded && Form1.BFMarkets.Count > 0, "markets loaded", 30000);
-            // The tests give this copy its pipe role themselves: the pipe status timer stays off.
-            Private<System.Timers.Timer>("timerPipeStatus").Stop();
         }
 
         public void Ui(Action a) => Form.Invoke(a);
@@ -78,6 +80,12 @@ namespace LanneNex.Tests
         [Fact]
         public void J14_ResultsReachTheRow()
         {
+            RaceSettles(w, "7", (m, winner) =>
+                Until(() => w.Form.Invoke(new Func<string>(() => Form1.RowMarket((int)m.Number)?.Winners)) as string == winner, "winner in the row", 20000));
+        }
+
+        internal static void RaceSettles(ServicesWindow w, string eventType, Action<Stubs.Servers.Market, string> check)
+        {
             var x = TestEnv.Stand.Exchange;
             bool source1 = Form1.InO.BetOpt.SOURCE1_RESULTS;
             try
@@ -87,7 +95,7 @@ namespace LanneNex.Tests
                 Form1.InO.BetOpt.SOURCE1_RESULTS = true;
                 // The next British race is brought forward (at the stand-in) to start in a moment,
                 // and loaded; once it has started, the stand-in's clock moves on past its settling.
-                var m = x.Locked(() => x.Markets.Where(k => k.CountryCode == "GB" && k.EventTypeId == "7" && k.StartTime > x.UtcNow()).OrderBy(k => k.StartTime).First());
+                var m = x.Locked(() => x.Markets.Where(k => k.CountryCode == "GB" && k.EventTypeId == eventType && k.StartTime > x.UtcNow()).OrderBy(k => k.StartTime).First());
                 var start = DateTime.UtcNow.AddSeconds(3);
                 x.Locked(() => m.StartTime = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond)));
                 foreach (var f in Directory.GetFiles(".", "navigation_data*")) File.Delete(f);
@@ -99,7 +107,7 @@ namespace LanneNex.Tests
                 var winner = x.Locked(() => m.Runners.First(r => r.SelectionId == m.WinnerId).Name);
 
                 w.Form.OnTimerFiveMinute(null, null);
-                Until(() => w.Form.Invoke(new Func<string>(() => Form1.RowMarket((int)m.Number)?.Winners)) as string == winner, "winner in the row", 20000);
+                check(m, winner);
             }
             finally
             {
@@ -184,6 +192,40 @@ namespace LanneNex.Tests
                 }
                 finally { w.Ui(() => { if (item.Checked) item.PerformClick(); }); }
             }
+        }
+    }
+
+    // J14 for a greyhound race, in a process of its own: SportingLife's greyhound index is read
+    // once a day, so only after this test has brought its race forward.
+    public class GreyhoundResultsTests : IClassFixture<ServicesWindow>
+    {
+        readonly ServicesWindow w;
+        public GreyhoundResultsTests(ServicesWindow w) { this.w = w; }
+
+        // SportingLife's result (the winner's trap, "n.") reaches this copy's results.
+        [Fact]
+        public void J14_GreyhoundResultFromSportingLife()
+        {
+            ServicesTests.RaceSettles(w, "4339", (m, winner) =>
+                ServicesTests.Until(() => Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && winner.StartsWith(r.Winner[0]), "winner from SportingLife", 20000));
+        }
+    }
+
+    // J15 before any market is loaded (a process of its own): the remote selections' Manual
+    // Download shows the check's message.
+    public class RemoteSelectionsBeforeMarketsTests : IClassFixture<MainWindow>
+    {
+        readonly MainWindow w;
+        public RemoteSelectionsBeforeMarketsTests(MainWindow w) { this.w = w; }
+
+        [Fact]
+        public void J15_DownloadBeforeMarketsAsksToWait()
+        {
+            w.F.BeginInvoke(new EventHandler(RemoteSelectionsCommon.UserTriggerHandler), null, EventArgs.Empty);
+            Form box = null;
+            ServicesTests.Until(() => (box = Application.OpenForms.Cast<Form>().ToList().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm")) != null, "the check's message");
+            box.Invoke(new MethodInvoker(box.Close));
+            Assert.StartsWith("Please try downloading the remote selections after the loading of the markets", (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
         }
     }
 

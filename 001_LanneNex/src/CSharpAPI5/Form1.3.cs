@@ -223,8 +223,10 @@ namespace CSharpAPI5
                             {
                                 // A true return means a request is already queued on this server,
                                 // so the row is left until that result arrives. The result sites
-                                // take the race type as "H"/"G" and the venue first in the name.
-                                if (HandleResultRequest(ref matchedresult, marketId, row.EventType == 7 ? "H" : row.EventType == 4339 ? "G" : row.EventName, row.Venue + " " + row.MarketName))
+                                // take the race type as "H"/"G" and the venue first in the name; a
+                                // UK greyhound race as its UK start time and venue ("14.05 Romford"),
+                                // the form SportingLife's greyhound index is matched with.
+                                if (HandleResultRequest(ref matchedresult, marketId, row.EventType == 7 ? "H" : row.EventType == 4339 ? "G" : row.EventName, row.EventType == 4339 && row.Exchange == "UK" ? row.StartDate.AddHours(Utilities.IsDSTInUK() ? 1 : 0).ToString("H.mm") + " " + row.Venue : row.Venue + " " + row.MarketName))
                                     continue;
                             }
 

@@ -37,7 +37,7 @@ namespace CSharpAPI5
         private GridColumn saddleCloth;
         public static DateTime selected_date;
         public static Dictionary<Int32, Silks> AllSilks = new Dictionary<Int32, Silks>();
-        public static Dictionary<Int32, BFMarket> BFMarkets;
+        public static Dictionary<Int32, BFMarket> BFMarkets = new Dictionary<Int32, BFMarket>();
         public static Dictionary<Int32, Int32> rowsmapHandle = new Dictionary<int, int>(); 
         
         public static Dictionary<string, DateTime> races_time = new Dictionary<string, DateTime>();
