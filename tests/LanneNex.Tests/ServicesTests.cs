@@ -81,7 +81,8 @@ namespace LanneNex.Tests
         public void J14_ResultsReachTheRow()
         {
             RaceSettles(w, "7", (m, winner) =>
-                Until(() => w.Form.Invoke(new Func<string>(() => Form1.RowMarket((int)m.Number)?.Winners)) as string == winner, "winner in the row", 20000));
+                // (as the site names it, or as the grid lists the runner: "4. Top Hat", whichever comes first)
+                Until(() => (w.Form.Invoke(new Func<string>(() => Form1.RowMarket((int)m.Number)?.Winners)) as string)?.EndsWith(winner) == true, "winner in the row", 20000));
         }
 
         internal static void RaceSettles(ServicesWindow w, string eventType, Action<Stubs.Servers.Market, string> check)
@@ -191,6 +192,40 @@ namespace LanneNex.Tests
                     Assert.Equal(Utilities.SerilizeList(Form1.mainDataSource), received[Form1.serviceclientcode + "/0"]);
                 }
                 finally { w.Ui(() => { if (item.Checked) item.PerformClick(); }); }
+            }
+        }
+
+        // J15: the tipster's site does not answer. While the service's step is between starting
+        // the download and waiting for it, the program's log writes are held up (a busy disk): the
+        // failure comes back meanwhile, and the service still reports it.
+        [Fact]
+        public void J15_ServiceReportsAFailureThatComesBackAtOnce()
+        {
+            var rs = Form1.InO.GetRemoteSelectionsOpt(0);
+            var button = w.Private<DevExpress.XtraEditors.CheckButton>("remoteselectionbutton");
+            var writes = typeof(Utilities).GetField("writeLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            try
+            {
+                rs.UserIdentificationDescription = "demo@example.com";
+                rs.TimeStart = DateTime.MinValue;
+                rs.TimeEnd = DateTime.MinValue.AddDays(1).AddSeconds(-1);
+                rs.SelectionsUrl = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/tips.csv";
+                probe.Stop();
+                w.Ui(() => button.Checked = true);
+                lock (writes)
+                {
+                    // The step's first entry is let through; the log is held again before its next.
+                    while (!File.ReadAllText("logger.txt").TrimEnd().EndsWith("Init: True")) Monitor.Wait(writes, 0);
+                    Thread.Sleep(500);
+                }
+                Until(() => rs.Log.List.ToList().Any(p => p.Text == "Error while downloading file"), "the download error", 5000);
+            }
+            finally
+            {
+                w.Ui(() => button.Checked = false);
+                rs.LoadDefault();
             }
         }
     }

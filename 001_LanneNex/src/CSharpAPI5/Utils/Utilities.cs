@@ -379,12 +379,15 @@ namespace CSharpAPI5.Utils
             return list.OrderBy(p => Math.Abs(p.Value - target)).First().Key;
         }
 
-        // Builds the repeating timer that drives a flow step (one tick a second).
+        // Builds the repeating timer that drives a flow step (one tick a second), ticking on the
+        // main window's thread: a download the step starts there reports back there, after the
+        // step has hooked its end.
         public class RunTimer
         {
             public System.Timers.Timer Create(System.Timers.ElapsedEventHandler handler)
             {
                 var t = new System.Timers.Timer(1000);
+                t.SynchronizingObject = Form1.mainform;
                 t.Elapsed += handler;
                 t.Start();
                 return t;
