@@ -237,12 +237,16 @@ namespace LanneNex.Tests
         readonly ServicesWindow w;
         public GreyhoundResultsTests(ServicesWindow w) { this.w = w; }
 
-        // SportingLife's result (the winner's trap, "n.") reaches this copy's results.
+        // SportingLife's result (the winner's trap, "n.") reaches this copy's results, and the
+        // row shows the runner.
         [Fact]
         public void J14_GreyhoundResultFromSportingLife()
         {
             ServicesTests.RaceSettles(w, "4339", (m, winner) =>
-                ServicesTests.Until(() => Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && winner.StartsWith(r.Winner[0]), "winner from SportingLife", 20000));
+            {
+                ServicesTests.Until(() => Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && winner.StartsWith(r.Winner[0]), "winner from SportingLife", 20000);
+                ServicesTests.Until(() => w.Form.Invoke(new Func<string>(() => Form1.RowMarket((int)m.Number)?.Winners)) as string == winner, "the runner in the row");
+            });
         }
     }
 

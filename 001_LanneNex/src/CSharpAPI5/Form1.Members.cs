@@ -168,14 +168,15 @@ namespace CSharpAPI5
             new OptionsUIBindings.ItemInfo<bool> { Value = false, Caption = "Lay", Image = GetImage("lay"), LargeImage = GetImage("lay", true) }
         };
 
-        // Results of the non-Betfair sources (and those passed on by the pipe).
+        // Results of the non-Betfair sources (and those passed on by the pipe): their winners are
+        // the sites' names (a greyhound's trap "3."), matched to the market's runners, not ids.
         public void GetResultsTask_OnGetResults_NonBF(string marketid, Result result)
         {
             try
             {
                 lock (NonBF_UKResults) NonBF_UKResults[int.Parse(marketid)] = result;
                 ResultsManager.ServeRequest(result);
-                GetResultsTask_OnGetResults(new[] { result }, false, false, true);
+                GetResultsTask_OnGetResults(new[] { result }, false, false, false);
             }
             catch (Exception ex) { Utilities.Exc(ex); }
         }
