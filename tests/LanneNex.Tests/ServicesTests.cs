@@ -40,6 +40,7 @@ namespace LanneNex.Tests
             ui.IsBackground = true;
             ui.Start();
             Assert.True(ready.Wait(60000), "main window start");
+            // The day's horse and greyhound markets.
             Form1.InO.LoadOptions.EventTypes = new System.Collections.Generic.List<int> { 7, 4339 };
             FormMarkets.LoadHeadless();
             Form.Invoke(new MethodInvoker(() => Form.ReloadRaces(true)));
