@@ -39,7 +39,8 @@ public class DuplexClient : DuplexClientBase<IDuplex>, IDuplex
 
     /// <summary>
     /// Closes the session. Under Mono a net.tcp duplex close can wait for ever, so a close that
-    /// is not done within the binding's CloseTimeout is aborted.
+    /// is not done within the binding's CloseTimeout is aborted; a failed client's abort can throw
+    /// under Mono, and the caller goes on to make its new client all the same.
     /// </summary>
     public new void Close()
     {
@@ -52,6 +53,7 @@ public class DuplexClient : DuplexClientBase<IDuplex>, IDuplex
         catch (Exception)
         {
         }
-        base.Abort();
+        try { base.Abort(); }
+        catch (Exception) { }
     }
 }
