@@ -61,7 +61,8 @@ namespace LanneNex.Stubs.Servers
             try
             {
                 var account = x.AccountOf(c.Request.Headers["X-Authentication"]);
-                if (account == null) throw new ApiError("INVALID_SESSION_INFORMATION");
+                // The event types, like the navigation menu, are read without a session (the markets window with Betdaq alone).
+                if (account == null && method != "listEventTypes") throw new ApiError("INVALID_SESSION_INFORMATION");
                 response["result"] = x.Locked(() => call(method, req["params"] as JObject ?? new JObject(), account));
             }
             catch (ApiError e)

@@ -794,7 +794,9 @@ namespace CSharpAPI5
                                                     toPlaceBets.Add(marketId);
 
                                                     //We request the last information for this market
-                                                    if (Form1.races_exchanges[marketId.ToString()] == "UK")
+                                                    if (Form1.betfair == false)
+                                                        new GetMarketPricesTask_BQ(Form1._readonlyAgent, marketId, true).PerformTask();
+                                                    else if (Form1.races_exchanges[marketId.ToString()] == "UK")
                                                     {
                                                         IApiTask tk = new GetMarketPricesTask(marketId, 1, true);
                                                         tk.PerformTask();

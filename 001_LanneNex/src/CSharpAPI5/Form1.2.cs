@@ -43,10 +43,8 @@ namespace CSharpAPI5
                     return;
 
                 #region update market list
-                // When both lists are null, this whole block is skipped, so the market object is
-                // never read here. The later branches that do read market are therefore
-                // unreachable.
-                if (respUK != null || respAU != null)
+                // When both lists are null, the market object (Betdaq) is read instead.
+                if (respUK != null || respAU != null || market != null)
                 {
                     int MarketId = 0;
                     var MarketStatus = Api_ng_sample_code.TO.MarketStatus.OPEN;

@@ -438,7 +438,7 @@ namespace CSharpAPI5
                 if (InvokeRequired) { BeginInvoke(new GetAccountFundsTask_BQ.OnGetAccountFundsDelegate_BQ(GetAccountFundsTask_OnGetAccountFunds_BQ), new object[] { resp }); return; }
                 if (resp == null || (resp.ReturnStatus != null && resp.ReturnStatus.Code != 0)) return;
                 realaccount = (double)resp.AvailableFunds;
-                exposure[0] = (double)resp.Exposure;
+                exposure[0] = -(double)resp.Exposure;   // Betdaq's exposure is positive; kept negative as Betfair's
                 if (!string.IsNullOrEmpty(resp.Currency)) currency = resp.Currency;
                 ShowFunds();
             }

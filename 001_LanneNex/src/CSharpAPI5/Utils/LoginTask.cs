@@ -28,7 +28,8 @@ namespace CSharpAPI5.Utils
         public static int productId, softwareId;
         public static DateTime loginDateTime;
         public static LoginResult resp = new LoginResult();
-        public static JsonRpcClient apiclient;
+        // The calls take the session from Constants (none with Betdaq alone: the markets window's reads).
+        public static JsonRpcClient apiclient = new JsonRpcClient(Constants.url, Constants.appId, null);
         public static BFGlobalService m_globalService = new BFGlobalService();
 
         static readonly Queue<DateTime> requestTimes = new Queue<DateTime>();
