@@ -258,9 +258,8 @@ namespace CSharpAPI5
                     }
                     else if (MarketStatus == Api_ng_sample_code.TO.MarketStatus.CLOSED)
                     {
-                        // In this branch one of respUK or respAU is non-null, because the other
-                        // path was excluded above.
-                        var markets = respUK != null ? respUK : respAU;
+                        // A Betdaq market (both lists null) brings no books, so no winners here.
+                        var markets = respUK ?? respAU ?? new List<MarketBook>();
 
                         #region SaveResultsHistoryUKOrAU                        
                         List<Utils.Result> results = new List<Utils.Result>();
@@ -356,13 +355,13 @@ namespace CSharpAPI5
 
 
                         // Unsettled bet history is requested only in live mode. The argument is 1
-                        // for UK and 2 for AU.
+                        // for UK (and Betdaq) and 2 for AU.
                         if (!InO.BetOpt.SIMULATION_MODE)
                         {
-                            if (respUK != null)
-                                RequestUnsettledBetHistory(1);
-                            else if (respAU != null)
+                            if (respAU != null)
                                 RequestUnsettledBetHistory(2);
+                            else
+                                RequestUnsettledBetHistory(1);
                         }
 
                         return;

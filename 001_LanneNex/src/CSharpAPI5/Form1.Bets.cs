@@ -556,8 +556,7 @@ namespace CSharpAPI5
                         if (lays != null && lays.TryGetValue(s.selectionId, out v)) layp = v;
                         s.check = picked.Contains(s.selectionId);
                     }
-                    if (betfair == false) { s.BQ_Back = back; s.BQ_Lay = layp; }
-                    else { s.BF_Back = back; s.BF_Lay = layp; }
+                    s.BF_Back = back; s.BF_Lay = layp;   // the shown B and L columns, whichever exchange
                 }
 
                 if (refreshPrices && selectionsGrid.DataSource == sels) selectionsGridView.RefreshData();
