@@ -116,6 +116,7 @@ namespace LanneNex.Tests
                 Form1.InO.BetOptTop.SECONDS_BEFORE_PLACE_BET = 3600;
                 Form1.mainDataSource.Single(b => b.MarketId == mid).Selected = true;
                 w.Form.UpdateActiveRaces();
+                w.Form.RePaintSelectionsGrid(mid);   // the market's runners shown, as a click on its row does
             });
             w.Call("CalculateNextStake_Global");
             MainWindowFixture.Until(() => Form1.realaccount > 0 && Form1.AllPrices.ContainsKey(mid), "the funds and prices");

@@ -569,7 +569,8 @@ namespace CSharpAPI5
                         {
                             if (selectionsGrid.MainView is GridView
                        && (selectionsGrid.MainView as GridView).RowCount > 0
-                       && (((selectionsGrid.MainView as GridView).GetRow(0) as DataRow)["MarketID"].ToString() == MarketId.ToString())
+                       && (selectionsGrid.MainView as GridView).GetRow(0) is Selections
+                       && ((((selectionsGrid.MainView as GridView).GetRow(0) as Selections).MarketID).ToString() == MarketId.ToString())
                        && ((InO.AUTO_REFRESH_PRICES || (selectionsGrid.Tag is bool && !(bool)selectionsGrid.Tag)))
                             )
                             {
