@@ -105,6 +105,8 @@ namespace LanneNex.Tests
             Assert.Equal(MarketStatus.OPEN, Form1.BFMarkets[mid].Status);
         }
 
+        // Issue 18: the bot asks Betdaq for the prices to bet on, also while the market's runners
+        // are shown (the price pass reads the selections grid's rows).
         [Fact]
         public void J09_BotPlacesABetdaqBetThatIsMatchedAndShown()
         {
@@ -128,7 +130,8 @@ namespace LanneNex.Tests
             MainWindowFixture.Until(() => Form1.matchedBets.ContainsKey(mid) && Form1.matchedBets[mid].Contains("|MB2.00"), "the matched bet in the grid");
         }
 
-        // The price shown in the selections grid's B column is clicked, and the manual bet goes to Betdaq.
+        // Issue 18: the Betdaq price shown in the selections grid's B column is clicked, and the
+        // manual bet goes to Betdaq.
         [Fact]
         public void J11_ManualBetShownPriceGoesToBetdaq()
         {
