@@ -43,10 +43,8 @@ namespace CSharpAPI5
                     return;
 
                 #region update market list
-                // When both lists are null, this whole block is skipped, so the market object is
-                // never read here. The later branches that do read market are therefore
-                // unreachable.
-                if (respUK != null || respAU != null)
+                // When both lists are null, the market object (Betdaq) is read instead.
+                if (respUK != null || respAU != null || market != null)
                 {
                     int MarketId = 0;
                     var MarketStatus = Api_ng_sample_code.TO.MarketStatus.OPEN;
@@ -260,9 +258,8 @@ namespace CSharpAPI5
                     }
                     else if (MarketStatus == Api_ng_sample_code.TO.MarketStatus.CLOSED)
                     {
-                        // In this branch one of respUK or respAU is non-null, because the other
-                        // path was excluded above.
-                        var markets = respUK != null ? respUK : respAU;
+                        // A Betdaq market (both lists null) brings no books, so no winners here.
+                        var markets = respUK ?? respAU ?? new List<MarketBook>();
 
                         #region SaveResultsHistoryUKOrAU                        
                         List<Utils.Result> results = new List<Utils.Result>();
@@ -358,13 +355,13 @@ namespace CSharpAPI5
 
 
                         // Unsettled bet history is requested only in live mode. The argument is 1
-                        // for UK and 2 for AU.
+                        // for UK (and Betdaq) and 2 for AU.
                         if (!InO.BetOpt.SIMULATION_MODE)
                         {
-                            if (respUK != null)
-                                RequestUnsettledBetHistory(1);
-                            else if (respAU != null)
+                            if (respAU != null)
                                 RequestUnsettledBetHistory(2);
+                            else
+                                RequestUnsettledBetHistory(1);
                         }
 
                         return;
@@ -572,7 +569,8 @@ namespace CSharpAPI5
                         {
                             if (selectionsGrid.MainView is GridView
                        && (selectionsGrid.MainView as GridView).RowCount > 0
-                       && (((selectionsGrid.MainView as GridView).GetRow(0) as DataRow)["MarketID"].ToString() == MarketId.ToString())
+                       && (selectionsGrid.MainView as GridView).GetRow(0) is Selections
+                       && ((((selectionsGrid.MainView as GridView).GetRow(0) as Selections).MarketID).ToString() == MarketId.ToString())
                        && ((InO.AUTO_REFRESH_PRICES || (selectionsGrid.Tag is bool && !(bool)selectionsGrid.Tag)))
                             )
                             {

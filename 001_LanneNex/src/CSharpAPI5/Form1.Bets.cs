@@ -446,7 +446,7 @@ namespace CSharpAPI5
                 if (InvokeRequired) { BeginInvoke(new GetAccountFundsTask_BQ.OnGetAccountFundsDelegate_BQ(GetAccountFundsTask_OnGetAccountFunds_BQ), new object[] { resp }); return; }
                 if (resp == null || (resp.ReturnStatus != null && resp.ReturnStatus.Code != 0)) return;
                 realaccount = (double)resp.AvailableFunds;
-                exposure[0] = (double)resp.Exposure;
+                exposure[0] = -(double)resp.Exposure;   // Betdaq's exposure is positive; kept negative as Betfair's
                 if (!string.IsNullOrEmpty(resp.Currency)) currency = resp.Currency;
                 ShowFunds();
             }
@@ -564,8 +564,7 @@ namespace CSharpAPI5
                         if (lays != null && lays.TryGetValue(s.selectionId, out v)) layp = v;
                         s.check = picked.Contains(s.selectionId);
                     }
-                    if (betfair == false) { s.BQ_Back = back; s.BQ_Lay = layp; }
-                    else { s.BF_Back = back; s.BF_Lay = layp; }
+                    s.BF_Back = back; s.BF_Lay = layp;   // the shown B and L columns, whichever exchange
                 }
 
                 if (refreshPrices && selectionsGrid.DataSource == sels) selectionsGridView.RefreshData();
