@@ -67,7 +67,8 @@ using System.Collections.Generic;
                         if (betfair == true || !betfair.HasValue)
                         {
                             // A batch is sent when 20 markets are already pending, so it holds up
-                            // to 21 ids. It is also sent on the last grid row.
+                            // to 21 ids. It is also sent on the last grid row, and what is still
+                            // pending after the rows (the last row needed none) is sent below.
                             if (L == 20 || rowhandle == (mainGridView.RowCount - 1))
                             {
                                 // Ids are prefixed "2." for the "aus" exchange and "1." for all
@@ -106,6 +107,7 @@ using System.Collections.Generic;
                         }
                     }
                 }
+                if (markets_1.Count > 0 || markets_2.Count > 0) new Thread(new GetMarketTask(markets_1, markets_2, false).PerformTask) { IsBackground = true }.Start();
                 // The flag is left unchanged when the grid is empty.
                 if (mainGridView.RowCount > 0)
                 {
@@ -774,6 +776,9 @@ using System.Collections.Generic;
 
         private void reviewHistoryBarEditItem_EditValueChanged(object sender, System.EventArgs e)
         {
+            DateTime date = ((DateTime)reviewHistoryBarEditItem.EditValue).Date;
+            datechooserindex = (Utilities.ToBST(DateTime.Now).Date - date).Days;
+            datechooser_SelectedIndexChanged(date);
         }
         #region Timer
 

@@ -109,8 +109,7 @@ namespace CSharpAPI5
             timerFiveMinute.Start();
             timerPipeStatus.Start();
 
-            reviewHistoryBarEditItem.EditValue = selected_date;
-            datechooser_SelectedIndexChanged(selected_date);
+            reviewHistoryBarEditItem.EditValue = selected_date;   // its handler switches to the day
         }
 
         // The splash is modal (DoSplash), so it runs on a thread of its own.
