@@ -127,7 +127,7 @@ namespace LanneNex
                 if (SelectMode)
                 {
                     Loadbutton.Text = "Select";
-                    CurrentSelected = new List<int>();
+                    CurrentSelected = CSharpAPI5.Form1.mainDataSource.Where(p => p.Selected == true).Select(p => p.MarketId).ToList();
                 }
                 treeList1.OptionsFilter.FilterMode = DevExpress.XtraTreeList.FilterMode.Smart;
                 treeList1.OptionsBehavior.EnableFiltering = SelectMode;
@@ -1670,17 +1670,17 @@ namespace LanneNex
                             rec = (node2) =>
                             {
                                 int n;
-                                // The recursion descends only through nodes whose handle cell
-                                // parses as an int. A non-numeric id stops the walk for that
-                                // branch.
+                                // The recursion descends through every node (a race's id, such as
+                                // "28587043.1245", is not an int); a node whose handle cell parses
+                                // as an int is checked when it was ticked in the grid.
                                 bool k = int.TryParse(node2["MarketBFHandle"].ToString(), out n);
                                 if (k)
                                 {
                                     // CurrentSelected is created only in SelectMode, so this path
                                     // must not run outside it.
                                     if (CurrentSelected.Contains(n)) node2.CheckAll();
-                                    node2.Nodes.Cast<TreeListNode>().ToList().ForEach(p => rec(p));
                                 }
+                                node2.Nodes.Cast<TreeListNode>().ToList().ForEach(p => rec(p));
                             };
                             rec(node);
                         }
