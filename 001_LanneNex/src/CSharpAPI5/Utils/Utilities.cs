@@ -86,7 +86,7 @@ namespace CSharpAPI5.Utils
         public static DateTime GetLocalTime(DateTime time, TimeSpan diff)
         {
             var from = time.Kind == DateTimeKind.Utc ? TimeZoneInfo.Utc : time.Kind == DateTimeKind.Local ? TimeZoneInfo.Local : UK;
-            var to = TimeZoneInfo.FindSystemTimeZoneById(CSharpAPI5.WJS.Utils.TimeZoneInformation.TimeZoneNames[Form1.InO.TIMEZONE]);
+            var to = CSharpAPI5.WJS.Utils.TimeZoneInformation.GetTimeZone(CSharpAPI5.WJS.Utils.TimeZoneInformation.TimeZoneNames[Form1.InO.TIMEZONE]).Zone;
             return TimeZoneInfo.ConvertTime(time.Add(diff), from, to);
         }
 
