@@ -29,6 +29,7 @@ namespace LanneNex.Stubs.Servers
             new Tipster(this);
             new Betdaq(this);
             new Results(this);
+            new Silks(this);
             listener.Prefixes.Add(BaseUrl);
         }
 
@@ -95,6 +96,7 @@ namespace LanneNex.Stubs.Servers
                 ["BETFAIR_BETTING_URL"] = b + "exchange/betting/json-rpc/v1/", ["BETFAIR_ACCOUNT_URL"] = b + "exchange/account/json-rpc/v1/",
                 ["BETFAIR_AU_BETTING_URL"] = b + "au/exchange/betting/json-rpc/v1/", ["BETFAIR_AU_ACCOUNT_URL"] = b + "au/exchange/account/json-rpc/v1/",
                 ["BETFAIR_NAVIGATION_URL"] = b + "exchange/betting/rest/v1/en/navigation/menu.json",
+                ["SILKS_URL"] = b + "feeds_images/Horses/SilkColours/",
                 ["BETDAQ_BASEURL"] = b + "betdaq", ["BETDAQ_BASEURL_COM"] = b + "betdaq",
                 ["LICENSE_SERVER_URL"] = b + "licensing/", ["TIPSTER_URL"] = b + "tipster",
                 ["SPORTINGLIFE_URL"] = b + "sportinglife", ["SPORTINGLIFE_HORSES_URL"] = b + "sportinglife-horses",

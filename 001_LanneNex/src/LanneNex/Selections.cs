@@ -34,7 +34,7 @@ namespace LanneNex
         {
             get
             {
-                return string.Format("https://content.betfair.com/feeds_images/Horses/SilkColours/{0}", silkurl);
+                return string.Format(Settings1.Default.SILKS_URL + "{0}", silkurl);
             }
             set {
                 silkurl = value.ToString();

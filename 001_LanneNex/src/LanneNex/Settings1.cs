@@ -114,5 +114,9 @@ namespace LanneNex
 
         [UserScopedSetting, DefaultSettingValue("http://tipsource.example")]
         public string TIPSTER_URL { get { return S("TIPSTER_URL"); } set { this["TIPSTER_URL"] = value; } }
+
+        // The runners' silk images, followed by the file name Betfair gives for each.
+        [UserScopedSetting, DefaultSettingValue("https://content.betfair.com/feeds_images/Horses/SilkColours/")]
+        public string SILKS_URL { get { return S("SILKS_URL"); } set { this["SILKS_URL"] = value; } }
     }
 }
