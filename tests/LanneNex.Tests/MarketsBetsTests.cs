@@ -43,7 +43,7 @@ namespace LanneNex.Tests
             Exception err = null;
             var ui = new Thread(() =>
             {
-                try { Form = new Form1(); Form.StartAfterLogin(); }
+                try { Form1.mainform = Form = new Form1(); Form.StartAfterLogin(); }   // kept as mainform, as Main does
                 catch (Exception ex) { err = ex; }
                 ready.Set();
                 Application.Run();
@@ -317,6 +317,78 @@ namespace LanneNex.Tests
             MainWindowFixture.Until(() => Form1.total_pl == Math.Round(pl + won + lost, 2) && sp._CurrentFibIndex == 2, "the total P&L and the plan's step");
             Assert.Equal(new[] { 2, 1 }, new[] { sp._CurrentFibIndex, sp._CurrentFibLossCycles });
             Assert.Equal(Math.Round(2 * Form1.MultipleStake(3, false), 2), Form1.next_stake_bet);
+        }
+
+        // Issue 17, after the jobs above. The review date switches the grid to the chosen day's
+        // data file, and today brings the live day back.
+        [Fact]
+        public void Z17_1_ReviewDateShowsThatDaysMarkets()
+        {
+            var today = Form1.selected_date;
+            var ids = Form1.mainDataSource.Select(b => b.MarketId).ToList();
+            var past = Form1.mainDataSource.Skip(1).Take(2).ToList();
+            File.WriteAllText("data" + today.AddDays(-1).ToString("yyyyMMdd") + ".txt", Utilities.SerilizeList(past));
+            var item = w.Field<DevExpress.XtraBars.BarEditItem>("reviewHistoryBarEditItem");
+            w.Ui(() => item.EditValue = today.AddDays(-1));
+            Assert.Equal(past.Select(b => b.MarketId), Form1.mainDataSource.Select(b => b.MarketId));
+            w.Ui(() => item.EditValue = today);
+            Assert.Equal(ids, Form1.mainDataSource.Select(b => b.MarketId));
+        }
+
+        // A market loaded beside others, ahead of the grid's last row (which has its runners).
+        [Fact]
+        public void Z17_2_MarketAddedBesideOthersGetsRunners()
+        {
+            var m = Form1.mainDataSource.First(b => w.X.Locked(() => w.X.Markets.Any(x => MainWindowFixture.Id(x) == b.MarketId && !x.Settled)));
+            var asked = (List<int>)typeof(Form1).GetField("runnersNamesMarkets", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w.Form);
+            w.Ui(() => { Form1.mainDataSource.Remove(m); Form1.AllRunners.Remove(m.MarketId); asked.Remove(m.MarketId); });
+            Form1.SelectedDetailedMarkets = new List<BFMarket> { m };
+            w.Ui(() => w.Form.ReloadRaces(false));
+            MainWindowFixture.Until(() => Form1.AllRunners.ContainsKey(m.MarketId), "the added market's runners", 15000);
+        }
+
+        // Advanced Select shows the grid's ticked markets ticked; unticked there, they leave the bot.
+        [Fact]
+        public void Z17_3_AdvancedSelectShowsTheTickedMarkets()
+        {
+            var m = Form1.mainDataSource.First(b => !Form1.MatchedBets.Any(p => p.MarketId == b.MarketId));
+            w.Ui(() => { m.Selected = true; w.Form.UpdateActiveRaces(); });
+            w.Form.BeginInvoke(new Action(() => w.Form.GetType().GetMethod("filterMarketsButtonItem_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { null, null })));
+            FormMarkets fm = null;
+            MainWindowFixture.Until(() => (fm = Application.OpenForms.OfType<FormMarkets>().FirstOrDefault(f => f.Visible)) != null, "the markets window");
+            var tree = (DevExpress.XtraTreeList.TreeList)typeof(FormMarkets).GetField("treeList1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fm);
+            Func<IEnumerable<DevExpress.XtraTreeList.Nodes.TreeListNode>, IEnumerable<DevExpress.XtraTreeList.Nodes.TreeListNode>> all = null;
+            all = ns => ns.SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+            var node = (DevExpress.XtraTreeList.Nodes.TreeListNode)fm.Invoke(new Func<object>(() => all(tree.Nodes).First(n => Convert.ToString(n["MarketBFHandle"]) == m.MarketId.ToString())));
+            Assert.True(node.Checked);
+            fm.Invoke(new Action(() => { node.Checked = false; typeof(FormMarkets).GetMethod("Loadbutton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fm, new object[] { null, EventArgs.Empty }); }));
+            MainWindowFixture.Until(() => m.Selected == false, "the market unticked in the grid");
+        }
+
+        // The machine's own zone is the default; a zone chosen in the ribbon is that zone.
+        [Fact]
+        public void Z17_4_TimeZonesByNamesOfTheirOwn()
+        {
+            Assert.InRange((Utilities.GetLocalTime(DateTime.UtcNow) - DateTime.Now).TotalMinutes, -1, 1);
+            var item = w.Field<DevExpress.XtraBars.BarEditItem>("timezonesBarEditItem");
+            var before = item.EditValue;
+            try
+            {
+                w.Ui(() => item.EditValue = CSharpAPI5.WJS.Utils.TimeZoneInformation.GetTimeZone("Asia/Kolkata").DisplayName);
+                Assert.Equal("Asia/Kolkata", CSharpAPI5.WJS.Utils.TimeZoneInformation.TimeZoneNames[Form1.InO.TIMEZONE]);
+            }
+            finally { w.Ui(() => item.EditValue = before); }
+        }
+
+        // The runners' silks load from the silks address (the stand-in's placeholder).
+        [Fact]
+        public void Z17_5_SilksLoad()
+        {
+            int mid = MainWindowFixture.Id(Kempton(0));
+            w.Ui(() => w.Form.RePaintSelectionsGrid(mid));
+            var view = w.Field<DevExpress.XtraGrid.Views.Grid.GridView>("selectionsGridView");
+            MainWindowFixture.Until(() => (bool)w.Form.Invoke(new Func<object>(() => view.RowCount > 1 && Enumerable.Range(0, view.RowCount).Select(i => view.GetRow(i) as Selections)
+                .Where(s => s != null && !(s is HeadSelections)).All(s => s.MarketID == mid && s.SilkImage != null))), "the silks");
         }
     }
 }
