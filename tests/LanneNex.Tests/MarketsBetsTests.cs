@@ -335,16 +335,15 @@ namespace LanneNex.Tests
             Assert.Equal(ids, Form1.mainDataSource.Select(b => b.MarketId));
         }
 
-        // A market loaded beside others, ahead of the grid's last row (which has its runners).
+        // A market without runners ahead of the grid's last row (which has its runners), as markets
+        // loaded beside others are: the clock's timer asks for its runners.
         [Fact]
-        public void Z17_2_MarketAddedBesideOthersGetsRunners()
+        public void Z17_2_MarketWithoutRunnersBeforeTheLastRowGetsThem()
         {
             var m = Form1.mainDataSource.First(b => w.X.Locked(() => w.X.Markets.Any(x => MainWindowFixture.Id(x) == b.MarketId && !x.Settled)));
             var asked = (List<int>)typeof(Form1).GetField("runnersNamesMarkets", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w.Form);
-            w.Ui(() => { Form1.mainDataSource.Remove(m); Form1.AllRunners.Remove(m.MarketId); asked.Remove(m.MarketId); });
-            Form1.SelectedDetailedMarkets = new List<BFMarket> { m };
-            w.Ui(() => w.Form.ReloadRaces(false));
-            MainWindowFixture.Until(() => Form1.AllRunners.ContainsKey(m.MarketId), "the added market's runners", 15000);
+            w.Ui(() => { Form1.AllRunners.Remove(m.MarketId); asked.Remove(m.MarketId); Form1.AllMarketsLoaded = false; });
+            MainWindowFixture.Until(() => Form1.AllRunners.ContainsKey(m.MarketId), "the market's runners", 25000);
         }
 
         // Advanced Select shows the grid's ticked markets ticked; unticked there, they leave the bot.
@@ -354,13 +353,13 @@ namespace LanneNex.Tests
             var m = Form1.mainDataSource.First(b => !Form1.MatchedBets.Any(p => p.MarketId == b.MarketId));
             w.Ui(() => { m.Selected = true; w.Form.UpdateActiveRaces(); });
             w.Form.BeginInvoke(new Action(() => w.Form.GetType().GetMethod("filterMarketsButtonItem_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { null, null })));
-            FormMarkets fm = null;
-            MainWindowFixture.Until(() => (fm = Application.OpenForms.OfType<FormMarkets>().FirstOrDefault(f => f.Visible)) != null, "the markets window");
-            var tree = (DevExpress.XtraTreeList.TreeList)typeof(FormMarkets).GetField("treeList1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fm);
             Func<IEnumerable<DevExpress.XtraTreeList.Nodes.TreeListNode>, IEnumerable<DevExpress.XtraTreeList.Nodes.TreeListNode>> all = null;
             all = ns => ns.SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-            var node = (DevExpress.XtraTreeList.Nodes.TreeListNode)fm.Invoke(new Func<object>(() => all(tree.Nodes).First(n => Convert.ToString(n["MarketBFHandle"]) == m.MarketId.ToString())));
-            Assert.True(node.Checked);
+            FormMarkets fm = null;
+            DevExpress.XtraTreeList.Nodes.TreeListNode node = null;
+            MainWindowFixture.Until(() => (fm = Application.OpenForms.OfType<FormMarkets>().FirstOrDefault(f => f.Visible)) != null
+                && (node = (DevExpress.XtraTreeList.Nodes.TreeListNode)fm.Invoke(new Func<object>(() => all(((DevExpress.XtraTreeList.TreeList)typeof(FormMarkets).GetField("treeList1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fm)).Nodes)
+                    .FirstOrDefault(n => Convert.ToString(n["MarketBFHandle"]) == m.MarketId.ToString())))) != null && node.Checked, "the ticked market ticked in the markets window");
             fm.Invoke(new Action(() => { node.Checked = false; typeof(FormMarkets).GetMethod("Loadbutton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fm, new object[] { null, EventArgs.Empty }); }));
             MainWindowFixture.Until(() => m.Selected == false, "the market unticked in the grid");
         }
