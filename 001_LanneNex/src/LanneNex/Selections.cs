@@ -34,7 +34,7 @@ namespace LanneNex
         {
             get
             {
-                return string.Format(Settings1.Default.SILKS_URL + "{0}", silkurl);
+                return Settings1.Default.SILKS_URL + silkurl;
             }
             set {
                 silkurl = value.ToString();
