@@ -12,6 +12,15 @@ namespace LanneNex.Stubs.Servers
     {
         public Silks(StubHost host)
         {
+            // The placeholder is drawn once, here, so that no request thread draws beside the program's.
+            byte[] jpg;
+            using (var silk = new Bitmap(40, 33))
+            using (var ms = new MemoryStream())
+            {
+                using (var g = Graphics.FromImage(silk)) g.Clear(Color.White);
+                silk.Save(ms, ImageFormat.Jpeg);
+                jpg = ms.ToArray();
+            }
             host.Route("/feeds_images/Horses/SilkColours/", (c, body) =>
             {
                 var file = Path.GetFileName(c.Request.Url.AbsolutePath);
@@ -19,14 +28,6 @@ namespace LanneNex.Stubs.Servers
                 {
                     StubHost.Reply(c, 404, "text/plain", "not found");
                     return;
-                }
-                byte[] jpg;
-                using (var silk = new Bitmap(40, 33))
-                using (var ms = new MemoryStream())
-                {
-                    using (var g = Graphics.FromImage(silk)) g.Clear(Color.White);
-                    silk.Save(ms, ImageFormat.Jpeg);
-                    jpg = ms.ToArray();
                 }
                 c.Response.ContentType = "image/jpeg";
                 c.Response.ContentLength64 = jpg.Length;
