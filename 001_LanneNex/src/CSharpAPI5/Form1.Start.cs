@@ -114,14 +114,13 @@ namespace CSharpAPI5
             timerFiveMinute.Start();
             timerPipeStatus.Start();
 
-            reviewHistoryBarEditItem.EditValue = selected_date;
             // The day's database is first opened here, checked against the template's version.
             try { using (DB.Utils.GetDB(false, true)) { } }
             catch (Exception ex) { Utilities.Exc(ex); }
             // The first start of a day has no markets yet: an empty market file for the date chooser.
             if (!File.Exists("data" + selected_date.ToString("yyyyMMdd", culture_GB) + ".txt"))
                 SaveMarketToFile(new List<BFMarket>(), false);
-            datechooser_SelectedIndexChanged(selected_date);
+            reviewHistoryBarEditItem.EditValue = selected_date;   // its handler switches to the day
         }
 
         // The splash is modal (DoSplash), so it runs on a thread of its own.
