@@ -169,7 +169,7 @@ namespace LanneNex.Tests
             try
             {
                 var client = new JsonRpcClient(Constants.url, Constants.appId, Constants.sessionToken);
-                Assert.Equal("INVALID_SESSION_INFORMATION", Assert.Throws<APINGException>(() => client.listMarketCatalogueUk(new MarketFilter(), null, MarketSort.FIRST_TO_START)).ErrorCode);
+                Assert.Equal("INVALID_SESSION_INFORMATION", Assert.Throws<APINGException>(() => client.listEventsUk(new MarketFilter())).ErrorCode);
                 Assert.Equal("INVALID_SESSION_INFORMATION", Assert.Throws<APINGException>(() => client.getAccountFundsUk()).ErrorCode);
                 Assert.Null(client.listMarketBookUk(new List<string> { "1.1" }, new PriceProjection()));   // callers null-check
             }
