@@ -177,22 +177,13 @@ namespace LanneNex.Tests
             finally { w.Ui(() => Form1.InO.BetOpt.VIRTUAL_WALLET_UK = 0); }
         }
 
-        // The winner the stand-in will draw for a market (its draw is seeded by the market).
-        static long Winner(Market m)
-        {
-            var rnd = new Random((int)(m.Number % int.MaxValue));
-            double pick = rnd.NextDouble() * m.Runners.Sum(r => 1 / r.Price);
-            foreach (var r in m.Runners) if ((pick -= 1 / r.Price) <= 0) return r.SelectionId;
-            return m.Runners.Last().SelectionId;
-        }
-
         // Issue 18: a closed Betdaq market asks for the account postings: the settled bet and its P&L.
         [Fact]
         public void J13_SettledBetdaqBetBringsItsPL()
         {
             var m = w.Next("Romford", 0);
             int mid = (int)m.Number;
-            var lose = m.Runners.First(r => r.SelectionId != Winner(m));
+            var lose = m.Runners.First(r => r.SelectionId != MarketsBetsTests.Winner(m));
             Bot.PlaceBet(false, false, mid, (int)lose.SelectionId, Side.BACK, lose.Price, 2, 0, 0, false);
             string id = w.BetsOn(m).Single().BetId.ToString();
             MainWindowFixture.Until(() => Form1.MatchedBets.Any(b => b.BetId == id), "the bet among the matched bets");

@@ -272,7 +272,7 @@ namespace LanneNex.Tests
         }
 
         // The winner the stand-in will draw for a market (its draw is seeded by the market).
-        static long Winner(Market m)
+        internal static long Winner(Market m)
         {
             var rnd = new Random((int)(m.Number % int.MaxValue));
             double pick = rnd.NextDouble() * m.Runners.Sum(r => 1 / r.Price);
