@@ -172,17 +172,22 @@ namespace LanneNex.Tests
         }
 
         // J24: the ribbon's Remote Service item connects to the service (the stand-in, started
-        // here), shows this copy's code, and answers the service's request with the grid's markets.
+        // here, after a try where none answered), shows this copy's code, and answers the service's request with the grid's markets.
         [Fact]
         public void J24_RemoteService()
         {
             var service = Assembly.LoadFrom(Path.Combine(TestEnv.Dir, "DuplexService.exe"));
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
-            Settings1.Default.DUPLEX_SERVICE_URL = "net.tcp://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/Duplex";
+            string url = "net.tcp://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/Duplex";
             probe.Stop();
             var item = w.Private<DevExpress.XtraBars.BarCheckItem>("serviceCheckItem");
-            using ((IDisposable)service.GetType("DuplexService.Program").GetMethod("Start").Invoke(null, new object[] { Settings1.Default.DUPLEX_SERVICE_URL }))
+            // Tried first where no service answers: the failed client (whose abort throws under Mono) is closed,
+            // and the next try reaches the service.
+            Settings1.Default.DUPLEX_SERVICE_URL = "net.tcp://127.0.0.1:1/Duplex";
+            w.Ui(() => { item.PerformClick(); item.PerformClick(); });
+            Settings1.Default.DUPLEX_SERVICE_URL = url;
+            using ((IDisposable)service.GetType("DuplexService.Program").GetMethod("Start").Invoke(null, new object[] { url }))
             {
                 try
                 {
