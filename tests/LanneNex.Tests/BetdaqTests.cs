@@ -40,20 +40,7 @@ namespace LanneNex.Tests
             Assert.Equal(0, resp.ReturnStatus.Code);
             Form1.loginStatus = "OK";
             Form1.currency = resp.Currency;
-            var ready = new ManualResetEventSlim();
-            Exception err = null;
-            var ui = new Thread(() =>
-            {
-                try { Form = new Form1(); Form1.mainform = Form; Form.StartAfterLogin(); }
-                catch (Exception ex) { err = ex; }
-                ready.Set();
-                Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(ready.Wait(60000), "main window start");
-            if (err != null) throw err;
+            Form = MainWindowFixture.StartMainWindow();
             Form1.InO.LoadOptions.EventTypes = new List<int> { 7, 4339 };
             LanneNex.FormMarkets.LoadHeadless();
             Ui(() => Form.ReloadRaces(true));

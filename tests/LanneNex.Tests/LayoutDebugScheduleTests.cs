@@ -150,6 +150,9 @@ namespace LanneNex.Tests
                 MainWindowFixture.Until(() => File.Exists(Debug) && File.ReadAllText(Debug).Contains("Reload_Click_Invoke"), "the reload", 30000);
                 MainWindowFixture.Until(() => Form1.mainDataSource.Count > 0 && !Application.OpenForms.OfType<FormMarkets>().Any(), "the reloaded markets", 60000);
                 Assert.Empty(Application.OpenForms.OfType<ConfirmWithTimer>().ToList());
+                // An abort inside the confirmation's ShowDialog leaves the (shown) main window disabled under Mono:
+                // the unanswered countdown is over before the reload's wait ends and aborts its thread.
+                Assert.DoesNotContain("ThreadAbortException", File.ReadAllText(Debug));
             }
             finally { Unschedule(); }
         }
@@ -160,23 +163,6 @@ namespace LanneNex.Tests
             var container = Get<PopupControlContainer>("scheduleSettingsPopupControlContainer");
             w.Ui(() => ((ToolStripDropDownItem)Get<BarButtonItem>("barButtonItem9").Links.First().ToolStripItem).ShowDropDown());
             w.Ui(() => { Assert.IsType<ScheduleForm>(container.Controls.Cast<Control>().Single()); container.HidePopup(); });
-        }
-
-        // An abort inside the confirmation's ShowDialog leaves the (shown) main window disabled under Mono: the
-        // unanswered countdown is over before the reload's wait ends and aborts its thread.
-        [Fact]
-        public void J29_UnansweredCountdownEndsBeforeTheReloadAbortsIt()
-        {
-            TestEnv.WorkFolder();
-            try
-            {
-                ScheduleSoon();
-                Answer(f => f is ConfirmWithTimer, f => { });
-                MainWindowFixture.Until(() => File.Exists(Debug) && File.ReadAllText(Debug).Contains("ScheduleReload:3"), "the end of the wait", 30000);
-                Thread.Sleep(500);
-                Assert.DoesNotContain("ThreadAbortException", File.ReadAllText(Debug));
-            }
-            finally { Unschedule(); }
         }
 
         [Fact]

@@ -39,11 +39,25 @@ namespace LanneNex.Tests
             LoginTask.LoginAPING(false);
             Assert.Equal("OK", LoginTask.resp.Error);
             Form1.loginStatus = "OK";
+            Form = StartMainWindow();
+
+            // Load New Markets as the schedule's reload does it (the markets window without its dialog).
+            Form1.InO.LoadOptions.EventTypes = new List<int> { 7, 4339 };
+            Assert.Equal(DialogResult.OK, LanneNex.FormMarkets.LoadHeadless());
+            Ui(() => Form.ReloadRaces(true));
+            Until(() => Form1.mainDataSource.Count > 0 && Form1.mainDataSource.All(m => Form1.AllRunners.ContainsKey(m.MarketId) && Form1.AllRunners[m.MarketId].Count > 0
+                && Form1.AllPrices != null && Form1.AllPrices.ContainsKey(m.MarketId)), () => "runners and prices of the loaded markets in " + Folder + ": "
+                + string.Join(",", Form1.mainDataSource.Select(m => m.MarketId + "/" + (Form1.AllRunners.ContainsKey(m.MarketId) ? Form1.AllRunners[m.MarketId].Count : -1) + "/" + (Form1.AllPrices?.ContainsKey(m.MarketId)))));
+        }
+
+        // The after-login start on a thread of its own, which then runs the window's message loop.
+        public static Form1 StartMainWindow()
+        {
             var ready = new ManualResetEventSlim();
             Exception err = null;
             var ui = new Thread(() =>
             {
-                try { Form1.mainform = Form = new Form1(); Form.StartAfterLogin(); }   // kept as mainform, as Main does
+                try { Form1.mainform = new Form1(); Form1.mainform.StartAfterLogin(); }   // kept as mainform, as Main does
                 catch (Exception ex) { err = ex; }
                 ready.Set();
                 Application.Run();
@@ -53,14 +67,7 @@ namespace LanneNex.Tests
             ui.Start();
             Assert.True(ready.Wait(60000), "main window start");
             if (err != null) throw err;
-
-            // Load New Markets as the schedule's reload does it (the markets window without its dialog).
-            Form1.InO.LoadOptions.EventTypes = new List<int> { 7, 4339 };
-            Assert.Equal(DialogResult.OK, LanneNex.FormMarkets.LoadHeadless());
-            Ui(() => Form.ReloadRaces(true));
-            Until(() => Form1.mainDataSource.Count > 0 && Form1.mainDataSource.All(m => Form1.AllRunners.ContainsKey(m.MarketId) && Form1.AllRunners[m.MarketId].Count > 0
-                && Form1.AllPrices != null && Form1.AllPrices.ContainsKey(m.MarketId)), () => "runners and prices of the loaded markets in " + Folder + ": "
-                + string.Join(",", Form1.mainDataSource.Select(m => m.MarketId + "/" + (Form1.AllRunners.ContainsKey(m.MarketId) ? Form1.AllRunners[m.MarketId].Count : -1) + "/" + (Form1.AllPrices?.ContainsKey(m.MarketId)))));
+            return Form1.mainform;
         }
 
         public void Ui(Action a) => Form.Invoke(a);
