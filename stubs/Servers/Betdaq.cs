@@ -82,7 +82,7 @@ namespace LanneNex.Stubs.Servers
                         handles.Add(bet.BetId);
                         Track(bet);
                     }
-                    return Status(error == null ? 0 : 2, error ?? "Success").Concat(new[] { E("OrderHandles", handles.Select(h => E("long", h))) }).ToArray();
+                    return Status(error == null ? 0 : error == "INSUFFICIENT_FUNDS" ? 241 : 2, error ?? "Success").Concat(new[] { E("OrderHandles", handles.Select(h => E("long", h))) }).ToArray();
                 }
                 case "ListBootstrapOrders":
                     return Status(0, "Success").Concat(new[] { E("MaximumSequenceNumber", sequence),

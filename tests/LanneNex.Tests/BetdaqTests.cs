@@ -179,6 +179,10 @@ namespace LanneNex.Tests
             finally { w.X.UtcNow = () => DateTime.UtcNow; }
             Assert.Equal(-2, Form1.wallet_pl[mid]);
             Assert.Contains(Form1.SettledBets, b => b.BetId == id && b.Profit == -2);
+            // Issue 25: a later poll of the orders (the settled one among them) leaves the bet settled.
+            new GetMUBetsTask_BQ(Form1._secureAgent, 0).PerformTask();
+            Assert.Equal(BetStatus.SETTLED, Form1.MatchedBets.Single(b => b.BetId == id).Status);
+            Assert.StartsWith("B;", File.ReadAllLines("bets" + Form1.selected_date.ToString("yyyyMMdd") + ".txt").Last(l => l.Contains(";" + id + ";")));
         }
     }
 }

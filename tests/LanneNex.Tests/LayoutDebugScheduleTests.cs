@@ -5,10 +5,12 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Api_ng_sample_code.TO;
 using CSharpAPI5;
 using CSharpAPI5.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
+using LanneNex.Stake_Plans;
 using Xunit;
 
 namespace LanneNex.Tests
@@ -90,37 +92,57 @@ namespace LanneNex.Tests
             w.Ui(() => { Assert.Same(w.F, options.Parent); Assert.Equal(DockingStyle.Right, options.Dock); });
         }
 
-        [Fact]
-        public void J21_DebuggingPackageBecomesAnInstance()
+        // A new working folder whose instances (the common folder) are the test's own.
+        static void InOwnCommonFolder(Action<string> test)
         {
             var folder = TestEnv.WorkFolder();
             var common = InstanceManager.common_directory;
             InstanceManager.common_directory = Path.Combine(folder, "common") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(InstanceManager.common_directory);
-            try
-            {
-                Form1.SaveOptions();
-                var zip = Path.Combine(folder, "support.zip");
-                // Create debugging package: a screenshot (Yes), then where the zip goes.
-                w.Ui(() => Get<DevExpress.XtraBars.Ribbon.BackstageViewButtonItem>("createDebugViewButtonItem").PerformClick());
-                Answer(f => f.GetType().Name == "MessageBoxForm", f => Click(f, "Yes"));
-                ChooseFile(zip);
-                MainWindowFixture.Until(() => File.Exists(zip), "the zip");
-                w.Ui(() => { });
-
-                // Import debugging package: the zip is chosen, an instance named after it holds its files.
-                InstanceInfo info = null;
-                var import = w.F.BeginInvoke(new MethodInvoker(() => info = Form1.ImportPackageToInstance()));
-                ChooseFile(zip);
-                w.F.EndInvoke(import);
-                Assert.Equal("support", info.Name);
-                var files = Directory.GetFiles(InstanceInfo.GetAbsolutePath(info.Directory)).Select(Path.GetFileName).ToList();
-                Assert.Contains("options.txt", files);
-                Assert.Contains(files, n => n.EndsWith(".jpg"));
-                Assert.Contains(InstanceManager.Instances, i => i.Name == "support");
-            }
+            try { test(folder); }
             finally { InstanceManager.common_directory = common; }
         }
+
+        // Import debugging package: the zip chosen in the file dialog.
+        InstanceInfo Import(string zip)
+        {
+            InstanceInfo info = null;
+            var import = w.F.BeginInvoke(new MethodInvoker(() => info = Form1.ImportPackageToInstance()));
+            ChooseFile(zip);
+            w.F.EndInvoke(import);
+            return info;
+        }
+
+        [Fact]
+        public void J21_DebuggingPackageBecomesAnInstance() => InOwnCommonFolder(folder =>
+        {
+            Form1.SaveOptions();
+            var zip = Path.Combine(folder, "support.zip");
+            // Create debugging package: a screenshot (Yes), then where the zip goes.
+            w.Ui(() => Get<DevExpress.XtraBars.Ribbon.BackstageViewButtonItem>("createDebugViewButtonItem").PerformClick());
+            Answer(f => f.GetType().Name == "MessageBoxForm", f => Click(f, "Yes"));
+            ChooseFile(zip);
+            MainWindowFixture.Until(() => File.Exists(zip), "the zip");
+            w.Ui(() => { });
+
+            // Import debugging package: an instance named after the zip holds its files.
+            var info = Import(zip);
+            Assert.Equal("support", info.Name);
+            var files = Directory.GetFiles(InstanceInfo.GetAbsolutePath(info.Directory)).Select(Path.GetFileName).ToList();
+            Assert.Contains("options.txt", files);
+            Assert.Contains(files, n => n.EndsWith(".jpg"));
+            Assert.Contains(InstanceManager.Instances, i => i.Name == "support");
+        });
+
+        // Issue 25: a file that is no zip makes no instance.
+        [Fact]
+        public void J21_AFileThatIsNoZipMakesNoInstance() => InOwnCommonFolder(folder =>
+        {
+            File.WriteAllText(Path.Combine(folder, "notazip.zip"), "this is not a zip");
+            Assert.Null(Import(Path.Combine(folder, "notazip.zip")));
+            InstanceManager.LoadAllInstances();
+            Assert.DoesNotContain(InstanceManager.Instances, i => i.Name == "notazip");
+        });
 
         // The reload time a few seconds ahead, in the program's clock (as SetScheduleTask reads it).
         void ScheduleSoon()
@@ -182,6 +204,77 @@ namespace LanneNex.Tests
                 Assert.True(Form1.mainDataSource.Count > 0 && Form1.mainDataSource.All(m => m.Selected == true));
             }
             finally { so.SCHEDULE_RELOAD_AT_LOSS = so.AUTOSELECTALL_RELOAD = so.START_BOT_AFTER_RELOAD = MainWindow.BotStarted = false; }
+        }
+
+        // The schedule's countdown before closing the program, cancelled.
+        static void CancelTheClose() => Answer(f => f is ConfirmWithTimer, f =>
+        {
+            Assert.Contains("program will be closed", All(f).Single(c => c.Name == "message_label").Text);
+            Click(f, "Cancel");
+        });
+
+        // The bot started or stopped as the ribbon's Start/Stop item does.
+        void Bot(string handler) => w.Ui(() => MainWindow.Call(w.F, handler, null, EventArgs.Empty));
+
+        // Issue 24: the Stop grid's conditions, checked as each market's P&L is applied with the bot running:
+        // a trailing stop (the Amount Loss down from the day's highest P&L) and a winners stop, each marked in
+        // the grid and followed by the schedule's action for it.
+        [Fact]
+        public void J29_StopConditionsStopTheBotAndTheScheduleActs()
+        {
+            var stop = Form1.InO.StopOpt;
+            var so = Form1.InO.ScheduleOptions;
+            var rows = Get<OptionsGrid>("stopOptionsGrid").PropertyGrid;
+            w.Plan<SP_FixedBack>(Side.BACK);
+            try
+            {
+                stop.MAXIMUM_PROFIT = 0; stop.MAXIMUM_LOSS = 5; stop.TRAILING = true;
+                so.CHECK_AFTER_LOSS = so.CHECK_AFTER_WINNERS = true;
+                Bot("StartButton_Click");
+                w.Settle(4); w.Settle(-3);
+                Assert.True(MainWindow.BotStarted);
+                w.Settle(-3);   // -2: 6 down from the highest P&L
+                Assert.False(MainWindow.BotStarted);
+                CancelTheClose();
+                w.Ui(() => Assert.Equal(System.Drawing.Color.Red, rows.GetRowByFieldName("TRAILING").Appearance.ForeColor));
+
+                stop.MAXIMUM_LOSS = 0; stop.MAX_WINNERS = 2;
+                Bot("StartButton_Click");
+                w.Settle(1);
+                Assert.False(MainWindow.BotStarted);
+                CancelTheClose();
+                w.Ui(() => Assert.Equal(System.Drawing.Color.Green, rows.GetRowByFieldName("MAX_WINNERS").Appearance.ForeColor));
+            }
+            finally
+            {
+                stop.MAXIMUM_PROFIT = stop.MAXIMUM_LOSS = 100; stop.TRAILING = false; stop.MAX_WINNERS = 0;
+                so.CHECK_AFTER_LOSS = so.CHECK_AFTER_WINNERS = false;
+                Bot("StopButton_Click");
+            }
+        }
+
+        // Issue 24: "at x min. after last race", with the bot running: the action's countdown comes x minutes
+        // after the start of the last market in the grid.
+        [Fact]
+        public void J29_ActionAfterTheLastRace()
+        {
+            TestEnv.WorkFolder();
+            var now = Utilities.ToBST(DateTime.Now);
+            File.WriteAllText("data" + Form1.selected_date.ToString("yyyyMMdd") + ".txt", Utilities.SerilizeList(new[] {
+                new LanneNex.BFMarket { MarketBFHandle = 601, MarketName = "R1 Ascot", StartDate = now.AddMinutes(-5), Exchange = "UK" },
+                new LanneNex.BFMarket { MarketBFHandle = 602, MarketName = "R2 Ascot", StartDate = now.AddMinutes(-3), Exchange = "UK" } }));
+            w.Ui(() => MainWindow.Call(w.F, "datechooser_SelectedIndexChanged", Form1.selected_date));
+            var so = Form1.InO.ScheduleOptions;
+            try
+            {
+                so.CHECK_AFTER_LAST = true; so.NUMERIC_MINUTES_AFTER_LAST = 4;
+                Bot("StartButton_Click");
+                Thread.Sleep(2500);
+                Assert.Empty(Application.OpenForms.OfType<ConfirmWithTimer>().ToList());
+                so.NUMERIC_MINUTES_AFTER_LAST = 2;
+                CancelTheClose();
+            }
+            finally { so.CHECK_AFTER_LAST = false; so.NUMERIC_MINUTES_AFTER_LAST = 0; Bot("StopButton_Click"); }
         }
 
         [Fact]

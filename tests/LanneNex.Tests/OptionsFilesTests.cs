@@ -47,6 +47,17 @@ namespace LanneNex.Tests
             Assert.Contains("777", File.ReadAllText("options.txt"));
         }
 
+        // Issue 25: Load Settings with a file that is no settings file keeps the options in use.
+        [Fact]
+        public void LoadingAFileThatIsNoSettingsFileKeepsTheOptions()
+        {
+            TestEnv.WorkFolder();
+            var before = Form1.InO;
+            File.WriteAllText("notes.txt", "this is not a settings file");
+            w.Ui(() => Utilities.LoadStrategy("notes.txt", w.F));
+            Assert.Same(before, Form1.InO);
+        }
+
         // J18: the grid's picks written to bets.txt and read back; an imported file adds picks.
         [Fact]
         public void SelectionsAreExportedAndImported()

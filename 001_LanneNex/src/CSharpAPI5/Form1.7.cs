@@ -388,6 +388,9 @@ namespace CSharpAPI5
             OnTimerNtpSynch();
         }
 
+        // The last market's start that the schedule's "after last race" action was taken for.
+        private DateTime actedAfterLast;
+
         public void OnTimerOneSecond(object source,
                                     System.Timers.ElapsedEventArgs e)
         {
@@ -406,6 +409,16 @@ namespace CSharpAPI5
                         timecounterBarEditItem.EditValue = (int)(DateTime.UtcNow - appStartedUTC).TotalMinutes;
 
                         requestsPSbarEditItem.Caption = "Reqs: " + LoginTask.GetRequestsPerSecond() + "/sec.";
+
+                        // The schedule's action x minutes after the start of the last market in the
+                        // grid (once for that start), while the bot runs.
+                        ScheduleOptions so = InO.ScheduleOptions;
+                        DateTime last = mainDataSource.Count > 0 ? mainDataSource.Max(m => m.StartDate) : actedAfterLast;
+                        if (Bot.started && so.CHECK_AFTER_LAST && last != actedAfterLast && Utilities.ToBST(now) >= last.AddMinutes(so.NUMERIC_MINUTES_AFTER_LAST))
+                        {
+                            actedAfterLast = last;
+                            ActAfterStop(so.ACTION_AFTER_LAST);
+                        }
                     }
                     catch (Exception ex)
                     {

@@ -267,6 +267,7 @@ namespace CSharpAPI5
                     lastPLCalculation = true;
                     CalculateNextStake_Global();
                     lastPLCalculation = false;
+                    CheckStopConditions(byMarket.Select(g => wallet_pl[g.Key]).ToList());
                 }
 
                 foreach (int mid in touched)
@@ -335,6 +336,31 @@ namespace CSharpAPI5
             }
         }
 
+        /// <summary>
+        /// The Stop grid's conditions that are set (0 is "None") against the day's settled markets,
+        /// in the order they settled: the first one hit stops the bot (StopWithReason, which then
+        /// takes the schedule's action). Trailing Stop measures the Amount Loss down from the day's
+        /// highest P&L; the bank increase is the P&L against the initial account.
+        /// </summary>
+        private void CheckStopConditions(List<double> pls)
+        {
+            StopOptions so = InO.StopOpt;
+            double run = 0, peak = 0;
+            foreach (double pl in pls) peak = Math.Max(peak, run += pl);
+            Func<Func<double, bool>, int> inRow = hit => pls.AsEnumerable().Reverse().TakeWhile(hit).Count();
+            var stop = new[]
+            {
+                Tuple.Create("MAXIMUM_PROFIT", so.MAXIMUM_PROFIT > 0 && run >= so.MAXIMUM_PROFIT, true),
+                Tuple.Create(so.TRAILING ? "TRAILING" : "MAXIMUM_LOSS", so.MAXIMUM_LOSS > 0 && run <= (so.TRAILING ? peak : 0) - so.MAXIMUM_LOSS, false),
+                Tuple.Create("MAX_WINNERS", so.MAX_WINNERS > 0 && pls.Count(p => p > 0) >= so.MAX_WINNERS, true),
+                Tuple.Create("MAX_LOSERS", so.MAX_LOSERS > 0 && pls.Count(p => p < 0) >= so.MAX_LOSERS, false),
+                Tuple.Create("CONS_WINNERS", so.CONS_WINNERS > 0 && inRow(p => p > 0) >= so.CONS_WINNERS, true),
+                Tuple.Create("CONS_LOSERS", so.CONS_LOSERS > 0 && inRow(p => p < 0) >= so.CONS_LOSERS, false),
+                Tuple.Create("PERC_BANK_STOP", so.PERC_BANK_STOP > 0 && initial_account > 0 && run * 100 / initial_account >= so.PERC_BANK_STOP, true)
+            }.FirstOrDefault(c => c.Item2);
+            if (stop != null) StopWithReason(typeof(StopOptions).GetProperty(stop.Item1), stop.Item3);
+        }
+
         #endregion
 
         #region Current orders
@@ -396,7 +422,8 @@ namespace CSharpAPI5
                 if (!long.TryParse(o.BetId, out id) || (!placedBetsIds.Contains(id) && !MatchedBets.Any(p => p.BetId == o.BetId))) continue;
                 MatchedBet nb = new MatchedBet(o, exchange);
                 MatchedBet mb = MatchedBets.Find(p => p.BetId == o.BetId);
-                if (mb != null && mb.Status == nb.Status && mb.Size == nb.Size && mb.Price == nb.Price) continue;
+                // A settled bet stays settled (Betdaq lists its settled orders among the changed ones).
+                if (mb != null && (mb.Status == BetStatus.SETTLED || mb.Status == nb.Status && mb.Size == nb.Size && mb.Price == nb.Price)) continue;
                 if (mb != null) MatchedBets.Remove(mb);
                 MatchedBets.Add(nb);
                 Utilities.write(MatchedBet.Output(o, exchange) + "\n", "bets" + date + ".txt", false);

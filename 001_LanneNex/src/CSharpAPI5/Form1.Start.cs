@@ -295,6 +295,7 @@ namespace CSharpAPI5
                 fd.DefaultExt = ".zip";
                 if (fd.ShowDialog() != DialogResult.OK)
                     return null;
+                new ICSharpCode.SharpZipLib.Zip.ZipFile(fd.FileName).Close();   // a file that is no zip makes no instance
                 InstanceInfo info = new InstanceManager().CreateInstance(Path.GetFileNameWithoutExtension(fd.FileName), true);
                 new ICSharpCode.SharpZipLib.Zip.FastZip().ExtractZip(fd.FileName, InstanceInfo.GetAbsolutePath(info.Directory), null);
                 return info;

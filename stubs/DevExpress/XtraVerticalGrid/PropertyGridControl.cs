@@ -197,7 +197,9 @@ namespace DevExpress.XtraVerticalGrid
             public PropertyDescriptorCollection GetProperties(Attribute[] attributes) => GetProperties();
             public PropertyDescriptorCollection GetProperties() => new PropertyDescriptorCollection(owner.Rows.Where(c => c.Visible)
                 .SelectMany(c => c.ChildRows.Where(r => r.Visible).Select(r => (PropertyDescriptor)new RowDescriptor(owner, (EditorRow)r, c.Properties.Caption))).ToArray());
-            public object GetPropertyOwner(PropertyDescriptor pd) => owner.selected;
+            // The wrapper owns its rows: Mono's grid writes the owner back as its selected object, and a refresh
+            // would then show the object's own properties, without the rows' editors and limits.
+            public object GetPropertyOwner(PropertyDescriptor pd) => this;
             public AttributeCollection GetAttributes() => TypeDescriptor.GetAttributes(owner.selected);
             public string GetClassName() => TypeDescriptor.GetClassName(owner.selected);
             public string GetComponentName() => null;

@@ -308,7 +308,10 @@ namespace CSharpAPI5.Utils
                     if (d.ShowDialog(form) != DialogResult.OK) return;
                     fileName = d.FileName;
                 }
-            Form1.LoadNewOptions(fileName);
+            // A file that is no settings file aborts the load (LoadNewOptions logs why): the options in use stay.
+            Options kept = Form1.InO;
+            try { Form1.LoadNewOptions(fileName); }
+            catch { Form1.InO = kept; return; }
             Form1.AfterLoadNewOptions(false);
             Form1.SaveOptions();
         }
