@@ -413,11 +413,14 @@ namespace CSharpAPI5
                         // The schedule's action x minutes after the start of the last market in the
                         // grid (once for that start), while the bot runs.
                         ScheduleOptions so = InO.ScheduleOptions;
-                        DateTime last = mainDataSource.Count > 0 ? mainDataSource.Max(m => m.StartDate) : actedAfterLast;
-                        if (Bot.started && so.CHECK_AFTER_LAST && last != actedAfterLast && Utilities.ToBST(now) >= last.AddMinutes(so.NUMERIC_MINUTES_AFTER_LAST))
+                        if (Bot.started && so.CHECK_AFTER_LAST && mainDataSource.Count > 0)
                         {
-                            actedAfterLast = last;
-                            ActAfterStop(so.ACTION_AFTER_LAST);
+                            DateTime last = mainDataSource.Max(m => m.StartDate);
+                            if (last != actedAfterLast && Utilities.ToBST(now) >= last.AddMinutes(so.NUMERIC_MINUTES_AFTER_LAST))
+                            {
+                                actedAfterLast = last;
+                                ActAfterStop(so.ACTION_AFTER_LAST);
+                            }
                         }
                     }
                     catch (Exception ex)
