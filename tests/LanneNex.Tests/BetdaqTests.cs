@@ -27,9 +27,7 @@ namespace LanneNex.Tests
         public BetdaqFixture()
         {
             var stand = TestEnv.Stand;
-            var folder = TestEnv.WorkFolder();
-            File.Copy(Path.Combine(TestEnv.Dir, "DB", "dbcurrent.sdf"),
-                Path.Combine(folder, "db" + Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf"));
+            TestEnv.WorkFolderWithDatabase();
             Settings1.Default.EXCHANGE = "BETDAQ";
             LoginTask.username = "demo"; LoginTask.password = "demo";
             string b = Settings1.Default.BETDAQ_BASEURL_COM, secure = b + Settings1.Default.BETDAQ_SECUREURL;

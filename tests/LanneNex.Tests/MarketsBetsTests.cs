@@ -29,11 +29,7 @@ namespace LanneNex.Tests
         public MainWindowFixture()
         {
             var stand = TestEnv.Stand;
-            Folder = TestEnv.WorkFolder();
-            // The day's database is copied from the template beside the executable, which under the
-            // test runner is the runner's own folder: the template is put in place here.
-            File.Copy(Path.Combine(TestEnv.Dir, "DB", "dbcurrent.sdf"),
-                Path.Combine(Folder, "db" + Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf"));
+            Folder = TestEnv.WorkFolderWithDatabase();
             Settings1.Default.EXCHANGE = "BETFAIR";   // the login window's exchange choice
             LoginTask.username = "demo"; LoginTask.password = "demo";
             LoginTask.LoginAPING(false);

@@ -22,10 +22,7 @@ namespace LanneNex.Tests
         public ServicesWindow()
         {
             var stand = TestEnv.Stand;
-            var folder = TestEnv.WorkFolder();
-            // The day's database is made from the template beside the program.
-            File.Copy(Path.Combine(TestEnv.Dir, "DB", "dbcurrent.sdf"),
-                Path.Combine(folder, "db" + Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf"));
+            TestEnv.WorkFolderWithDatabase();
             Settings1.Default.EXCHANGE = "BETFAIR";
             LoginTask.username = "demo"; LoginTask.password = "demo";
             LoginTask.LoginAPING(false);

@@ -51,5 +51,16 @@ namespace LanneNex.Tests
             Directory.SetCurrentDirectory(dir);
             return dir;
         }
+
+        /// <summary>
+        /// A new working folder (WorkFolder) holding the day's database, copied from the template: the
+        /// program copies it from beside the executable, which under the test runner is the runner's folder.
+        /// </summary>
+        public static string WorkFolderWithDatabase()
+        {
+            var dir = WorkFolder();
+            File.Copy(Path.Combine(Dir, "DB", "dbcurrent.sdf"), Path.Combine(dir, "db" + CSharpAPI5.Utils.Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf"));
+            return dir;
+        }
     }
 }
