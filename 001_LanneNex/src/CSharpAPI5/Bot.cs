@@ -130,7 +130,7 @@ namespace CSharpAPI5
                 Utilities.write("\nThread ID:" + thread.ManagedThreadId.ToString() + ", " + thread.Name.ToString() + " created\n", "debug_" + Utilities.GetWeekNumber(Form1.Now()) + ".txt");
 
                 // A foreground thread keeps the process alive until the loop returns. It returns
-                // only when started becomes false while rows are being scanned.
+                // when started becomes false.
                 thread.IsBackground = false;
                 thread.Start();
 
@@ -242,22 +242,26 @@ namespace CSharpAPI5
 
                     Bot.livetimer = DateTime.Now;
 
+                    if (!started) return;
+
                     // Only the thread whose id is on top of createdthreads keeps working. Each
                     // call to Start pushes a new id, so any earlier loop that sees a different id
-                    // on top blocks itself here by joining its own thread, and never runs the loop
-                    // body again.
+                    // on top returns here and never runs the loop body again.
                     if (createdthreads.Peek() != Thread.CurrentThread.ManagedThreadId)
                     {
                         Utilities.write("I am suspending my self...", "debug_" + Utilities.GetWeekNumber(Form1.Now()) + ".txt");
-                        // Joining the current thread never returns. This line leaves the earlier
-                        // thread blocked for good instead of letting it exit.
-                        Thread.CurrentThread.Join();
+                        // The earlier thread exits here.
+                        return;
                     }
 
-                    foreach (int xyz in placedBetsSelections_todelete)
+                    lock (placedBetsSelections_todelete)
                     {
-                        if (Form1.placedBetsSelections.Contains(xyz))
-                            Form1.placedBetsSelections.Remove(xyz);
+                        foreach (int xyz in placedBetsSelections_todelete)
+                        {
+                            if (Form1.placedBetsSelections.Contains(xyz))
+                                Form1.placedBetsSelections.Remove(xyz);
+                        }
+                        placedBetsSelections_todelete.Clear();
                     }
 
                     for (int i = 0; i < Form1.maingridviewstatic().RowCount; i++)
@@ -1044,8 +1048,11 @@ namespace CSharpAPI5
                             if (Form1.placedBets.Contains(market_ID)) Form1.placedBets.Remove(market_ID);
                             // Removal is deferred: the timer loop removes these ids from
                             // placedBetsSelections at the start of each pass.
-                            if (!placedBetsSelections_todelete.Contains(selection_id))
-                                placedBetsSelections_todelete.Add(selection_id);
+                            lock (placedBetsSelections_todelete)
+                            {
+                                if (!placedBetsSelections_todelete.Contains(selection_id))
+                                    placedBetsSelections_todelete.Add(selection_id);
+                            }
 
                             if (temp_selections_placed.ContainsKey(market_ID))
                             {
@@ -1167,8 +1174,11 @@ namespace CSharpAPI5
                             Form1.highlight_bet = Utilities.AddHighlightReason(market_ID, selection_id, LanneNex.Constants.NO_BET_INVALID_SIZE, Form1.highlight_bet);
 
                             if (Form1.placedBets.Contains(market_ID)) Form1.placedBets.Remove(market_ID);
-                            if (!placedBetsSelections_todelete.Contains(selection_id))
-                                placedBetsSelections_todelete.Add(selection_id);
+                            lock (placedBetsSelections_todelete)
+                            {
+                                if (!placedBetsSelections_todelete.Contains(selection_id))
+                                    placedBetsSelections_todelete.Add(selection_id);
+                            }
 
                             if (temp_selections_placed.ContainsKey(market_ID))
                             {
