@@ -209,6 +209,7 @@ namespace CSharpAPI5
                         // Lines are read from the end of the file, so the newest value of each key
                         // is seen first and older ones are cut off at the marker.
                         Array.Reverse(lines);
+                        HashSet<string> seen = new HashSet<string>();
 
                         foreach (string line in lines)
                         {
@@ -228,24 +229,24 @@ namespace CSharpAPI5
 
                             if (cols.Length > 0 && string.Compare(cols[0], "recovery", true) == 0)
                             {
-                                if (cols.Length > 2 && string.Compare(cols[1], "loss", true) == 0)
+                                if (cols.Length > 2 && string.Compare(cols[1], "loss", true) == 0 && seen.Add(cols[0].ToLower() + "\t" + cols[1].ToLower()))
                                 {
                                     // Parsed values go into the "2" variables first and are copied
                                     // to the live fields only when the day proves usable.
                                     loss_to_recover2 = double.Parse(cols[2], culture_GB);
                                     continue;
                                 }
-                                else if (cols.Length > 2 && string.Compare(cols[1], "countwinsrecovery", true) == 0)
+                                else if (cols.Length > 2 && string.Compare(cols[1], "countwinsrecovery", true) == 0 && seen.Add(cols[0].ToLower() + "\t" + cols[1].ToLower()))
                                 {
                                     countWinsInRecovery2 = int.Parse(cols[2]);
                                     continue;
                                 }
-                                else if (cols.Length > 2 && string.Compare(cols[1], "countlossesinrecovery", true) == 0)
+                                else if (cols.Length > 2 && string.Compare(cols[1], "countlossesinrecovery", true) == 0 && seen.Add(cols[0].ToLower() + "\t" + cols[1].ToLower()))
                                 {
                                     countLossesInRecovery2 = int.Parse(cols[2]);
                                     continue;
                                 }
-                                else if (cols.Length > 2 && string.Compare(cols[1], "lossinrecovery", true) == 0)
+                                else if (cols.Length > 2 && string.Compare(cols[1], "lossinrecovery", true) == 0 && seen.Add(cols[0].ToLower() + "\t" + cols[1].ToLower()))
                                 {
                                     loss_in_recovery2 = double.Parse(cols[2], culture_GB);
                                     continue;
@@ -253,12 +254,12 @@ namespace CSharpAPI5
                             }
                             else if (cols.Length > 0 && string.Compare(cols[0], "fibonacci", true) == 0)
                             {
-                                if (cols.Length > 2 && string.Compare(cols[1], "countlossesinfibonacci", true) == 0)
+                                if (cols.Length > 2 && string.Compare(cols[1], "countlossesinfibonacci", true) == 0 && seen.Add(cols[0].ToLower() + "\t" + cols[1].ToLower()))
                                 {
                                     countLossesInFibonacci2 = int.Parse(cols[2]);
                                     continue;
                                 }
-                                else if (cols.Length > 2  && string.Compare(cols[1], "indexinfibonacci", true) == 0)
+                                else if (cols.Length > 2  && string.Compare(cols[1], "indexinfibonacci", true) == 0 && seen.Add(cols[0].ToLower() + "\t" + cols[1].ToLower()))
                                 {
                                     indexInFibonacci2 = int.Parse(cols[2]);
                                     continue;
