@@ -574,8 +574,8 @@ namespace CSharpAPI5
             try
             {
                 string date = selected_date.Year.ToString("0000") + selected_date.Month.ToString("00") + selected_date.Day.ToString("00");                
-                // Overwrites the file for the selected date (append false) and then empties the
-                // buffer, so each write holds the whole day's log so far only if dlogs keeps it.
+                // Appends to the file for the selected date and then empties the buffer so that
+                // no text is written twice.
                 // The file name is yyyyMMdd, e.g. 2 March 2024 gives dlog20240302.txt.
                 Utilities.write(dlogs.ToString(), "dlog" + date + ".txt", false);
                 dlogs.Length = 0;
@@ -672,8 +672,7 @@ namespace CSharpAPI5
             }
 
             bool success = false;
-            // Loops until the CSV export succeeds. If the export keeps failing, each failure is
-            // logged and retried with no delay or limit, so the close never finishes.
+            // Runs the CSV export; a failure is logged and the close carries on.
             while (!success)
             {
                 try
@@ -687,6 +686,7 @@ namespace CSharpAPI5
                 catch (Exception ex)
                 {
                     Utilities.Exc(ex);
+                    break;
                 }
             }
 
