@@ -60,10 +60,12 @@ namespace CSharpAPI5.Utils
                     if (evtype == 1)
                         marketProjections.Add(MarketProjection.COMPETITION);
 
-                    // MarketTypeCodes is set for types 7 and 4339 and never cleared, so any event
-                    // type after them keeps the WIN/PLACE filter.
+                    // MarketTypeCodes limits types 7 and 4339 to WIN/PLACE; other event
+                    // types have no market type filter.
                     if (evtype == 7 || evtype == 4339)
                         filter.MarketTypeCodes = new HashSet<String>() { "WIN", "PLACE" };
+                    else
+                        filter.MarketTypeCodes = null;
 
                     if (m_exchange == 1)
                     {
