@@ -42,7 +42,7 @@ namespace CSharpAPI5.Utils
                 {
                     marketFilter.MarketIds = m_marketIDUK;
                     // The cast assumes the client returns a List; any other IList type throws
-                    // here, which the catch swallows, so no event is raised.
+                    // here, which the catch logs, so no event is raised.
                     respUK = (List<MarketCatalogue>)LoginTask.apiclient.listMarketCatalogueUk(marketFilter, marketProjection, sortOrder, "200", ""); 
                 }
 
@@ -57,7 +57,7 @@ namespace CSharpAPI5.Utils
                 if (OnGetMarket != null)
                     OnGetMarket(respUK, respAU, m_lastminute);
             }
-            catch (Exception) { };
+            catch (Exception ex) { Utilities.Exc(ex); };
           
         }
     }
