@@ -53,7 +53,8 @@ namespace CSharpAPI5.Utils
                 {
                     Utilities.write("\n" + Form1.Now().ToString("HH:mm:ss", Form1.culture_GB) + " " + m_marketID + "  " + e.Message, 
                         "debug_" + Utilities.GetWeekNumber(Form1.Now()) + ".txt", false);
-                    OnGetMarket_BQ(null, m_marketID);
+                    if (OnGetMarket_BQ != null)
+                        OnGetMarket_BQ(null, m_marketID);
                 }
                 else
                     Utilities.Exc(e);
