@@ -103,7 +103,7 @@ namespace CSharpAPI5.Utils
                         ResultsManager.StartDownloading(resultsource);
                         HtmlDocument doc = hw.Load(url);
 
-                        foreach (var option in doc.DocumentNode.SelectNodes("//select[@name='raceSelect']/option"))
+                        foreach (var option in doc.DocumentNode.SelectNodes("//select[@name='raceSelect']/option") ?? Enumerable.Empty<HtmlNode>())
                         {
                             if (option.GetAttributeValue("value", "") != "")
                             {
@@ -152,7 +152,7 @@ namespace CSharpAPI5.Utils
                                     // compared.
                                     if ((Form1.betfair == true && (
                                         kvp.Key.Remove(0, starttime.ToString("h.mm", culture_GB).Length + 1).Trim().Replace(" ", "").StartsWith(marketname.Trim().Substring(0, marketname.IndexOf(" ")).Trim().Substring(0,minchars)) ||
-                                        Abbreviations.UK_H_Source1.Find(p => kvp.Key.ToLower().Remove(0, starttime.ToString("h.mm", culture_GB).Length + 1).Trim().Replace(" ", "").StartsWith(p.Value.ToLower())).Key.ToLower().StartsWith( 
+                                        (Abbreviations.UK_H_Source1.Find(p => kvp.Key.ToLower().Remove(0, starttime.ToString("h.mm", culture_GB).Length + 1).Trim().Replace(" ", "").StartsWith(p.Value.ToLower())).Key ?? "").ToLower().StartsWith( 
                                         marketname.Trim().Substring(0, marketname.IndexOf(" ")).Trim().Substring(0, minchars))))
                                         ||
                                         (Form1.betfair == false && 
@@ -207,6 +207,7 @@ namespace CSharpAPI5.Utils
                             return;
                         ResultsManager.StartDownloading(resultsource);
                         HtmlDocument doc = hw.Load(url);
+                        SportingLifeResults_Dictionary_G.Clear();
                         bool header_is_good = false;
                         // Header cells with three attributes name a weekday. Only venue cells with
                         // one attribute that follow today's weekday header are kept.
