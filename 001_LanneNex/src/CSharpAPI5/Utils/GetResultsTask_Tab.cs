@@ -64,8 +64,8 @@ namespace CSharpAPI5.Utils
                         if (!ResultsManager.CheckUrl(url))
                         {
                             // If the URL check fails, the request stays queued and the index
-                            // dictionary stays empty but non-null, so no later instance will try
-                            // the download again.
+                            // dictionary is reset, so a later instance tries the download again.
+                            TabResults_Dictionary = null;
                             return;
                         }
                         ResultsManager.ReportRequest(this.resultSource, marketid, false);
@@ -158,11 +158,12 @@ namespace CSharpAPI5.Utils
                 else
                 {
                     Utilities.write("Download error source3", "debug_" + Utilities.GetWeekNumber(Form1.Now()) + ".txt", false);
+                    TabResults_Dictionary = null;
                     OnError(this.resultSource);
                 }
-                // The key count is checked even after a download error. A non-empty dictionary
-                // left over from an earlier load still lets the queued requests run.
-                if (TabResults_Dictionary.Count > 0)
+                // After a download error the dictionary is reset, so a later instance downloads
+                // the index again.
+                if (TabResults_Dictionary != null && TabResults_Dictionary.Count > 0)
                     this.PerformTask();
             }
             catch (Exception ex)
@@ -183,6 +184,8 @@ namespace CSharpAPI5.Utils
         /// </summary>
         public void PerformTask()
         {
+            // With no index the requests stay queued until a later instance downloads it.
+            if (TabResults_Dictionary == null) return;
             try
             {
                 var reqs_res_toremove = new List<string>();
@@ -195,10 +198,9 @@ namespace CSharpAPI5.Utils
                     Result final_result = new Result();
                     final_result.MarketId = int.Parse(marketid);
                     string race_desc = Utilities.GetRaceNumber(MarketdInfo.MarketName);
-                    // An unparseable race number stops the whole pass, not just this market. The
-                    // remaining requests stay queued.
+                    // An unparseable race number skips just this market, which stays queued.
                     if (race_desc == "")
-                        return;
+                        continue;
                     // The key is taken up to and including the first ")", lower-cased. For
                     // example, "Doomben (AUS) R5" gives "doomben (aus)".
                     abbreviationwithcounty = MarketdInfo.MarketName.Substring(0, MarketdInfo.MarketName.IndexOf(")") + 1).Trim().ToLower();
