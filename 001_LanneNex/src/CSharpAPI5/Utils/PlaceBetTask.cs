@@ -153,12 +153,19 @@ namespace CSharpAPI5.Utils
                             }
                             IList<ReplaceInstruction> replaceInstructionList = new List<ReplaceInstruction>() { replaceInstruction };
                             Debug.WriteLine(DateTime.UtcNow + " replaceOrdersUK: " + replaceInstruction.ToString());
-                            ReplaceExecutionReport replaceExecutionReport = new JsonRpcClient(Constants.url, Constants.appId, Constants.sessionToken).replaceOrdersUK("1." + m_marketID, replaceInstructionList, null);
-                            Debug.WriteLine(DateTime.UtcNow + " ReplaceExecutionReport: " + replaceExecutionReport.ToString());
-                            // The replace result stands in for the original report, so listeners
-                            // see the bet as it now stands.
-                            placeExecutionReport.InstructionReports.Clear();
-                            placeExecutionReport.InstructionReports.Add(replaceExecutionReport.InstructionReports[0].PlaceInstructionReport);
+                            ReplaceExecutionReport replaceExecutionReport = null;
+                            if (cancelExecutionReport.Status == ExecutionReportStatus.SUCCESS)
+                            {
+                                replaceExecutionReport = new JsonRpcClient(Constants.url, Constants.appId, Constants.sessionToken).replaceOrdersUK("1." + m_marketID, replaceInstructionList, null);
+                                Debug.WriteLine(DateTime.UtcNow + " ReplaceExecutionReport: " + replaceExecutionReport.ToString());
+                            }
+                            // When the replace succeeds, its result stands in for the original
+                            // report, so listeners see the bet as it now stands.
+                            if (replaceExecutionReport != null && replaceExecutionReport.Status == ExecutionReportStatus.SUCCESS)
+                            {
+                                placeExecutionReport.InstructionReports.Clear();
+                                placeExecutionReport.InstructionReports.Add(replaceExecutionReport.InstructionReports[0].PlaceInstructionReport);
+                            }
 
 
                             if (OnPlaceBet != null)
