@@ -38,6 +38,7 @@ namespace CSharpAPI5
 
         private const string CREATE_NEW = "Create New";
         private const string IMPORT_DEBUGGING_PACKAGE = "Import debuging package...";
+        private string exchangeMode;
         #endregion
 
         #region Βοηθητικές Μεθόδοι
@@ -423,7 +424,9 @@ namespace CSharpAPI5
                     // In BOTH mode the radio choice narrows the shared EXCHANGE setting to one
                     // exchange. Only the "Both" radio keeps BOTH. Every later test in this method
                     // reads the narrowed value.
-                    if (LanneNex.Settings1.Default.EXCHANGE == "BOTH")
+                    if (this.exchangeMode == null)
+                        this.exchangeMode = LanneNex.Settings1.Default.EXCHANGE;
+                    if (this.exchangeMode == "BOTH")
                     {
                         if (this.radio_exchange_betfair.Checked)
                         {
@@ -436,8 +439,9 @@ namespace CSharpAPI5
                         else { LanneNex.Settings1.Default.EXCHANGE = "BOTH"; }
                     }
 
-                    // In BOTH mode this block and the one below both run. Here the second
-                    // credential pair is used, because the main pair belongs to the other
+                    bool betdaqOk = false;
+                    // In BOTH mode the block below runs only if this login succeeds. Here the
+                    // second credential pair is used, because the main pair belongs to the other
                     // exchange.
                     if (LanneNex.Settings1.Default.EXCHANGE == "BETDAQ" || LanneNex.Settings1.Default.EXCHANGE == "BOTH")
                     {
@@ -484,6 +488,7 @@ namespace CSharpAPI5
                             if (resp.ReturnStatus.Code == 0)
                             {
                                 Form1.loginStatus = "OK";
+                                betdaqOk = true;
                                 GBE_Data.DataObjects.AccountBalances bal = new GBE_Data.DataObjects.AccountBalances();
                                 bal.Currency = resp.Currency;
                                 bal.AvailableFunds = resp.AvailableFunds;
@@ -539,7 +544,7 @@ namespace CSharpAPI5
                         this.btnLogin.Enabled = true; 
                     }
 
-                    if (LanneNex.Settings1.Default.EXCHANGE == "BETFAIR" || LanneNex.Settings1.Default.EXCHANGE == "BOTH")
+                    if (LanneNex.Settings1.Default.EXCHANGE == "BETFAIR" || (LanneNex.Settings1.Default.EXCHANGE == "BOTH" && betdaqOk))
                     {
                         this.btnLogin.Enabled = false;
 
