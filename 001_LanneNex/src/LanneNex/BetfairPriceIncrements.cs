@@ -193,11 +193,11 @@ namespace LanneNex
                 return 1000;
             }
 
-            double num = p / incr;
+            double num = (double)((decimal)p / (decimal)incr);
             double rounded = Math.Floor(num + 0.5);
             // With doubles the product can carry float error, for example something like
-            // 2.5200000000000005. It is not rounded here.
-            double retVal = rounded * incr;
+            // 2.5200000000000005. It is rounded to 2 places here.
+            double retVal = Math.Round(rounded * incr, 2);
 
             return retVal;
         }
