@@ -64,7 +64,7 @@ namespace LanneNex
             try
             {
                 FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-                FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write);
 
                 PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, Salt);
 
@@ -141,7 +141,7 @@ namespace LanneNex
             try
             {
                 FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-                FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+                FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write);
 
                 PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, Salt);
 
