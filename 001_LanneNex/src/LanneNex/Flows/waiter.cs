@@ -146,9 +146,9 @@ namespace LanneNex.Flows
 		/// 現在の待機中の動作と、終了処理を停止する。
 		public void
 		CancelFunc() {
-			CancelWait();
-			// CancelWait may already have run the handler to its end and finalized; in that case
-			// Finally is raised and IsFinished set a second time.
+			_OnEndWait.Call();
+			// Only the hooks of the current wait are removed; the handler is not advanced before
+			// it is finalized.
 			_Finalize();
 		}
 
