@@ -161,6 +161,7 @@ namespace LanneNex
                 {
                     // In SelectMode, roots are built later from the grid's markets in
                     // populateInSelectMode.
+                    FormMarkets.allmarkets = new Dictionary<string, List<BFMarket>>();
                     CreateTopLevelNodes(Form1.EventTypes, FormMarkets.allmarkets);
                 }
                 CountriesCheckedComboBoxEdit.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete));
@@ -553,8 +554,7 @@ namespace LanneNex
         }
         /// <summary>
         /// Stores the checked values of whichever racing or soccer dropdown changed. The tree is
-        /// re-filtered only when at least one value is checked, so clearing every box saves the
-        /// empty list without re-filtering.
+        /// re-filtered after every change, including when every box is cleared.
         /// </summary>
         private void CheckedComboBoxEdit_EditValueChanged(object sender, EventArgs e)
         {
@@ -580,7 +580,7 @@ namespace LanneNex
                 else if (sender == distancescheckboxedit) Form1.InO.LoadOptions.Distances = newvalues;
                 else if (sender == racenumbercheckboxedit) Form1.InO.LoadOptions.RaceNumber = newvalues;
                 else if (sender == extraeventinfocheckedboxedit) Form1.InO.LoadOptions.ExtraInfo = newvalues;
-                if (needtoapply)
+                if (needtoapply || newvalues.Count == 0)
                 {
                     treeList1.BeginUpdate();
                     applycommonfilters(null, treeList1);
@@ -615,7 +615,7 @@ namespace LanneNex
                     }
                 });
                 Form1.InO.LoadOptions.EventTypes = newvalues;
-                if (needtoapply)
+                if (needtoapply || newvalues.Count == 0)
                 {
                     populateEventNames(false);
                     PopulateSoccerNames(false);
@@ -655,7 +655,7 @@ namespace LanneNex
                     }
                 });
                 Form1.InO.LoadOptions.Countries = newvalues;
-                if (needtoapply)
+                if (needtoapply || newvalues.Count == 0)
                 {
                     populateEventNames(false);
                     treeList1.BeginUpdate();
@@ -799,7 +799,7 @@ namespace LanneNex
                             {
                                 allCriteria.Add(" ( " + string.Join(" OR ", enamescriteria.ToArray()) + " ) ");
                             }
-                            else if (ishl) eventnameheadless = headlessmarkets;
+                            else if (ishl) eventnameheadless = headlessmarkets.FindAll(c => (c.EventType == 7 || c.EventType == 4339) && CSharpAPI5.Form1.InO.LoadOptions.EventTypes.Contains(c.EventType));
                         }
                     }
                     if (propname == "DistanceStr" || propname == null)
@@ -1072,15 +1072,15 @@ namespace LanneNex
             return false;
         }
         /// <summary>
-        /// After a recursive check, nodes tagged hidden whose state equals the new state are
-        /// flipped back. With check true, hidden markets end up unchecked. The walk covers the
+        /// After a recursive check, nodes tagged hidden that became checked are flipped back, so
+        /// hidden markets end up unchecked. Unchecking leaves them unchecked. The walk covers the
         /// whole subtree.
         /// </summary>
         void UnCheckHiddenChildrenRecursively(TreeListNode node,bool check)
         {
             try
             {
-                if (checktag(node.Tag,"hidden") && node.Checked == check)
+                if (check && checktag(node.Tag,"hidden") && node.Checked == check)
                     node.Checked = !check;
                 foreach (TreeListNode n in node.Nodes )
                 {
@@ -1486,9 +1486,19 @@ namespace LanneNex
                 {
                     // The tree stays in one update and unbound-load batch across all roots. The
                     // batch is closed on the UI thread once filling ends.
-                    treeList1.BeginUpdate();
-                    treeList1.BeginUnboundLoad();
-                    OpenWaitForm();
+                    this.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+                    {
+                        try
+                        {
+                            treeList1.BeginUpdate();
+                            treeList1.BeginUnboundLoad();
+                            OpenWaitForm();
+                        }
+                        catch (Exception X)
+                        {
+                            Utilities.Exc(X);
+                        }
+                    }));
                     GetAllMarketsBothExchanges(alleventtypes_i.ToArray(), null);
                     foreach (TreeListNode node in treeList1.Nodes)
                     {
