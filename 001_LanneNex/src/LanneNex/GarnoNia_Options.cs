@@ -22,6 +22,25 @@ namespace LanneNex
     {
         static private List<Type> derivedclasses = null;
         public static XmlAttributeOverrides CurrentValuesOverrides = new XmlAttributeOverrides();
+        private static readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
+        private static readonly Dictionary<Type, XmlSerializer> currentSerializers = new Dictionary<Type, XmlSerializer>();
+
+        private static XmlSerializer GetSerializer(Type type, bool current)
+        {
+            Dictionary<Type, XmlSerializer> cache = current ? currentSerializers : serializers;
+            lock (cache)
+            {
+                XmlSerializer s;
+                if (!cache.TryGetValue(type, out s))
+                {
+                    s = current
+                        ? new XmlSerializer(type, CurrentValuesOverrides, derivedclasses.ToArray(), new System.Xml.Serialization.XmlRootAttribute(), "")
+                        : new XmlSerializer(type, derivedclasses.ToArray());
+                    cache[type] = s;
+                }
+                return s;
+            }
+        }
 
         public PropertiesClass()
         {
@@ -60,7 +79,7 @@ namespace LanneNex
                 //preserves the properties defined in derived classes
 
                 if (ser == null)
-                    ser = new XmlSerializer(this.GetType(), derivedclasses.ToArray());
+                    ser = GetSerializer(this.GetType(), false);
 
                 StringWriter textWriter = new StringWriter(sb);
                 XmlFragmentWriter writer = new XmlFragmentWriter(textWriter);
@@ -77,7 +96,7 @@ namespace LanneNex
         {
             try
             {
-                XmlSerializer ser = new XmlSerializer(this.GetType(), CurrentValuesOverrides, derivedclasses.ToArray(), new System.Xml.Serialization.XmlRootAttribute(), "");
+                XmlSerializer ser = GetSerializer(this.GetType(), true);
                 return ToString(ser);
             }
             catch(Exception ex) { Utilities.Exc(ex); }
@@ -89,7 +108,7 @@ namespace LanneNex
         {
             try
             {
-                XmlSerializer ser = new XmlSerializer(type, CurrentValuesOverrides, derivedclasses.ToArray(), new System.Xml.Serialization.XmlRootAttribute(), "");
+                XmlSerializer ser = GetSerializer(type, true);
                 return FromString(ser, s, type);
             }
             catch (Exception ex) { Utilities.Exc(ex); }
@@ -109,7 +128,7 @@ namespace LanneNex
             try
             {
                 if (ser == null)
-                    ser = new XmlSerializer(type, derivedclasses.ToArray());
+                    ser = GetSerializer(type, false);
                 object p = ser.Deserialize(new StringReader(s));
 
                 return (IProperty)p;
