@@ -101,7 +101,7 @@ namespace LanneNex
                 return RSelection;
             }
             // Success is set once the async request has been issued. FireComplete later clears it
-            // only for DownloadError.
+            // for DownloadError and TokensMismatch.
             RSelection.Success = true;
             return RSelection;
         }
@@ -126,13 +126,13 @@ namespace LanneNex
         }
 
         /// <summary>
-        /// types and tokens are paired by index, so tokens must have at least types.Length entries.
+        /// types and tokens are paired by index. Types beyond the end of tokens are skipped.
         /// If every column is Unknown, no market lookup is done and the row stays unmatched.
         /// </summary>
         public static SelectionDetails ParseLine(TokensType[] types, string[] tokens,bool usecurrentTZ)
         {
             SelectionDetails s = new SelectionDetails();
-            for (int i = 0; i < types.Length; i++)
+            for (int i = 0; i < types.Length && i < tokens.Length; i++)
             {
                     ParseToken(types[i], tokens[i], s,usecurrentTZ);
             }
@@ -248,11 +248,11 @@ namespace LanneNex
                                 // Place and forecast markets match only when the row's name asks
                                 // for them. This keeps a plain race name from also picking its
                                 // place or f/c market.
-                                if (ExtraInParentheses.Find(p => p.Contains("place")) != null && !s.EventName.ToLower().Contains("place"))
+                                if (ExtraInParentheses.Find(p => p.Contains("place")) != null && !s.EventName.ToLower().Contains("place") && (s.RunnerNameExtra == null || s.RunnerNameExtra.Find(x => x.Contains("place")) == null))
                                 {
                                     return false;
                                 }
-                                if (ExtraInParentheses.Find(p => p == "f/c") != null && !s.EventName.ToLower().Contains("f/c"))
+                                if (ExtraInParentheses.Find(p => p == "f/c") != null && !s.EventName.ToLower().Contains("f/c") && (s.RunnerNameExtra == null || s.RunnerNameExtra.Find(x => x.Contains("f/c")) == null))
                                 {
                                     return false;
                                 }
@@ -501,7 +501,7 @@ namespace LanneNex
 
             public event EventHandler Completed;
             /// <summary>
-            /// Only DownloadError changes Success and Message. OK and TokensMismatch leave them as
+            /// DownloadError and TokensMismatch change Success and Message. OK leaves them as
             /// set when the download started.
             /// </summary>
             public void FireComplete(ResultEnum resultEnum)
@@ -511,6 +511,11 @@ namespace LanneNex
                 {
                     Success = false;
                     Message = "Error while downloading file";
+                }
+                else if (resultEnum == ResultEnum.TokensMismatch)
+                {
+                    Success = false;
+                    Message = "The downloaded file has rows with differing numbers of fields.";
                 }
                 if (Completed != null)
                     Completed(this, EventArgs.Empty);
