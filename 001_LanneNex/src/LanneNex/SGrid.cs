@@ -219,11 +219,13 @@ namespace LanneNex
                         else
                             e.RepositoryItem = FibonacciForm<SP_CustomMultiplier>.SetRepositoryItem();
                     } else if (e.Row.Properties.FieldName == "MultipleFavsValue") {
-                        // The shared checked combo is set up only the first time it is assigned to
-                        // the row, so its data source is not rebuilt on every editor request.
+                        // The row gets its own copy of the checked combo, so its data source and
+                        // members do not affect other rows using the shared item.
                         if (e.RepositoryItem != repo.Items["repositoryItemCheckedComboBoxEdit"]) {
-                            e.RepositoryItem = repo.Items["repositoryItemCheckedComboBoxEdit"];
+                            e.RepositoryItem = (RepositoryItem)repo.Items["repositoryItemCheckedComboBoxEdit"].Clone();
                             RepositoryItemCheckedComboBoxEdit p = e.RepositoryItem as RepositoryItemCheckedComboBoxEdit;
+                            p.ValueMember = string.Empty;
+                            p.DisplayMember = string.Empty;
 
                             List<int> queryresult = new List<int>();
 
@@ -235,7 +237,7 @@ namespace LanneNex
                         }
                     } else if (e.Row.Properties.FieldName == "MultipleTrapsValue") {
                         if (e.RepositoryItem != repo.Items["repositoryItemCheckedComboBoxEdit"]) {
-                            e.RepositoryItem = repo.Items["repositoryItemCheckedComboBoxEdit"];
+                            e.RepositoryItem = (RepositoryItem)repo.Items["repositoryItemCheckedComboBoxEdit"].Clone();
                             RepositoryItemCheckedComboBoxEdit p = e.RepositoryItem as RepositoryItemCheckedComboBoxEdit;
                             p.ValueMember = @"Number";
                             p.DisplayMember = @"Number";
@@ -282,6 +284,7 @@ namespace LanneNex
                             // The zero text applies only when the final editor is a spin edit, and
                             // only to int values.
                             RepositoryItemSpinEdit spinedit = e.RepositoryItem as RepositoryItemSpinEdit;
+                            if (spinedit != null) e.RepositoryItem = spinedit = (RepositoryItemSpinEdit)spinedit.Clone();
                             if (spinedit != null)
                                 spinedit.CustomDisplayText += (object o, CustomDisplayTextEventArgs p) => {
                                     try { if ((p.Value as int?) == 0) p.DisplayText = att.CustomTextForZero; }
