@@ -181,10 +181,12 @@ namespace LanneNex.SOAPApi
                     writer.Write(postData);
                 }
             }
-            HttpWebResponse myRsp = (HttpWebResponse)myReq.GetResponse();
-            Stream respStream = myRsp.GetResponseStream();
-            StreamReader reader = new StreamReader(respStream);
-            result = reader.ReadToEnd();
+            using (HttpWebResponse myRsp = (HttpWebResponse)myReq.GetResponse())
+            using (Stream respStream = myRsp.GetResponseStream())
+            using (StreamReader reader = new StreamReader(respStream))
+            {
+                result = reader.ReadToEnd();
+            }
 
             return result;
         }     
