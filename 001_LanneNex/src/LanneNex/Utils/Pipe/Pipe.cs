@@ -56,7 +56,7 @@ namespace LanneNex.Utils.Pipe
             }
 
             // The 10-second timer is created only after the server is confirmed to be running.
-            if (CheckStatus())
+            if (pipeServer.Running && CheckStatus())
             {
                 System.Timers.Timer timer = new System.Timers.Timer();
                 timer.Interval = 10000;
