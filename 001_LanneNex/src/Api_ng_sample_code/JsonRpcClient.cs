@@ -763,8 +763,8 @@ namespace Api_ng_sample_code
 				response = (HttpWebResponse)request.GetResponse();
 				status = ((HttpWebResponse)response).StatusDescription;
 				var dataStream = response.GetResponseStream();
-				var reader = new System.IO.StreamReader(dataStream);
-				resultString = reader.ReadToEnd();
+				using (var reader = new System.IO.StreamReader(dataStream))
+					resultString = reader.ReadToEnd();
 
 			}
 			catch (Api_ng_sample_code.TO.APINGException)
