@@ -75,7 +75,7 @@ namespace CSharpAPI5.Utils
                         OnGetMarketPrices(null, marketBook, null, m_toplace);
                 }
             }
-            catch (Exception) { };       
+            catch (Exception ex) { Utilities.Exc(ex); };       
         }
     }
 }
