@@ -105,6 +105,10 @@ namespace LanneNex.Tests
                 Assert.Equal(10, Utilities.CheckLayBackRatio(lay ? all[12] : all2[12], lay ? all2[12] : all[12]).Value, 6);
             }
             Assert.Null(Utilities.CheckLayBackRatio(4.4, 0));
+
+            // A price snapped to the ladder (the manual bet's price) is the ladder's own value, which
+            // the exchange takes: 4.1, not 4.1000000000000005.
+            Assert.Equal(4.1, Utilities.GetDriftedPrice(4.1, 0));
         }
 
         [Fact]

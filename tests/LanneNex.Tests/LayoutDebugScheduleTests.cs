@@ -216,6 +216,20 @@ namespace LanneNex.Tests
         // The bot started or stopped as the ribbon's Start/Stop item does.
         void Bot(string handler) => w.Ui(() => MainWindow.Call(w.F, handler, null, EventArgs.Empty));
 
+        // The bot stopped and started again at once, then stopped: no loop of the bot is left running (a
+        // running loop keeps the program from ending).
+        [Fact]
+        public void J09_StoppedBotLeavesNoLoopRunning()
+        {
+            Func<Thread> loop = () => (Thread)typeof(Bot).GetField("thread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Bot("StartButton_Click");
+            var first = loop();
+            Bot("StopButton_Click"); Bot("StartButton_Click");
+            var second = loop();
+            Bot("StopButton_Click");
+            Assert.True(first.Join(3000) && second.Join(3000));
+        }
+
         // Issue 24: the Stop grid's conditions, checked as each market's P&L is applied with the bot running:
         // a trailing stop (the Amount Loss down from the day's highest P&L) and a winners stop, each marked in
         // the grid and followed by the schedule's action for it.
