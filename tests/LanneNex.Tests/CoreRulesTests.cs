@@ -79,7 +79,7 @@ namespace LanneNex.Tests
         {
             var books = Book((11, new[] { 3.0, 2.9 }, new[] { 3.1, 3.2 }), (12, new[] { 4.0 }, new[] { 4.4 }),
                              (13, new[] { 3.0 }, new[] { 3.2 }), (14, new double[0], new double[0]), (15, null, null));
-            // As the price handler (Form1.2.cs) fills AllPrices/AllPrices2 for each side.
+            // As the price handler (Form1.PriceUpdates.cs) fills AllPrices/AllPrices2 for each side.
             var backs = Utilities.GetAllBackPrices(books);
             var lays = Utilities.GetAllLayPrices(books);
             Assert.Equal(new[] { 11, 12, 13 }, backs.Keys.OrderBy(k => k));

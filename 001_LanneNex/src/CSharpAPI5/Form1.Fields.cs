@@ -1,6 +1,6 @@
 namespace CSharpAPI5
 {
-    // Fields of the controls and components InitializeComponent (Form1.12.cs) creates.
+    // Fields of the controls and components InitializeComponent (Form1.InitializeComponent.cs) creates.
     public partial class Form1
     {
         private CSharpAPI5.XButton invertSelections;
