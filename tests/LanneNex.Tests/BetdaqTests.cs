@@ -67,7 +67,7 @@ namespace LanneNex.Tests
             Form1.InO.GetCurrentSPOpt<SP_FixedValue>().InitialStake = stake;
         });
 
-        // Issue 18: the markets window's event types (a Betfair read) no longer need a Betfair
+        // The markets window's event types (a Betfair read) no longer need a Betfair
         // login; the runners come from Betdaq.
         [Fact]
         public void J07a_LoadNewMarketsBringsTheBetdaqRunners()
@@ -79,7 +79,7 @@ namespace LanneNex.Tests
             Assert.Equal(m.Runners.Select(r => r.Name), m.Runners.Select(r => Form1.AllRunners[(int)m.Number][(int)r.SelectionId]));
         }
 
-        // Issue 18: Betdaq prices (the market object, both Betfair lists null) reach the grid.
+        // Betdaq prices (the market object, both Betfair lists null) reach the grid.
         [Fact]
         public void J07b_BetdaqPricesReachTheGrid()
         {
@@ -90,7 +90,7 @@ namespace LanneNex.Tests
             Assert.Equal(MarketStatus.OPEN, Form1.BFMarkets[mid].Status);
         }
 
-        // Issue 18: the bot asks Betdaq for the prices to bet on, also while the market's runners
+        // The bot asks Betdaq for the prices to bet on, also while the market's runners
         // are shown (the price pass reads the selections grid's rows).
         [Fact]
         public void J09_BotPlacesABetdaqBetThatIsMatchedAndShown()
@@ -115,7 +115,7 @@ namespace LanneNex.Tests
             MainWindowFixture.Until(() => Form1.matchedBets.ContainsKey(mid) && Form1.matchedBets[mid].Contains("|MB2.00"), "the matched bet in the grid");
         }
 
-        // Issue 18: the Betdaq price shown in the selections grid's B column is clicked, and the
+        // The Betdaq price shown in the selections grid's B column is clicked, and the
         // manual bet goes to Betdaq.
         [Fact]
         public void J11_ManualBetShownPriceGoesToBetdaq()
@@ -141,7 +141,7 @@ namespace LanneNex.Tests
             Assert.Equal(new object[] { r.SelectionId, 2.0, r.Price }, new object[] { bet.SelectionId, bet.Size, bet.Price });
         }
 
-        // Issue 18: Betdaq reports its exposure positive; the virtual wallet takes it off.
+        // Betdaq reports its exposure positive; the virtual wallet takes it off.
         [Fact]
         public void J12_WalletShowsBetdaqFundsAndTheVirtualWalletLessExposure()
         {
@@ -162,7 +162,7 @@ namespace LanneNex.Tests
             finally { w.Ui(() => Form1.InO.BetOpt.VIRTUAL_WALLET_UK = 0); }
         }
 
-        // Issue 18: a closed Betdaq market asks for the account postings: the settled bet and its P&L.
+        // A closed Betdaq market asks for the account postings: the settled bet and its P&L.
         [Fact]
         public void J13_SettledBetdaqBetBringsItsPL()
         {
@@ -177,7 +177,7 @@ namespace LanneNex.Tests
             finally { w.X.UtcNow = () => DateTime.UtcNow; }
             Assert.Equal(-2, Form1.wallet_pl[mid]);
             Assert.Contains(Form1.SettledBets, b => b.BetId == id && b.Profit == -2);
-            // Issue 25: a later poll of the orders (the settled one among them) leaves the bet settled.
+            // A later poll of the orders (the settled one among them) leaves the bet settled.
             new GetMUBetsTask_BQ(Form1._secureAgent, 0).PerformTask();
             Assert.Equal(BetStatus.SETTLED, Form1.MatchedBets.Single(b => b.BetId == id).Status);
             Assert.StartsWith("B;", File.ReadAllLines("bets" + Form1.selected_date.ToString("yyyyMMdd") + ".txt").Last(l => l.Contains(";" + id + ";")));

@@ -145,7 +145,7 @@ namespace LanneNex.Tests
             Assert.Equal("Ascot", Utilities.BetfairToFullnameName("Ascot"));
         }
 
-        // Issue 19 item 5: a stake below the minimum (placed above it, cancelled down, replaced at
+        // A stake below the minimum (placed above it, cancelled down, replaced at
         // its price) comes back placed and matched.
         [Fact]
         public void AStakeBelowTheMinimumComesBackPlacedAndMatched()

@@ -134,7 +134,7 @@ namespace LanneNex.Tests
             Assert.Contains(InstanceManager.Instances, i => i.Name == "support");
         });
 
-        // Issue 25: a file that is no zip makes no instance.
+        // A file that is no zip makes no instance.
         [Fact]
         public void J21_AFileThatIsNoZipMakesNoInstance() => InOwnCommonFolder(folder =>
         {
@@ -230,7 +230,7 @@ namespace LanneNex.Tests
             Assert.True(first.Join(3000) && second.Join(3000));
         }
 
-        // Issue 24: the Stop grid's conditions, checked as each market's P&L is applied with the bot running:
+        // The Stop grid's conditions, checked as each market's P&L is applied with the bot running:
         // a trailing stop (the Amount Loss down from the day's highest P&L) and a winners stop, each marked in
         // the grid and followed by the schedule's action for it.
         [Fact]
@@ -267,7 +267,7 @@ namespace LanneNex.Tests
             }
         }
 
-        // Issue 24: "at x min. after last race", with the bot running: the action's countdown comes x minutes
+        // "At x min. after last race", with the bot running: the action's countdown comes x minutes
         // after the start of the last market in the grid.
         [Fact]
         public void J29_ActionAfterTheLastRace()

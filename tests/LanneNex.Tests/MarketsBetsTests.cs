@@ -94,7 +94,7 @@ namespace LanneNex.Tests
         public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> cases) where T : ITestCase => cases.OrderBy(c => c.TestMethod.Method.Name);
     }
 
-    // J7-J13 (markets, bot, simulation, manual bet, wallet, settlement) with the issue-13 slips
+    // J7-J13 (markets, bot, simulation, manual bet, wallet, settlement) with the rules
     // they rest on. The tests share the window and run in name order: J13 moves the stand-in's
     // clock on, which settles markets for good.
     [TestCaseOrderer("LanneNex.Tests.ByName", "LanneNex.Tests")]
@@ -191,12 +191,12 @@ namespace LanneNex.Tests
             // The current orders come back into the bot's bets.
             MainWindowFixture.Until(() => Form1.MatchedBets.Any(b => b.BetId == bet.BetId.ToString()), "the bet among the matched bets");
 
-            // Slip 9: a failed placement (the exchange refuses it) frees the market in the UK branch too.
+            // A failed placement (the exchange refuses it) frees the market in the UK branch too.
             Assert.Contains(mid, Form1.placedBets);
             Bot.PlaceBet(true, false, mid, 1, Side.BACK, 3, 2.5, 0, 0, false);
             Assert.DoesNotContain(mid, Form1.placedBets);
 
-            // Slip 1: a Betdaq lay goes out with the lay polarity (Betdaq login as frmLogin does it).
+            // A Betdaq lay goes out with the lay polarity (Betdaq login as frmLogin does it).
             string url = Settings1.Default.BETDAQ_BASEURL_COM + Settings1.Default.BETDAQ_SECUREURL;
             Form1._secure = new LanneNex.com.betdaq.gbextrader.SecureService { Url = url, ExternalApiHeaderValue = new LanneNex.com.betdaq.gbextrader.ExternalApiHeader { version = 2, username = "demo", password = "demo", applicationIdentifier = "WeldeRex", languageCode = "en" } };
             Form1._secureAgent = new GBE_Data.SecureServiceAgent(url, "demo", "demo");
@@ -217,16 +217,16 @@ namespace LanneNex.Tests
             finally { Form1.InO.BetOpt.SIMULATION_MODE = sim; }
             Assert.Empty(w.BetsOn(m));
             Assert.Contains(File.ReadAllLines("log" + Date + ".txt"), l => l.StartsWith("Place\t" + mid + "\tSIM\t" + r.SelectionId + "\t"));
-            // Slip 2: the log's side is read back as a back.
+            // The log's side is read back as a back.
             Assert.Equal(Side.BACK, Form1.MUBetInSim.Single(o => o.MarketId == mid.ToString()).Side);
 
-            // Slip 5: the bets file's current-order line reads back (ParseMU).
+            // The bets file's current-order line reads back (ParseMU).
             var parseMU = typeof(MatchedBet).GetMethod("ParseMU", BindingFlags.NonPublic | BindingFlags.Static);
             var line = File.ReadAllLines("bets" + Date + ".txt").Last(l => l.StartsWith("MU;") && l.Contains(";" + mid + ";"));
             var mu = (MatchedBet)parseMU.Invoke(null, new object[] { line.Split(';') });
             Assert.Equal(new object[] { mid, (int)r.SelectionId, Side.BACK, BetStatus.MATCHED, 2.0 }, new object[] { mu.MarketId, mu.SelectionId, mu.Type, mu.Status, mu.Size });
 
-            // Settled from the result: slip 3, the UK bet keeps its "1." prefix; slip 5, the settled
+            // Settled from the result: the UK bet keeps its "1." prefix, and the settled
             // line reads back (ParseBet) with its profit.
             Form1.winners[mid] = Form1.AllRunners[mid][(int)r.SelectionId];   // as the exchange's winner fills it
             var before = Form1.SettledBets.Count;
@@ -322,7 +322,7 @@ namespace LanneNex.Tests
             Assert.Equal(Math.Round(2 * Form1.MultipleStake(3, false), 2), Form1.next_stake_bet);
         }
 
-        // Issue 17, after the jobs above. The review date switches the grid to the chosen day's
+        // After the jobs above. The review date switches the grid to the chosen day's
         // data file, and today brings the live day back.
         [Fact]
         public void Z17_1_ReviewDateShowsThatDaysMarkets()

@@ -47,7 +47,7 @@ namespace LanneNex.Tests
             Assert.Contains("777", File.ReadAllText("options.txt"));
         }
 
-        // Issue 25: Load Settings with a file that is no settings file keeps the options in use.
+        // Load Settings with a file that is no settings file keeps the options in use.
         [Fact]
         public void LoadingAFileThatIsNoSettingsFileKeepsTheOptions()
         {
@@ -158,7 +158,7 @@ namespace LanneNex.Tests
         }
 
         // J27: the day's database is made from the shipped template beside the exe, a stake plan
-        // change is written to it through the program's own path and read back; CompactDB (slip 6).
+        // change is written to it through the program's own path and read back; then CompactDB.
         [Fact]
         public void DailyDatabaseKeepsTheRowsWritten()
         {

@@ -150,7 +150,7 @@ namespace LanneNex.Tests
             Assert.False(MainWindow.BotStarted);
         }
 
-        // Issue 13 slip 4: the loss still in recovery comes back from _CurrentLossInRecovery.
+        // The loss still in recovery comes back from _CurrentLossInRecovery.
         [Fact]
         public void LossPotRecoveryStateRoundTripsThroughRestart()
         {
@@ -277,7 +277,7 @@ namespace LanneNex.Tests
             Assert.Equal(new[] { 10.0, 6.0, 0.0 }, new[] { 1, 2, 3 }.Select(s => w.BotStake(Form1.AllPrices[79][s], s, 79)));
         }
 
-        // Issue 19 item 1: a market settled bet by bet (simulation) feeds the plan its whole P&L once.
+        // A market settled bet by bet (simulation) feeds the plan its whole P&L once.
         [Fact]
         public void AMarketWithTwoBetsFeedsThePlanItsWholePL()
         {
@@ -293,7 +293,7 @@ namespace LanneNex.Tests
             Assert.Equal(8.0, Form1.next_stake_bet);   // 2 + the market's loss of 6
         }
 
-        // Issue 19 item 2: back recovery wins the loss back at the bet's price.
+        // Back recovery wins the loss back at the bet's price.
         [Fact]
         public void BackRecoveryRaisesTheStakeAtThePrice()
         {
@@ -302,7 +302,7 @@ namespace LanneNex.Tests
             Assert.Equal(4.5, w.BotStake(3));   // 2 + 5 / (3 - 1)
         }
 
-        // Issue 19 item 3: the retirement plan chosen in the options starts its sequence.
+        // The retirement plan chosen in the options starts its sequence.
         [Fact]
         public void RetirementChosenInTheOptionsStartsItsSequence()
         {
@@ -318,7 +318,7 @@ namespace LanneNex.Tests
             Assert.Equal(10.0, w.BotStake(4));   // 2% of 500
         }
 
-        // Issue 19 item 4: before any price the ribbon shows the plan's target, not a negative stake.
+        // Before any price the ribbon shows the plan's target, not a negative stake.
         [Fact]
         public void TargetPlansShowTheirTargetBeforeAnyPrice()
         {
@@ -329,7 +329,7 @@ namespace LanneNex.Tests
             Assert.Equal(22.0, w.Settle(-2));   // 10 + the loss + 10
         }
 
-        // Issue 13 slip 7: the retirement plan's history button finds its handler.
+        // The retirement plan's history button finds its handler.
         [Fact]
         public void RetirementHistoryButtonIsWired()
         {

@@ -306,7 +306,7 @@ namespace CSharpAPI5
 
         #endregion
 
-        #region Select and manage markets (J8)
+        #region Select and manage markets
 
         // "Advanced Select": the markets window in select mode over the grid's markets.
         private void filterMarketsButtonItem_ItemClick(object sender, ItemClickEventArgs e)
