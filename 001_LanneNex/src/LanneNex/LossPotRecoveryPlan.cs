@@ -30,8 +30,8 @@ namespace LanneNex
 
         public override void init()
         {
-            // This plan only backs, so the recovery data is forced to back bets before it is
-            // initialised.
+            // The plan's options (SP_LossPotRecoveryLay) are a lay plan's, so the recovery data is
+            // set to lay bets before it is initialised.
             rdata.BackBets = false;
             rdata.Init();
         }
