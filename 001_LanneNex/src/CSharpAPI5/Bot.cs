@@ -118,10 +118,6 @@ namespace CSharpAPI5
                         races_time.Add(market.MarketId.ToString(), (DateTime)market.StartDate);
                 }
 
-                int curthreadid;
-
-                curthreadid = System.Threading.Thread.CurrentThread.ManagedThreadId;
-
                 Utilities.write("\nThread ID:" + System.Threading.Thread.CurrentThread.ManagedThreadId.ToString() + ", " + System.Threading.Thread.CurrentThread.Name + " creates new thread\n", "debug_" + Utilities.GetWeekNumber(Form1.Now()) + ".txt");
 
                 thread = new Thread(new ThreadStart(OnTimer));

@@ -641,7 +641,6 @@ namespace CSharpAPI5
             FlushDebug();
             try
             {
-                Size winsize = Size;
                 if (InO != null)
                 {
                     InO.WINDOW_SIZE_HEIGHT = Size.Height;
