@@ -139,9 +139,12 @@ namespace LanneNex.Tests
                 rs.TimeStart = DateTime.MinValue;
                 rs.TimeEnd = DateTime.MinValue.AddDays(1).AddSeconds(-1);
                 File.WriteAllText("bets.txt", "");
-                // Each loaded race still to run, with the favourite the tipster tips for it.
+                // Each loaded race still to run today, with the favourite the tipster tips for it (the
+                // tipster's file gives times of day, UK time, so a race after midnight is not today's).
                 var x = TestEnv.Stand.Exchange;
-                var tips = x.Locked(() => Form1.BFMarkets.Keys.Select(id => x.Find(id.ToString())).Where(m => !m.Settled && m.StartTime > x.UtcNow())
+                var uk = TimeZoneInfo.FindSystemTimeZoneById("Europe/London");
+                var tips = x.Locked(() => Form1.BFMarkets.Keys.Select(id => x.Find(id.ToString())).Where(m => !m.Settled && m.StartTime > x.UtcNow()
+                        && TimeZoneInfo.ConvertTimeFromUtc(m.StartTime, uk).Date == TimeZoneInfo.ConvertTimeFromUtc(x.UtcNow(), uk).Date)
                     .Select(m => "\"" + m.Number + "\";\"" + m.Name + "\";\"" + m.Runners.OrderBy(r => r.Price).First().SelectionId + "\"").ToList());
                 Assert.NotEmpty(tips);
                 w.Ui(() => button.Checked = true);
