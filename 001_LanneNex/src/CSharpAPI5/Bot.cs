@@ -252,10 +252,10 @@ namespace CSharpAPI5
 
                     lock (placedBetsSelections_todelete)
                     {
-                        foreach (int xyz in placedBetsSelections_todelete)
+                        foreach (int selectionId in placedBetsSelections_todelete)
                         {
-                            if (Form1.placedBetsSelections.Contains(xyz))
-                                Form1.placedBetsSelections.Remove(xyz);
+                            if (Form1.placedBetsSelections.Contains(selectionId))
+                                Form1.placedBetsSelections.Remove(selectionId);
                         }
                         placedBetsSelections_todelete.Clear();
                     }
