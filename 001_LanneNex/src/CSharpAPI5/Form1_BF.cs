@@ -670,23 +670,17 @@ namespace CSharpAPI5
                 Utilities.Exc(ex);
             }
 
-            bool success = false;
-            // Runs the CSV export; a failure is logged and the close carries on.
-            while (!success)
+            // Runs the CSV export once; a failure is logged and the close carries on.
+            try
             {
-                try
-                {
-                    string date = selected_date.Year.ToString("0000") + selected_date.Month.ToString("00") + selected_date.Day.ToString("00");
-                    string filename = "data" + date + ".csv";
+                string date = selected_date.Year.ToString("0000") + selected_date.Month.ToString("00") + selected_date.Day.ToString("00");
+                string filename = "data" + date + ".csv";
 
-                    Utilities.ExportGridTo(maingridviewstatic(), filename, Utilities.ExportFileType.CSV, false, true);
-                    success = true;
-                }
-                catch (Exception ex)
-                {
-                    Utilities.Exc(ex);
-                    break;
-                }
+                Utilities.ExportGridTo(maingridviewstatic(), filename, Utilities.ExportFileType.CSV, false, true);
+            }
+            catch (Exception ex)
+            {
+                Utilities.Exc(ex);
             }
 
             try
