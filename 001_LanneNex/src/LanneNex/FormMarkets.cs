@@ -560,7 +560,6 @@ namespace LanneNex
         {
             try
             {
-                var needtoapply = false;
                 var newvalues = new List<string>();
                 var edit = sender as CheckedComboBoxEdit;
                 edit.Properties.Items.Cast<CheckedListBoxItem>().Where(p => p.CheckState == CheckState.Checked).ToList().ForEach(p =>
@@ -568,7 +567,6 @@ namespace LanneNex
                     try
                     {
                         newvalues.Add((string)p.Value);
-                        needtoapply = true;
                     }
                     catch (Exception X)
                     {
@@ -580,12 +578,9 @@ namespace LanneNex
                 else if (sender == distancescheckboxedit) Form1.InO.LoadOptions.Distances = newvalues;
                 else if (sender == racenumbercheckboxedit) Form1.InO.LoadOptions.RaceNumber = newvalues;
                 else if (sender == extraeventinfocheckedboxedit) Form1.InO.LoadOptions.ExtraInfo = newvalues;
-                if (needtoapply || newvalues.Count == 0)
-                {
-                    treeList1.BeginUpdate();
-                    applycommonfilters(null, treeList1);
-                    treeList1.EndUpdate();
-                }
+                treeList1.BeginUpdate();
+                applycommonfilters(null, treeList1);
+                treeList1.EndUpdate();
             }
             catch (Exception X)
             {
@@ -600,14 +595,12 @@ namespace LanneNex
         {
             try
             {
-                var needtoapply = false;
                 var newvalues = new List<int>();
                 EventTypesCheckedComboBoxEdit.Properties.Items.Cast<CheckedListBoxItem>().Where(p => p.CheckState == CheckState.Checked).ToList().ForEach(p =>
                 {
                     try
                     {
                         newvalues.Add((int)p.Value);
-                        needtoapply = true;
                     }
                     catch (Exception X)
                     {
@@ -615,17 +608,14 @@ namespace LanneNex
                     }
                 });
                 Form1.InO.LoadOptions.EventTypes = newvalues;
-                if (needtoapply || newvalues.Count == 0)
-                {
-                    populateEventNames(false);
-                    PopulateSoccerNames(false);
-                    PopulateDistances(false);
-                    PopulateExtraInfo(false);
-                    PopulateRaceNumber(false);
-                    treeList1.BeginUpdate();
-                    applycommonfilters(null, treeList1);
-                    treeList1.EndUpdate();
-                }
+                populateEventNames(false);
+                PopulateSoccerNames(false);
+                PopulateDistances(false);
+                PopulateExtraInfo(false);
+                PopulateRaceNumber(false);
+                treeList1.BeginUpdate();
+                applycommonfilters(null, treeList1);
+                treeList1.EndUpdate();
             }
             catch (Exception X)
             {
@@ -640,14 +630,12 @@ namespace LanneNex
         {
             try
             {
-                var needtoapply = false;
                 var newvalues = new List<string>();
                 CountriesCheckedComboBoxEdit.Properties.Items.Cast<CheckedListBoxItem>().Where(p => p.CheckState == CheckState.Checked).ToList().ForEach(p =>
                 {
                     try
                     {
                         newvalues.Add((string)p.Value);
-                        needtoapply = true;
                     }
                     catch (Exception X)
                     {
@@ -655,13 +643,10 @@ namespace LanneNex
                     }
                 });
                 Form1.InO.LoadOptions.Countries = newvalues;
-                if (needtoapply || newvalues.Count == 0)
-                {
-                    populateEventNames(false);
-                    treeList1.BeginUpdate();
-                    applycommonfilters(null, treeList1);
-                    treeList1.EndUpdate();
-                }
+                populateEventNames(false);
+                treeList1.BeginUpdate();
+                applycommonfilters(null, treeList1);
+                treeList1.EndUpdate();
             }
             catch (Exception X)
             {
