@@ -17,8 +17,8 @@ namespace DevExpress.XtraSplashScreen
         public virtual void ProcessCommand(Enum cmd, object arg) { }
     }
 
-    // One splash form at a time, shown on a thread of its own with its own message loop (as DevExpress does),
-    // so the caller goes on with its work; the program closes it after that work.
+    // One splash form at a time, shown without blocking on its parent's UI thread (a caller on a worker thread
+    // hands it there: Mono's X11 driver crashed painting it on a second UI thread); the program closes it after its work.
     public class SplashScreenManager
     {
         static Form current;
@@ -30,32 +30,29 @@ namespace DevExpress.XtraSplashScreen
 
         public static void ShowForm(Form parentForm, Type formType, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened)
         {
+            if (parentForm != null && parentForm.InvokeRequired)
+            {
+                parentForm.Invoke(new Action(() => ShowForm(parentForm, formType, useFadeIn, useFadeOut, throwExceptionIfAlreadyOpened)));
+                return;
+            }
             if (IsSplashFormVisible)
             {
                 if (throwExceptionIfAlreadyOpened) throw new InvalidOperationException("Splash Form has already been opened");
                 return;
             }
-            Rectangle? over = parentForm != null && parentForm.Visible ? parentForm.Bounds : (Rectangle?)null;
-            var shown = new System.Threading.ManualResetEventSlim();
-            var ui = new System.Threading.Thread(() =>
+            var f = (Form)Activator.CreateInstance(formType);
+            f.ShowInTaskbar = false;
+            f.TopMost = true;
+            if (parentForm != null && parentForm.Visible)
             {
-                var f = (Form)Activator.CreateInstance(formType);
-                f.ShowInTaskbar = false;
-                f.TopMost = true;
-                if (over is Rectangle b)
-                {
-                    f.StartPosition = FormStartPosition.Manual;
-                    f.Location = new Point(b.Left + (b.Width - f.Width) / 2, b.Top + (b.Height - f.Height) / 2);
-                }
-                else f.StartPosition = FormStartPosition.CenterScreen;
-                f.Shown += (s, e) => shown.Set();
-                current = f;
-                Application.Run(f);
-            });
-            ui.SetApartmentState(System.Threading.ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            shown.Wait(5000);
+                f.StartPosition = FormStartPosition.Manual;
+                var b = parentForm.Bounds;
+                f.Location = new Point(b.Left + (b.Width - f.Width) / 2, b.Top + (b.Height - f.Height) / 2);
+            }
+            else f.StartPosition = FormStartPosition.CenterScreen;
+            current = f;
+            f.Show();
+            f.Refresh();
         }
 
         public static void CloseForm() => CloseForm(false);
