@@ -283,8 +283,11 @@ namespace LanneNex.Tests
         [Fact]
         public void J14_PipeHandsResultToClient()
         {
-            var server = new LanneNex.Utils.Pipe.PipeServer.Server { PipeName = ServicesTests.PipeName("client") };
+            var name = ServicesTests.PipeName("client");
+            var server = new LanneNex.Utils.Pipe.PipeServer.Server { PipeName = name };
             server.Start();
+            // The client tries for a second only (then this copy serves): wait for the server to take connections.
+            using (var probe = new System.IO.Pipes.NamedPipeClientStream(".", name.Substring(name.LastIndexOf('\\') + 1))) probe.Connect(20000);
             Assert.True(Pipe.StartClient());
             // A market of the other exchange, which the grid never holds, so no row takes it.
             var x = TestEnv.Stand.Exchange;
