@@ -287,7 +287,7 @@ namespace LanneNex.Tests
             var server = new LanneNex.Utils.Pipe.PipeServer.Server { PipeName = name };
             server.Start();
             // The client tries for a second only (then this copy serves): wait for the server to take connections.
-            using (var probe = new System.IO.Pipes.NamedPipeClientStream(".", name.Substring(name.LastIndexOf('\\') + 1))) probe.Connect(20000);
+            using (var probe = new System.IO.Pipes.NamedPipeClientStream(".", LanneNex.Utils.Pipe.PipeServer.Protocol.ShortName(name))) probe.Connect(20000);
             Assert.True(Pipe.StartClient());
             // A market of the other exchange, which the grid never holds, so no row takes it.
             var x = TestEnv.Stand.Exchange;
