@@ -396,14 +396,16 @@ namespace LanneNex.Tests
             }
         }
 
-        // J27: the start opens the day's database checked against the template beside the exe: a
-        // database left at an older version has its options row raised to the template's.
+        // J27: the start opens the day's database checked against the template and script beside the
+        // exe: a database left at an older version, missing a table, gets the table back from the
+        // script and its newest options row raised to the template's version.
         [Fact]
         public void J27_StartBringsTheDaysDatabaseToTheTemplatesVersion()
         {
             string tmpl = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DB", "dbcurrent.sdf");
             Directory.CreateDirectory(Path.GetDirectoryName(tmpl));
             File.Copy(Path.Combine(TestEnv.Dir, "DB", "dbcurrent.sdf"), tmpl, true);
+            File.Copy(Path.Combine(TestEnv.Dir, "DB", "script.sql"), Path.Combine(Path.GetDirectoryName(tmpl), "script.sql"), true);
             string day = "Data Source=" + Path.Combine(InstanceInfo.GetAbsolutePath(new InstanceManager().CreateInstance("Main").Directory),
                 "db" + Utilities.ToBST(DateTime.Now).ToString("yyyyMMdd") + "_0.sdf");
             File.Copy(tmpl, day.Substring("Data Source=".Length));
@@ -411,12 +413,16 @@ namespace LanneNex.Tests
             {
                 db.OptionsTable.Single().Opt_dbversion = "0.9";
                 db.SubmitChanges();
+                db.ExecuteCommand("DROP TABLE PLTable");
             }
             using (var w = new StartTests.MainWindow())
             {
                 w.Start();
                 using (var db = new LanneNex.db(day))
-                    Assert.Equal("1.0", db.OptionsTable.Single().Opt_dbversion.Trim());
+                {
+                    Assert.Equal(0, db.PLTable.Count());
+                    Assert.Equal("1.0", db.OptionsTable.OrderByDescending(o => o.Opt_id_).First().Opt_dbversion.Trim());
+                }
             }
         }
     }

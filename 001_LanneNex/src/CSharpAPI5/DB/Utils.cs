@@ -230,21 +230,19 @@ namespace CSharpAPI5.DB
                     cmd.CommandText = steps[i];
                     try
                     {
-                        // A failing batch is logged and stops the remaining batches.
+                        // A failing batch is logged and the remaining batches still run.
                         cmd.ExecuteNonQuery();
                     }
                     catch (Exception ex)
                     {
                         CSharpAPI5.Utils.Utilities.Exc(ex);
-                        con.Close();
-                        throw;
                     }
                     cmd.Parameters.Clear();
                 }
                 con.Close();
                 CSharpAPI5.Utils.Utilities.writeD("OK\n");
             }
-            catch (Exception ex) { CSharpAPI5.Utils.Utilities.Exc(ex); throw; }
+            catch (Exception ex) { CSharpAPI5.Utils.Utilities.Exc(ex); }
         }
         private static void ParseScript(string script, string sdf = null)
         {
