@@ -226,7 +226,8 @@ namespace LanneNex.Tests
                     while (!File.ReadAllText("logger.txt").TrimEnd().EndsWith("Init: True")) Monitor.Wait(writes, 0);
                     Thread.Sleep(500);
                 }
-                Until(() => rs.Log.List.ToList().Any(p => p.Text == "Error while downloading file"), "the download error", 5000);
+                // Read from the log's file: the service's thread adds to its list unlocked.
+                Until(() => File.ReadAllText("logger.txt").Contains("\tError while downloading file"), "the download error", 5000);
             }
             finally
             {
@@ -286,20 +287,24 @@ namespace LanneNex.Tests
             var name = ServicesTests.PipeName("client");
             var server = new LanneNex.Utils.Pipe.PipeServer.Server { PipeName = name };
             server.Start();
-            // The client tries for a second only (then this copy serves): wait for the server to take connections.
-            using (var probe = new System.IO.Pipes.NamedPipeClientStream(".", LanneNex.Utils.Pipe.PipeServer.Protocol.ShortName(name))) probe.Connect(20000);
-            Assert.True(Pipe.StartClient());
-            // A market of the other exchange, which the grid never holds, so no row takes it.
-            var x = TestEnv.Stand.Exchange;
-            var m = x.Locked(() => x.Markets.First(k => k.CountryCode == "AU"));
-            var result = new Result { MarketId = (int)m.Number, Source = 1, Name = m.Name, Winner = new System.Collections.Generic.List<string> { m.Runners[0].Name } };
-            // Sent again until it arrives: the server takes the client's connection in the background.
-            ServicesTests.Until(() =>
+            // The client tries for a second only (then this copy serves): wait for the server to take
+            // connections. The probe stays connected to the end, so no send meets it half closed.
+            using (var probe = new System.IO.Pipes.NamedPipeClientStream(".", LanneNex.Utils.Pipe.PipeServer.Protocol.ShortName(name)))
             {
-                server.SendMessage("RES:::" + result.ToString());
-                Thread.Sleep(100);
-                return Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && r.Winner[0] == m.Runners[0].Name;
-            }, "result at the client");
+                probe.Connect(20000);
+                Assert.True(Pipe.StartClient());
+                // A market of the other exchange, which the grid never holds, so no row takes it.
+                var x = TestEnv.Stand.Exchange;
+                var m = x.Locked(() => x.Markets.First(k => k.CountryCode == "AU"));
+                var result = new Result { MarketId = (int)m.Number, Source = 1, Name = m.Name, Winner = new System.Collections.Generic.List<string> { m.Runners[0].Name } };
+                // Sent again until it arrives: the server takes the client's connection in the background.
+                ServicesTests.Until(() =>
+                {
+                    server.SendMessage("RES:::" + result.ToString());
+                    Thread.Sleep(100);
+                    return Form1.NonBF_UKResults.TryGetValue((int)m.Number, out var r) && r.Winner[0] == m.Runners[0].Name;
+                }, "result at the client");
+            }
         }
     }
 }
