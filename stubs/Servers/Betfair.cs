@@ -245,7 +245,7 @@ namespace LanneNex.Stubs.Servers
                         && (types == null || types.Count == 0 || types.Contains(x.Find(b.MarketId).EventTypeId)));
                     return new JObject
                     {
-                        ["clearedOrders"] = new JArray(list.Select(b => new JObject
+                        ["clearedOrders"] = new JArray(list.Skip((int?)p["fromRecord"] ?? 0).Select(b => new JObject
                         {
                             ["eventTypeId"] = x.Find(b.MarketId).EventTypeId, ["eventId"] = x.Find(b.MarketId).EventId, ["marketId"] = b.MarketId, ["selectionId"] = b.SelectionId,
                             ["handicap"] = 0.0, ["betId"] = b.BetId.ToString(), ["placedDate"] = Iso(b.PlacedDate), ["persistenceType"] = b.PersistenceType, ["orderType"] = b.OrderType,

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Api_ng_sample_code;
 using Api_ng_sample_code.TO;
@@ -162,6 +164,48 @@ namespace LanneNex.Tests
             finally { PlaceBetTask.OnPlaceBet -= got; }
             var bet = x.Locked(() => x.Bets.Single(b => b.BetId.ToString() == rep.InstructionReports[0].BetId));
             Assert.Equal(new[] { 0.5, r.Price }, new[] { bet.SizeMatched, bet.PriceMatched });
+        }
+
+        // A market with a full page of 100 settled orders: the next page is asked from record
+        // 100, so the history task ends and reports the 100.
+        [Fact]
+        public void AFullPageOfSettledOrdersIsFollowedByTheNextPage()
+        {
+            var x = TestEnv.Stand.Exchange;
+            LoginTask.username = "demo"; LoginTask.password = "demo";
+            LoginTask.LoginAPING(false);
+            var m = x.Locked(() => x.Markets.First(k => k.Id.StartsWith("1.") && k.StartTime > x.UtcNow().AddMinutes(10)));
+            x.Locked(() => { for (int i = 0; i < 100; i++) x.Bets.Add(new Stubs.Servers.Bet { BetId = 900000 + i, Username = "demo", MarketId = m.Id, SelectionId = m.Runners[0].SelectionId, Side = "BACK", Price = 2, Size = 2, SizeMatched = 2, PriceMatched = 2, Profit = -2, Outcome = "LOST", PlacedDate = x.UtcNow(), SettledDate = x.UtcNow() }); return 0; });
+            var first = new MatchedBet(new CurrentOrderSummary { MarketId = m.Id, PriceSize = new PriceSize(), PlacedDate = DateTime.UtcNow.AddMinutes(-1) }, "UK");
+            ClearedOrderSummaryReport got = null;
+            GetBetHistoryTask.OnGetBetHistoryDelegate h = (uk, au, mid, settled, n) => { if (settled) got = uk; };
+            GetBetHistoryTask.OnGetBetHistory += h;
+            var task = new Thread(new GetBetHistoryTask((int)m.Number, (int)Exchanges.UK, first).PerformTask) { IsBackground = true };
+            task.Start();
+            try { Assert.True(task.Join(20000), "the history task ends"); }
+            finally { GetBetHistoryTask.OnGetBetHistory -= h; x.Locked(() => x.Bets.RemoveAll(b => b.BetId >= 900000)); }
+            Assert.Equal(100, got.ClearedOrders.Count);
+        }
+
+        // A current order's bets-file line (market id with its "1." prefix) reads back as its bet.
+        [Fact]
+        public void ACurrentOrdersLineReadsBackWithItsMarket()
+        {
+            var o = new CurrentOrderSummary { MarketId = "1.123456", SelectionId = 7, BetId = "55", Side = Side.BACK, Status = OrderStatus.EXECUTION_COMPLETE, PriceSize = new PriceSize { Price = 3, Size = 2 }, PlacedDate = DateTime.UtcNow };
+            var bet = MatchedBet.ParseMU(MatchedBet.Output(o, "UK").Split(';'));
+            Assert.Equal(new[] { 123456, 7 }, new[] { bet.MarketId, bet.SelectionId });
+        }
+
+        // An event type's own market name, written without pipes (golf "Winner", baseball "Match
+        // Odds (Listed)"), lets its markets in; a name it doesn't hold does not.
+        [Fact]
+        public void AnEventTypesOwnMarketNameLetsItsMarketsIn()
+        {
+            var decide = typeof(FormMarkets).GetMethod("DecideAboutMarket", BindingFlags.NonPublic | BindingFlags.Static);
+            Func<string, string, object> d = (type, name) => decide.Invoke(null, new object[] { new List<string> { type, "1" }, new List<string> { "Event", name }, "GB" });
+            Assert.Equal(FormMarkets.MarketAppearance.ACTIVE, d("3", "Winner"));
+            Assert.Equal(FormMarkets.MarketAppearance.ACTIVE, d("7511", "Match Odds (Listed)"));
+            Assert.Equal(FormMarkets.MarketAppearance.INACTIVE, d("3", "Top 5 Finish"));
         }
 
         [Fact]

@@ -322,8 +322,20 @@ namespace LanneNex.Tests
             Assert.Equal(Math.Round(2 * Form1.MultipleStake(3, false), 2), Form1.next_stake_bet);
         }
 
+        // Merging pending markets: each market's indexes point at its own bets in the merged array.
+        [Fact]
+        public void J13_1_MergedMarketsKeepTheirOwnBets()
+        {
+            var bets = new[] { new LanneNex.betfair.UK.exchange.Bet { betId = 1 }, new LanneNex.betfair.UK.exchange.Bet { betId = 2 }, new LanneNex.betfair.UK.exchange.Bet { betId = 3 } };
+            var markets = new Dictionary<int, List<int>> { { 11, new List<int> { 2, 0 } }, { 12, new List<int> { 1 } } };
+            Form1.marketsUKToCalculate.Clear(); Form1.betsUKToCalculate.Clear();
+            w.Form.MergeMarketsUKToCalculate(ref markets, ref bets);
+            Assert.Equal(new long[] { 3, 1, 2 }, markets[11].Concat(markets[12]).Select(i => bets[i].betId));
+        }
+
         // After the jobs above. The review date switches the grid to the chosen day's
-        // data file, and today brings the live day back.
+        // data file, and today brings the live day back, with a runner-names load that the past
+        // day suspended carrying on. The days with race files are listed.
         [Fact]
         public void Z17_1_ReviewDateShowsThatDaysMarkets()
         {
@@ -331,11 +343,20 @@ namespace LanneNex.Tests
             var ids = Form1.mainDataSource.Select(b => b.MarketId).ToList();
             var past = Form1.mainDataSource.Skip(1).Take(2).ToList();
             File.WriteAllText("data" + today.AddDays(-1).ToString("yyyyMMdd") + ".txt", Utilities.SerilizeList(past));
+            bool done = false;
+            var names = new Thread(() => { while (!done) Thread.Sleep(20); }) { IsBackground = true };
+            names.Start();
+            typeof(Form1).GetField("threadNames", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(w.Form, names);
             var item = w.Field<DevExpress.XtraBars.BarEditItem>("reviewHistoryBarEditItem");
             w.Ui(() => item.EditValue = today.AddDays(-1));
             Assert.Equal(past.Select(b => b.MarketId), Form1.mainDataSource.Select(b => b.MarketId));
             w.Ui(() => item.EditValue = today);
             Assert.Equal(ids, Form1.mainDataSource.Select(b => b.MarketId));
+            MainWindowFixture.Until(() => (names.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) == 0, "the names load carrying on", 5000);
+            done = true;
+
+            File.WriteAllText("races" + today.AddDays(-1).ToString("yyyyMMdd") + ".txt", "");
+            Assert.Equal(new[] { today.AddDays(-1).Date }, (List<DateTime>)w.Call("PopulateDateChooser"));
         }
 
         // A market without runners ahead of the grid's last row (which has its runners), as markets

@@ -212,7 +212,8 @@ namespace Api_ng_sample_code
 			TimeRange timeRange,
 			System.Collections.Generic.IList<String> eventTypeIds,
 			System.Collections.Generic.IList<String> marketIds = null,
-			String locale = null
+			String locale = null,
+			int? fromRecord = null
 			)
 		{
 			try
@@ -223,6 +224,7 @@ namespace Api_ng_sample_code
 				args[BET_STATUS] = status;
 				args[SETTLED_DATE_RANGE] = timeRange;
 				args[MARKET_IDS] = marketIds;
+				args[FROM_RECORD] = fromRecord;
 				return InvokeBettingUk<ClearedOrderSummaryReport>(LIST_CLEARED_ODERS_METHOD, args);
 			}
 			catch (Exception ex)

@@ -109,7 +109,7 @@ namespace CSharpAPI5
         /// Collects the days that have race files, from the relive data folder when RELIVE is "1"
         /// and from the working folder otherwise.
         /// </summary>
-        private void PopulateDateChooser()
+        private List<DateTime> PopulateDateChooser()
         {
             List<DateTime> dts = new List<DateTime>();
 
@@ -167,6 +167,7 @@ namespace CSharpAPI5
             {
                 Utilities.Exc(ex);
             }
+            return dts;
         }
         /// <summary>
         /// Restores the staking-plan recovery and Fibonacci counters from the newest daily log,

@@ -586,7 +586,7 @@ namespace CSharpAPI5
             }
         }
 
-        public void MergeMarketsUKToCalculate(ref Dictionary<int, List<int>> marketsUK)
+        public void MergeMarketsUKToCalculate(ref Dictionary<int, List<int>> marketsUK, ref LanneNex.betfair.UK.exchange.Bet[] betsUK)
         {
             try
             {
@@ -597,16 +597,18 @@ namespace CSharpAPI5
                         List<int> indexes = new List<int>();
                         foreach (int betIndex in market.Value)
                         {
-                            // Every entry stores Count − 1 of betsUKToCalculate, which nothing
-                            // here adds to, so all indexes are the same value.
+                            // Each bet is copied into the pending list and its new position
+                            // replaces the caller's index.
+                            betsUKToCalculate.Add(betsUK[betIndex]);
                             indexes.Add(betsUKToCalculate.Count - 1);
                         }
                         marketsUKToCalculate.Add(market.Key, indexes);
                     }
                 }
-                // The ref argument is replaced with a copy of the merged map, so later changes to
-                // marketsUKToCalculate do not show in the caller's dictionary.
+                // The ref arguments are replaced with copies of the merged map and bets, so later
+                // changes to marketsUKToCalculate do not show in the caller's dictionary.
                 marketsUK = new Dictionary<int, List<int>>(marketsUKToCalculate);
+                betsUK = betsUKToCalculate.ToArray();
             }
             catch (Exception e)
             {

@@ -315,7 +315,9 @@ using System.Collections.Generic;
         {
             try
             {
-                int rh = mainGridView.FocusedRowHandle;
+                // The focused row's place in the data source, which sorting or filtering in the
+                // grid can set apart from its row handle.
+                int rh = mainDataSource.IndexOf(mainGridView.GetFocusedRow() as BFMarket);
                 CheckEdit check = sender as CheckEdit;
                 if (check.CheckState == CheckState.Checked)
                 {
@@ -560,7 +562,7 @@ using System.Collections.Generic;
                 if (rowsmapHandle.ContainsKey(marketId))
                 {
                     BFMarket bf = maingridviewstatic().GetRow(rowsmapHandle[marketId]) as BFMarket;
-                    if (MatchedBets.Any(p => p.MarketId == bf.MarketId)) return;
+                    if (MatchedBets.Any(p => p.MarketId == marketId)) return;
                     if (bf != null)
                     {
                         bf.Selected = null;
@@ -823,7 +825,8 @@ using System.Collections.Generic;
                 {
                     try
                     {
-                        threadNames.Start();
+                        // A names thread that a past day suspended carries on where it stopped.
+                        if ((threadNames.ThreadState & System.Threading.ThreadState.Suspended) != 0) threadNames.Resume(); else threadNames.Start();
                     }
                     catch { }
                 }

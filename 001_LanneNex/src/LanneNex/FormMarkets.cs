@@ -1336,13 +1336,13 @@ namespace LanneNex
                     // the same marker to skip making its root node.
                     if (AllowedMarkets[events[0]] == "-1") return MarketAppearance.HIDDEN;
                     // A market is ACTIVE in three cases. Its last name appears between pipes in
-                    // the shared "-1" list. Its type's value is "*". Or its type's value contains
-                    // "|" followed by that name. The last check has no closing pipe, so it is a
-                    // prefix match: "|Match Odds" also matches "Match Odds (Listed)". An empty
-                    // value, or one without pipes such as "." or "Winner", never passes the third
-                    // check.
+                    // the shared "-1" list. Its type's value is "*". Or its type's value, read with
+                    // a leading pipe, contains "|" followed by that name, so a single name without
+                    // pipes such as "Winner" also passes. The last check has no closing pipe, so it
+                    // is a prefix match: "|Match Odds" also matches "Match Odds (Listed)". An empty
+                    // value, or ".", never passes the third check.
                     if (AllowedMarkets["-1"].Contains("|" + names.Last() + "|") || AllowedMarkets[events[0]] == "*"
-                        || (AllowedMarkets[events[0]] != "" && AllowedMarkets[events[0]].Contains("|" + names[names.Count - 1])))
+                        || (AllowedMarkets[events[0]] != "" && ("|" + AllowedMarkets[events[0]]).Contains("|" + names[names.Count - 1])))
                         return MarketAppearance.ACTIVE;
                     // The event type is known, but the market name passes none of the rules.
                     return MarketAppearance.INACTIVE;

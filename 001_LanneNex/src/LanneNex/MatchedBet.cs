@@ -153,7 +153,9 @@ namespace LanneNex
                 if (tokens[0] == "MU")
                 {
                     item.Exchange = tokens[1];
-                    item.MarketId = int.Parse(tokens[2]);
+                    // A current order's line keeps the market's "1." or "2." prefix, stripped as
+                    // in the constructors.
+                    item.MarketId = int.Parse(tokens[2].Replace("1.", "").Replace("2.", ""));
                     item.SelectionId = int.Parse(tokens[3]);
                     item.BetId = tokens[4];
                     // An empty transaction id, as written from a current order, leaves

@@ -68,8 +68,10 @@ namespace CSharpAPI5.Utils
                 }
                 
                 // Starting at -1 forces the first pass. The loop repeats while the settled batch
-                // holds exactly 100 orders, which the code treats as a full page.
+                // holds exactly 100 orders, which the code treats as a full page; each pass asks
+                // from the record after the pages before it.
                 int counter = -1;
+                int fromRecord = 0;
                 int counter_void = 0;
                 int counter_lapse = 0;
                 while (counter == -1 || counter == 100)
@@ -101,7 +103,7 @@ namespace CSharpAPI5.Utils
                         
                         if (m_exchange == (int)Exchanges.UK)
                         {
-                            ClearedOrderSummaryReport resp2 = LoginTask.apiclient.listClearedOdersUK(status, fromtoDates, eventTypeIds, marketIds, null);
+                            ClearedOrderSummaryReport resp2 = LoginTask.apiclient.listClearedOdersUK(status, fromtoDates, eventTypeIds, marketIds, null, fromRecord);
 
                             foreach (ClearedOrderSummary v in resp2.ClearedOrders)
                             {
@@ -195,6 +197,7 @@ namespace CSharpAPI5.Utils
                             }
                         }
                     }
+                    fromRecord += 100;
                 }
             }
             catch (Exception e)
